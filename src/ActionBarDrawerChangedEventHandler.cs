@@ -1,0 +1,4 @@
+namespace ZenmeLix
+{
+	public delegate void ActionBarDrawerChangedEventHandler (object s, ActionBarDrawerEventArgs e);
+}

@@ -1,0 +1,1057 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Xml;
+
+namespace ZenmeLix
+{
+    public class ApiValues
+    {
+        string RandVal;
+        String UserName = string.Empty;
+        String pwd1 = string.Empty;
+        String hrequestn = string.Empty;
+        String hrequestnn = string.Empty;
+        Random r = new Random(1111);
+
+        public ApiValues(String uName, String pwd, String hreq1, string hreq2)
+        {
+            this.UserName = uName;
+            this.pwd1 = pwd;
+            this.hrequestn = hreq1;
+            this.hrequestnn = hreq2;
+
+        }
+
+        private static string EncodeQueryValue(string value)
+        {
+            if (value == null)
+            {
+                return string.Empty;
+            }
+            return Uri.EscapeDataString(value);
+        }
+        #region getMaster
+        public List<string> getOrderTypeVal(String type)
+        {
+            List<String> orderTypelist = new List<string>();
+            if (type == "pageno")
+            {
+                for (int p = 1; p < 100; p++)
+                {
+                    orderTypelist.Add(p.ToString());
+                }
+            }
+            else
+            {
+                #region "MasterList"
+                if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat" || type == "ordertype" || type == "mrhcolor" || type == "mencolor" || type == "mmetal" || type =="mbrand")
+                {
+                    WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type);
+                    request.ContentType = "xml";
+                    request.Method = "GET";
+
+                    using (var response = request.GetResponse() as HttpWebResponse)
+                    {
+                        using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                        {
+                            String output = reader.ReadToEnd();
+                            XmlDocument xdoc = new XmlDocument();
+                            xdoc.XmlResolver = null;
+                            xdoc.LoadXml(output);
+                            XmlNode msizenode = null;
+                            XmlNode orderNode = null;
+                            if (xdoc.HasChildNodes)
+                            {
+                                
+                                for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                                {
+                                    if (xdoc.ChildNodes[i].Name == "clogin")
+                                    {
+                                        orderTypelist.Add("");
+                                        msizenode = xdoc.ChildNodes[i];
+                                        for (int k = 0; k < msizenode.ChildNodes.Count; k++)
+                                        {
+                                            if ((msizenode.ChildNodes[k].LocalName).ToString() =="mordertype" || (msizenode.ChildNodes[k].LocalName).ToString() == "ordertype" || (msizenode.ChildNodes[k].LocalName).ToString()== "mcarat" || (msizenode.ChildNodes[k].LocalName).ToString() == "carat"|| (msizenode.ChildNodes[k].LocalName).ToString() == "msize" || (msizenode.ChildNodes[k].LocalName).ToString() == "mrhcolor" || (msizenode.ChildNodes[k].LocalName).ToString() == "mencolor" || (msizenode.ChildNodes[k].LocalName).ToString() == "mmetal"|| (msizenode.ChildNodes[k].LocalName.ToLower()).ToString() =="mbrand")
+                                            {
+                                                orderNode = msizenode.ChildNodes[k];
+                                                if (orderNode != null)
+                                                {
+                                                    if ((orderNode.ChildNodes[1].InnerText).ToString() != "")
+                                                    {
+                                                        if ((msizenode.ChildNodes[k].LocalName).ToString() == "mmetal")
+                                                        {
+
+                                                            if ((orderNode.ChildNodes[1].InnerText).ToString().Trim().ToLower() == "gold" || (orderNode.ChildNodes[1].InnerText).ToString().Trim().ToLower() == "platinum")
+                                                            {
+                                                                orderTypelist.Add((orderNode.ChildNodes[1].InnerText).ToString());
+                                                            }
+
+
+                                                        }
+                                                        else
+                                                        {
+                                                            
+                                                            orderTypelist.Add((orderNode.ChildNodes[1].InnerText).ToString());
+                                                        }
+
+                                                    }
+                                                }
+                                            }
+                                            
+                                        }
+                                        
+                                        
+
+                                    }
+                                }
+                            }
+                          
+                            
+                        }
+                    }
+
+                }
+                if (type.Contains("distributor"))
+                {
+                    var httpWebRequestg1 = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=ordertype");
+                    httpWebRequestg1.ContentType = "xml";
+                    httpWebRequestg1.Method = "GET";
+                    String outputnew1 = string.Empty;
+                    using (var response1 = httpWebRequestg1.GetResponse() as HttpWebResponse)
+                    {
+                        using (StreamReader reader = new StreamReader(response1.GetResponseStream()))
+                        {
+                            outputnew1 = reader.ReadToEnd();
+                            XmlDocument xdocnew1 = new XmlDocument();
+                            xdocnew1.XmlResolver = null;
+                            xdocnew1.LoadXml(outputnew1);
+                            XmlNode xnode11 = null;
+                            XmlNode xnode12 = null;
+                            if (xdocnew1.HasChildNodes)
+                            {
+
+                                for (int i1 = 0; i1 < xdocnew1.ChildNodes.Count; i1++)
+                                {
+                                    if (xdocnew1.ChildNodes[i1].Name == "clogin")
+                                    {
+                                        xnode11 = xdocnew1.ChildNodes[i1].ChildNodes[0];
+                                        for (int j1 = 0; j1 < xnode11.ChildNodes.Count; j1++)
+                                        {
+                                            if ((xnode11.ChildNodes[j1].LocalName).ToString() == "distributor")
+                                            {
+                                                xnode12 = xnode11.ChildNodes[j1];
+                                                if (xnode12 != null)
+                                                {
+
+                                                    if (type == "distributorList")
+                                                    {
+                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "")
+                                                        {
+                                                            orderTypelist.Add((xnode12.ChildNodes[1].InnerText).ToString());
+                                                        }
+                                                    }
+                                                    if (type == "distributorIds")
+                                                    {
+                                                        if ((xnode12.ChildNodes[0].InnerText).ToString() != "")
+                                                        {
+                                                            orderTypelist.Add((xnode12.ChildNodes[0].InnerText).ToString());
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                          
+                                        }
+                                    }
+
+
+                                }
+                            }
+                        }
+
+                    }
+                }
+
+
+                #endregion
+            }
+           
+            return orderTypelist;
+        }
+        #endregion
+        #region "Get master Ids"
+        public List<int> getOrderTypeids(String type)
+        {
+            List<Int32> msizelist = new List<int>();
+            #region "Master List"
+            WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type);
+            request.ContentType = "xml";
+            request.Method = "GET";
+
+            using (var response = request.GetResponse() as HttpWebResponse)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    String output = reader.ReadToEnd();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.XmlResolver = null;
+                    xdoc.LoadXml(output);
+                    XmlNode msizenode = null;
+                    XmlNode orderNode = null;
+
+                    if (xdoc.HasChildNodes)
+                    {
+
+                        for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                        {
+                            if (xdoc.ChildNodes[i].Name == "clogin")
+                            {
+                                msizelist.Add(0);
+                                msizenode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < msizenode.ChildNodes.Count; j++)
+                                {
+                                    if ((msizenode.ChildNodes[j].LocalName).ToString() == "mordertype" || (msizenode.ChildNodes[j].LocalName).ToString() == "ordertype"|| (msizenode.ChildNodes[j].LocalName).ToString() =="mcarat" || (msizenode.ChildNodes[j].LocalName).ToString() == "msize" || (msizenode.ChildNodes[j].LocalName).ToString() == "mrhcolor" || (msizenode.ChildNodes[j].LocalName).ToString() == "mencolor" || (msizenode.ChildNodes[j].LocalName.ToLower()).ToString() == "mmetal"         ||( (msizenode.ChildNodes[j].LocalName).ToString()).ToString().ToLower()=="mbrand")
+                                    {
+
+                                        orderNode = msizenode.ChildNodes[j];
+                                        if (orderNode != null)
+                                        {
+                                            if ((orderNode.ChildNodes[0].InnerText).ToString() != "")
+                                            {
+                                                msizelist.Add(int.Parse((orderNode.ChildNodes[0].InnerText).ToString()));
+                                            }
+                                        }
+                                    }
+                                    
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            #endregion
+            return msizelist;
+        }
+
+
+        #endregion
+
+       
+        #region "SaveNewWishListData"
+        /// <summary>
+        /// Saves a design to a wish list.
+        /// </summary>
+        /// <param name="WLID">The wish list id.</param>
+        /// <param name="DesignNo">The design number.</param>
+        /// <returns>The value that returned from the URL</returns>
+        public String SaveNewWishListData(string WLID, string DesignNo)
+        {
+            DateTime dt = System.DateTime.Now;
+            string result = string.Empty;
+
+            string parameter = "";
+            if (WLID != null)
+            {
+                parameter = parameter + "&WLID=" + WLID.Trim();
+            }
+           
+            if (((DesignNo.Trim()).ToString()) != "")
+            {
+                parameter = parameter + "&DesignNo=" + DesignNo.Trim();
+            }
+            string requrl = hrequestn + "apisavewishlistdesign.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&DesignNo=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
+            WebRequest request = WebRequest.Create(requrl);
+            request.ContentType = "xml";
+            request.Method = "GET";
+
+            using (var response = request.GetResponse() as HttpWebResponse)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    String output = reader.ReadToEnd();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.XmlResolver = null;
+                    xdoc.LoadXml(output);
+                    XmlNode xnode = null;
+                    XmlNode xnodetmp = null;
+                    if (xdoc == null)
+                    {
+                        result = "Error";
+                    }
+                    else if (xdoc.HasChildNodes)
+                    {
+                        for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                        {
+                            if (xdoc.ChildNodes[i].Name == "Show")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+
+                                    if (xnodetmp.Name == "Msg")
+                                    {
+                                        String str = xnodetmp.InnerText.ToString();
+                                        result = Android.Text.Html.FromHtml(str).ToString();
+
+                                    }
+
+
+                                }
+
+                            }
+
+                            if (xdoc.ChildNodes[i].Name == "Error")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+
+                                    if (xnodetmp.Name == "Design")
+                                    {
+                                        String str = xnodetmp.InnerText.ToString();
+                                        result = Android.Text.Html.FromHtml(str).ToString();
+
+                                    }
+
+
+                                }
+
+                            }
+
+
+                        }
+                    }
+
+                }
+            }
+
+            return result;
+        }
+        #endregion
+
+        #region "SaveNewWishList"
+        /// <summary>
+        /// Saves the new wish list.
+        /// </summary>
+        /// <param name="WLName">Name of the wl.</param>
+        /// <returns>The value that returned from the URL</returns>
+        public String SaveNewWishList(string WLName)
+        {
+            DateTime dt = System.DateTime.Now;
+            string result = string.Empty;
+
+            string parameter = "";
+            if (((WLName.Trim()).ToString()) != "")
+            {
+                parameter = parameter + "&WLName=" + WLName.Trim();
+            }
+            string requrl = hrequestn + "apisavewishlist.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&WLDate=" + dt.ToString("dd/MMM/yyyy") + "&WLName=" + EncodeQueryValue(WLName);
+            WebRequest request = WebRequest.Create(requrl);
+            request.ContentType = "xml";
+            request.Method = "GET";
+
+            using (var response = request.GetResponse() as HttpWebResponse)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    String output = reader.ReadToEnd();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.XmlResolver = null;
+                    xdoc.LoadXml(output);
+                    XmlNode xnode = null;
+                    XmlNode xnodetmp = null;
+                    if (xdoc == null)
+                    {
+                        result = "Error";
+                    }
+                    else if (xdoc.HasChildNodes)
+                    {
+                        for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                        {
+                            if (xdoc.ChildNodes[i].Name == "WishList")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+
+                                    if (xnodetmp.Name == "WLID")
+                                    {
+                                        String str = xnodetmp.InnerText.ToString();
+                                        result = Android.Text.Html.FromHtml(str).ToString();
+
+                                    }
+
+
+                                }
+
+                            }
+
+                            if (xdoc.ChildNodes[i].Name == "Error")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+
+                                    if (xnodetmp.Name == "WLID")
+                                    {
+                                        String str = xnodetmp.InnerText.ToString();
+                                        result = "Error To Save:"+Android.Text.Html.FromHtml(str).ToString();
+
+                                    }
+                                    if (xnodetmp.Name == "WLDate")
+                                    {
+                                        String str = xnodetmp.InnerText.ToString();
+                                        result = "Error To Save:" + Android.Text.Html.FromHtml(str).ToString();
+
+                                    }
+
+
+                                }
+
+                            }
+
+
+                        }
+                    }
+
+
+
+
+                }
+            }
+
+            return result;
+        }
+        #endregion
+
+        #region "SaveOrderStock"
+        /// <summary>
+        /// Saves a stock order.
+        /// </summary>
+        /// <returns>The value that returned from the URL</returns>
+        public String SaveOrderStock(string DISTCID, string Pcs, string OrderId, string Wt)
+        {
+            string result = string.Empty;
+            DateTime dt = System.DateTime.Now;
+            DateTime dt3 = dt.AddDays(3);
+            string reqparameters = string.Empty; ;
+
+            if (DISTCID != "")
+            {
+                reqparameters = reqparameters + "&DISTCID=" + DISTCID;
+            }
+
+            if (Pcs != "")
+            {
+                reqparameters = reqparameters + "&Pcs=" + Pcs;
+            }
+
+            if (OrderId != "")
+            {
+                reqparameters = reqparameters + "&OrderId=" + OrderId;
+            }
+
+            if (Wt != "")
+            {
+                reqparameters = reqparameters + "&Wt=" + Wt;
+            }
+
+            string requrl = hrequestn + "apistockorder.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&DISTCID=" + EncodeQueryValue(DISTCID) + "&Pcs=" + EncodeQueryValue(Pcs) + "&OrderId=" + EncodeQueryValue(OrderId) + "&Wt=" + EncodeQueryValue(Wt);
+            WebRequest request = WebRequest.Create(requrl);
+            request.ContentType = "xml";
+            request.Method = "GET";
+
+            using (var response = request.GetResponse() as HttpWebResponse)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    String output = reader.ReadToEnd();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.XmlResolver = null;
+                    xdoc.LoadXml(output);
+                    XmlNode xnode = null;
+                    XmlNode xnodetmp = null;
+                    if (xdoc == null)
+                    {
+                        result = "Error";
+                    }
+                    else if (xdoc.HasChildNodes)
+                    {
+                        for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                        {
+                            if (xdoc.ChildNodes[i].Name == "cOrder")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+                                    if (xnodetmp.Name == "Success")
+                                    {
+
+                                        String orderid = ((xnodetmp.Attributes["OrderId"]).Value).ToString();
+                                        String checkCode = (xnodetmp.Attributes["CheckCode"].Value).ToString();
+                                        result = Android.Text.Html.FromHtml(orderid??"").ToString();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+        #endregion
+
+        #region "SaveOrder"
+        /// <summary>
+        /// Saves a new order.
+        /// </summary>
+        /// <returns>The value that returned from the URL</returns>
+        public String SaveOrder(string RETCID, string DISTCID,  string CaratTxt, string Pcs, string OTEXT, string DesignCode, string ChkComments, string Size, string Refcode,string Wt)
+        {
+            RandVal = Convert.ToString(r.Next(10, 99999));
+            string result = string.Empty;
+            DateTime dt = System.DateTime.Now;
+            DateTime dt3 = dt.AddDays(3);
+
+            string requrl = hrequestn + "RorderA.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&OrderDate=" + dt.ToString("dd/MMM/yyyy") + "&DueDate=" + dt3.ToString("dd/MMM/yyyy") + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND = " + RandVal;
+
+            if (RETCID != "")
+            {
+                requrl = requrl + "&RETCID=" + EncodeQueryValue(RETCID);
+            }
+
+            if (DISTCID != "")
+            {
+                requrl = requrl + "&DISTCID=" + EncodeQueryValue(DISTCID);
+            }
+            if (CaratTxt != "")
+            {
+                requrl = requrl + "&CaratTxt=" + EncodeQueryValue(CaratTxt);
+            }
+            if (Pcs != "")
+            {
+                requrl = requrl + "&Pcs=" + EncodeQueryValue(Pcs);
+            }
+            if (OTEXT != "")
+            {
+                requrl = requrl + "&OTEXT=" + EncodeQueryValue(OTEXT);
+            }
+            if (DesignCode != "")
+            {
+                requrl = requrl + "&DesignCode=" + EncodeQueryValue(DesignCode);
+            }
+            if (ChkComments != "")
+            {
+                requrl = requrl + "&ChkComments=" + EncodeQueryValue(ChkComments);
+            }
+            if (Size != "")
+            {
+                requrl = requrl + "&Size=" + EncodeQueryValue(Size);
+            }
+            if (Refcode != "")
+            {
+                requrl = requrl + "&Refcode=" + EncodeQueryValue(Refcode);
+            }
+
+       
+            WebRequest request = WebRequest.Create(requrl);
+            request.ContentType = "xml";
+            request.Method = "GET";
+
+            using (var response = request.GetResponse() as HttpWebResponse)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    String output = reader.ReadToEnd();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.XmlResolver = null;
+                    xdoc.LoadXml(output);
+                    XmlNode xnode = null;
+                    XmlNode xnodetmp = null;
+                    if (xdoc == null)
+                    {
+                        result = "Error";
+                    }
+                    else if (xdoc.HasChildNodes)
+                    {
+                        for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                        {
+                            if (xdoc.ChildNodes[i].Name == "cOrder")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+                                    if (xnodetmp.Name == "Success")
+                                    {
+
+                                        String orderid = ((xnodetmp.Attributes["OrderId"]).Value).ToString();
+                                        String checkCode = (xnodetmp.Attributes["CheckCode"].Value).ToString();
+                                        result = Android.Text.Html.FromHtml( orderid??"").ToString();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+        #endregion
+        #region "Get Certificat stamps"
+        public List<string> getCStamp(String type)
+        {
+            List<String> msizelist = new List<string>();
+            if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat")
+            {
+                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type);
+                request.ContentType = "xml";
+                request.Method = "GET";
+
+                using (var response = request.GetResponse() as HttpWebResponse)
+                {
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                    {
+                        String output = reader.ReadToEnd();
+                        XmlDocument xdoc = new XmlDocument();
+                        xdoc.XmlResolver = null;
+                        xdoc.LoadXml(output);
+                        XmlNode msizenode = null;
+                        XmlNode orderNode = null;
+                        if (xdoc.HasChildNodes)
+                        {
+
+                            for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                            {
+                                if (xdoc.ChildNodes[i].Name == "clogin")
+                                {
+                                    msizelist.Add("--Select--");
+                                    msizenode = xdoc.ChildNodes[i];
+                                    for (int k = 0; k < msizenode.ChildNodes.Count; k++)
+                                    {
+                                        if ((msizenode.ChildNodes[k].LocalName).ToString() == "mcarat" || (msizenode.ChildNodes[k].LocalName).ToString() == "carat")
+                                        {
+                                            orderNode = msizenode.ChildNodes[k];
+                                            if (orderNode != null)
+                                            {
+                                                if ((orderNode.ChildNodes[3].InnerText).ToString() != "")
+                                                {
+                                                    msizelist.Add((orderNode.ChildNodes[3].InnerText).ToString());
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            return msizelist;
+        }
+        #endregion
+
+        #region "Get Datasets for all List"
+        public DataSet GetMasters(String type)
+        {
+            DataSet dsLists = new DataSet();
+            DataTable dtSize = new DataTable();
+            DataTable dtCarat = new DataTable();
+            DataTable dtOlist = new DataTable();
+            DataTable dtRlist = new DataTable();
+            DataTable dtElist = new DataTable();
+            DataTable dtBlist = new DataTable();
+            DataTable dtDlist = new DataTable();
+            DataTable dtMlist = new DataTable();
+            DataTable dtSettinglist = new DataTable();
+            DataTable dtIsdcode = new DataTable();
+
+            dtSize.Columns.Add(new DataColumn("id", typeof(string)));
+            dtSize.Columns.Add(new DataColumn("size", typeof(string)));
+
+            dtCarat.Columns.Add(new DataColumn("id", typeof(string)));
+            dtCarat.Columns.Add(new DataColumn("carat", typeof(string)));
+            dtCarat.Columns.Add(new DataColumn("MetalID", typeof(string)));
+            dtCarat.Columns.Add(new DataColumn("Stamp", typeof(string)));
+            dtCarat.Columns.Add(new DataColumn("CPurityPer", typeof(string)));
+            dtCarat.Columns.Add(new DataColumn("CPer", typeof(string)));
+            dtCarat.Columns.Add(new DataColumn("IsDefault", typeof(string)));
+
+            dtRlist.Columns.Add(new DataColumn("id", typeof(string)));
+            dtRlist.Columns.Add(new DataColumn("rhcolor", typeof(string)));
+
+            dtElist.Columns.Add(new DataColumn("id", typeof(string)));
+            dtElist.Columns.Add(new DataColumn("encolor", typeof(string)));
+
+            dtOlist.Columns.Add(new DataColumn("id", typeof(string)));
+            dtOlist.Columns.Add(new DataColumn("ordertype", typeof(string)));
+
+            dtBlist.Columns.Add(new DataColumn("id",typeof(string)));
+            dtBlist.Columns.Add(new DataColumn("BrandName",typeof(string)));
+
+            dtDlist.Columns.Add(new DataColumn("Odate", typeof(string)));
+            dtDlist.Columns.Add(new DataColumn("Duedate", typeof(string)));
+            dtDlist.Columns.Add(new DataColumn("iDueDateAfter", typeof(string)));
+
+            dtMlist.Columns.Add(new DataColumn("id", typeof(string)));
+            dtMlist.Columns.Add(new DataColumn("metalname", typeof(string)));
+
+            dtSettinglist.Columns.Add(new DataColumn("setting", typeof(string)));
+            dtIsdcode.Columns.Add(new DataColumn("CountryId", typeof(string)));
+            dtIsdcode.Columns.Add(new DataColumn("ISDCode", typeof(string)));
+
+            String setparams = string.Empty;
+            if (type.ToUpper().Contains("MSETTING"))
+            {
+                setparams = "&SettingId=5037";
+            }
+                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails_N.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type+ setparams);
+                request.ContentType = "xml";
+                request.Method = "GET";
+                if (request.UseDefaultCredentials)
+                {
+                    request.Credentials = CredentialCache.DefaultCredentials;
+                }
+
+            System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Highest;
+            using (var response = request.GetResponse() as HttpWebResponse)
+                {
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                    {
+                        String output = reader.ReadToEnd();
+                        XmlDocument xdoc = new XmlDocument();
+                        xdoc.XmlResolver = null;
+                        xdoc.LoadXml(output);
+                        if (xdoc.HasChildNodes)
+                        {
+                            for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                            {
+
+
+
+                                if (xdoc.ChildNodes[i].Name == "clogin")
+                                {
+                                        
+                                    #region "MasterList"
+                                    XmlNodeList msizenode1 = null;
+                                    msizenode1 = xdoc.SelectNodes("clogin/Size/msize");
+                                    if (msizenode1 != null && msizenode1.Count>0)
+                                    {
+                                        
+                                            DataRow dr;
+
+                                            foreach (XmlNode node in msizenode1)
+                                            {
+                                            dr = dtSize.NewRow();
+                                            dr["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");
+                                            dr["size"] = (node["size"]).InnerText.Trim();
+                                            dtSize.Rows.Add(dr);
+                                            }
+
+                                            dtSize.TableName = "Size";
+                                            dsLists.Tables.Add(dtSize);
+
+                                    }
+                                    XmlNodeList caratnode1 = null;
+                                    caratnode1 = xdoc.SelectNodes("clogin/Carat/mcarat");
+                                    if (caratnode1 != null && caratnode1.Count > 0)
+                                    {
+                                        foreach (XmlNode node1 in caratnode1)
+                                        {
+
+                                            DataRow dr1 = dtCarat.NewRow();
+                                            dr1["id"] = ((node1["id"]).InnerText.Trim() != "" ? (node1["id"]).InnerText.Trim() : "0");
+                                            dr1["carat"] = (node1["carat"]).InnerText.Trim();
+                                            dr1["MetalID"] = ((node1["MetalID"]).InnerText.Trim() != "" ? ((node1["MetalID"]).InnerText.Trim()).ToString() : "0");
+                                            dr1["Stamp"] = (node1["Stamp"]).InnerText.Trim();
+                                            dr1["CPurityPer"] = ((node1["CPurityPer"]).InnerText.Trim() != "" ? ((node1["CPurityPer"]).InnerText.Trim()).ToString() : "0");
+                                            dr1["CPer"] = ((node1["CPer"]).InnerText.Trim() != "" ? ((node1["CPer"]).InnerText.Trim()).ToString() : "0");
+                                            dr1["IsDefault"] = (node1["IsDefault"]).InnerText.Trim();
+                                            dtCarat.Rows.Add(dr1);
+                                        }
+
+                                        dtCarat.TableName = "Carat";
+                                        dsLists.Tables.Add(dtCarat);
+                                    }
+
+
+                                    XmlNodeList rhcolor1 = null;
+                                    rhcolor1 = xdoc.SelectNodes("clogin/Rhcolor/mrhcolor");
+                                    if (rhcolor1 != null && rhcolor1.Count > 0)
+                                    {
+                                        DataRow dr2;
+                                        dr2 = dtRlist.NewRow();
+                                        dr2["id"] = "0";
+                                        dr2["rhcolor"] = "";
+                                        dtRlist.Rows.Add(dr2);
+                                        foreach (XmlNode node in rhcolor1)
+                                        {
+                                            dr2 = dtRlist.NewRow();
+                                            dr2["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");
+                                            dr2["rhcolor"] = (node["rhcolor"]).InnerText.Trim();
+                                            dtRlist.Rows.Add(dr2);
+                                        }
+                                        dtRlist.TableName = "RhColor";
+                                        dsLists.Tables.Add(dtRlist);
+
+                                    }
+                                    XmlNodeList mencolornode1 = null;
+                                    mencolornode1 = xdoc.SelectNodes("clogin/EnamelColor/mencolor");
+                                    if (mencolornode1 != null && mencolornode1.Count > 0)
+                                    {
+                                        DataRow dr3;
+                                        dr3 = dtElist.NewRow();
+                                        dr3["id"] = "0";
+                                        dr3["encolor"] = "";
+                                        dtElist.Rows.Add(dr3);
+                                        foreach (XmlNode node in mencolornode1)
+                                        {
+                                            dr3 = dtElist.NewRow();
+                                            dr3["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");
+                                            dr3["encolor"] = (node["encolor"]).InnerText.Trim();
+                                            dtElist.Rows.Add(dr3);
+                                        }
+                                        dtElist.TableName = "EnColor";
+                                        dsLists.Tables.Add(dtElist);
+
+                                    }
+                                    XmlNodeList ordertypeode12 = null;
+                                    ordertypeode12 = xdoc.SelectNodes("clogin/OrderType/mordertype");
+                                    if (ordertypeode12 != null && ordertypeode12.Count > 0)
+                                    {
+                                        DataRow dr4;
+                                        foreach (XmlNode node in ordertypeode12)
+                                        {
+                                            if ((node["ordertype"].InnerText.Trim()) != "2+2")
+                                            {
+                                                dr4 = dtOlist.NewRow();
+                                                dr4["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");
+                                                dr4["ordertype"] = (node["ordertype"]).InnerText.Trim();
+                                                dtOlist.Rows.Add(dr4);
+                                            }
+                                        }
+
+                                        dtOlist.TableName = "OType";
+                                        dsLists.Tables.Add(dtOlist);
+
+                                    }
+                                    XmlNodeList mbrandode2 = null;
+                                    mbrandode2 = xdoc.SelectNodes("clogin/Brand/MBrand");
+                                    if (mbrandode2 != null && mbrandode2.Count > 0)
+                                    {
+                                        DataRow drBrand;
+                                        drBrand = dtBlist.NewRow();
+                                        drBrand["id"] = "0";
+                                        drBrand["BrandName"] = "";
+                                        dtBlist.Rows.Add(drBrand);
+                                        foreach (XmlNode node1 in mbrandode2)
+                                        {
+                                            drBrand = dtBlist.NewRow();
+                                            drBrand["id"] = ((node1["id"]).InnerText.Trim() != "" ? (node1["id"]).InnerText.Trim() : "0");
+                                            drBrand["BrandName"] = (node1["BrandName"]).InnerText.Trim();
+                                            dtBlist.Rows.Add(drBrand);
+                                        }
+
+                                        dtBlist.TableName = "Brand";
+                                        dsLists.Tables.Add(dtBlist);
+                                    }
+                                    XmlNodeList metalode2 = null;
+                                    metalode2 = xdoc.SelectNodes("clogin/Metal/mmetal");
+                                    if (metalode2 != null && metalode2.Count > 0)
+                                    {
+                                        DataRow drM;
+                                        drM = dtMlist.NewRow();
+                                        drM["id"] = "0";
+                                        drM["metalname"] = "";
+                                        dtMlist.Rows.Add(drM);
+                                        foreach (XmlNode node in metalode2)
+                                        {
+                                            drM = dtMlist.NewRow();
+                                            drM["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");
+                                            drM["metalname"] = (node["metalname"]).InnerText.Trim();
+                                            dtMlist.Rows.Add(drM);
+                                        }
+
+                                        dtMlist.TableName = "Metal";
+                                        dsLists.Tables.Add(dtMlist);
+                                    }
+
+
+
+                                    XmlNodeList holiday1 = null;
+                                    holiday1 = xdoc.SelectNodes("clogin/OrderDate/holiday");
+                                    if (holiday1 != null && holiday1.Count > 0)
+                                    {
+                                        DataRow dr5;
+                                        foreach (XmlNode node in holiday1)
+                                        {
+                                            dr5 = dtDlist.NewRow();
+                                            dr5["Odate"] = (node["Odate"].InnerText.Trim() != "" ? node["Odate"].InnerText.Trim() : "");
+                                            dr5["Duedate"] = node["Duedate"].InnerText.Trim();
+                                            dr5["iDueDateAfter"] = node["iDueDateAfter"].InnerText.Trim();
+                                            dtDlist.Rows.Add(dr5);
+
+                                        }
+
+                                        dtDlist.TableName = "ODate";
+                                        dsLists.Tables.Add(dtDlist);
+                                    }
+
+                                    XmlNodeList setting = null;
+                                    setting = xdoc.SelectNodes("clogin/Setting/msetting");
+                                    if ((setting != null) && (setting.Count > 0))
+                                    {
+                                        DataRow dr6;
+                                        foreach (XmlNode node in setting)
+                                        {
+                                            dr6 = dtSettinglist.NewRow();
+                                            dr6["setting"] = (node["setting"]).InnerText.Trim();
+                                            dtSettinglist.Rows.Add(dr6);
+                                        }
+                                        dtSettinglist.TableName = "Setting";
+                                        dsLists.Tables.Add(dtSettinglist);
+                                    }
+
+                                    XmlNodeList disdcode = null;
+                                    disdcode = xdoc.SelectNodes("clogin/ICode/mICode");
+                                    if ((disdcode != null) && (disdcode.Count > 0))
+                                    {
+                                        DataRow dr7;
+                                        foreach (XmlNode node in disdcode)
+                                        {
+                                            dr7 = dtIsdcode.NewRow();
+                                            dr7["CountryId"] =( (node["CountryId"]).InnerText.Trim()!=""?(node["CountryId"]).InnerText.Trim():"0");
+                                            dr7["ISDCode"] = (node["ISDCode"]).InnerText.Trim();
+                                            dtIsdcode.Rows.Add(dr7);
+                                        }
+                                        dtIsdcode.TableName = "ISDCode";
+                                        dsLists.Tables.Add(dtIsdcode);
+                                    }
+                                    #endregion
+
+
+                                }
+
+                            }
+                        }
+
+                    }
+                }
+                
+           
+            return dsLists;
+        }
+        #endregion
+        #region "DeleteDesignWishList"
+
+        public String DeleteDesignWishList(string WLID, string DesignNo)
+        {
+            string result = string.Empty;
+
+            string parameter = "";
+            if (WLID != null)
+            {
+                parameter = parameter + "&WLID=" + WLID.Trim();
+            }
+
+            if (((DesignNo.Trim()).ToString()) != "")
+            {
+                parameter = parameter + "&DesignNo=" + DesignNo.Trim();
+            }
+            string requrl = hrequestn + "apideletedesignwishlist.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&DESIGNNO=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
+            WebRequest request = WebRequest.Create(requrl);
+            request.ContentType = "xml";
+            request.Method = "GET";
+
+            using (var response = request.GetResponse() as HttpWebResponse)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    String output = reader.ReadToEnd();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.XmlResolver = null;
+                    xdoc.LoadXml(output);
+                    XmlNode xnode = null;
+                    XmlNode xnodetmp = null;
+                    if (xdoc == null)
+                    {
+                        result = "Error";
+                    }
+                    else if (xdoc.HasChildNodes)
+                    {
+                        for (int i = 0; i < xdoc.ChildNodes.Count; i++)
+                        {
+                            if (xdoc.ChildNodes[i].Name == "Show")
+                            {
+                                xnode = xdoc.ChildNodes[i];
+
+                                for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                {
+                                    xnodetmp = xnode.ChildNodes[j];
+
+                                    if (xnodetmp.Name == "Msg")
+                                    {
+                                        String str = xnodetmp.InnerText.ToString();
+                                        result = Android.Text.Html.FromHtml(str).ToString();
+
+                                    }
+
+
+                                }
+
+                            }
+
+                            if (xdoc.ChildNodes[i].Name == "Error")
+                            {
+                                result = "Error";
+                                xnode = xdoc.ChildNodes[i];
+                                 
+                                    for (int j = 0; j < xnode.ChildNodes.Count; j++)
+                                    {
+                                        xnodetmp = xnode.ChildNodes[j];
+
+                                        if (xnodetmp.Name == "Design")
+                                        {
+                                            String str = xnodetmp.InnerText.ToString();
+                                            result = Android.Text.Html.FromHtml(str).ToString();
+                                        
+                                        }
+
+
+                                    }
+
+                            }
+
+
+                        }
+                    }
+
+                }
+            }
+
+            return result;
+        }
+
+
+
+
+        #endregion
+    }
+}

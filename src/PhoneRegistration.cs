@@ -1,0 +1,173 @@
+using System;
+using System.Net;
+using System.Xml;
+using System.IO;
+using System.Xml.Serialization;
+using System.IO.Compression;
+using System.Net.Mail;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Android.OS;
+using Android.Graphics;
+
+namespace ZenmeLix
+{
+    [Activity(Label = "Registration", Theme = "@style/CustomTheme",ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    public class PhoneRegistration : Activity
+    {
+        string UserName = string.Empty;
+        string pwd1 = string.Empty;
+        string hrequestn = string.Empty;
+        string hrequestnn = string.Empty;
+        string hrequestnn1 = string.Empty;
+        string CID = string.Empty;
+        string IMEINO = string.Empty;
+        string otpsend = string.Empty;
+        string optstuatus = string.Empty;
+        string IsWhite = string.Empty;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            UserName = this.Intent.GetStringExtra("UName");
+            pwd1 = this.Intent.GetStringExtra("Passwd");
+            hrequestn = this.Intent.GetStringExtra("hRequest");
+            hrequestnn = this.Intent.GetStringExtra("hRequest1");
+            hrequestnn1 = this.Intent.GetStringExtra("hRequest11");
+            CID = this.Intent.GetStringExtra("CID");
+            IMEINO = this.Intent.GetStringExtra("IMEINO");
+            IsWhite = this.Intent.GetStringExtra("IsWhite");
+            SetContentView(Resource.Layout.PhoneRegistration);
+            var tbl = FindViewById<TableLayout>(Resource.Id.NrPHLay);
+            var TWbTitle = FindViewById<TableRow>(Resource.Id.WTitle);
+            var trow1 = FindViewById<TableRow>(Resource.Id.nrpRow1);
+            var trow2 = FindViewById<TableRow>(Resource.Id.nrpRow3);
+            Android.Views.Display Mywindow;
+            Mywindow = this.WindowManager.DefaultDisplay;
+            int RDWidth = Mywindow.Height;
+            int RDHeight = Mywindow.Width;
+            int TWWidth = RDHeight - (RDHeight / 3);
+            tbl.SetMinimumWidth(TWWidth);
+            tbl.SetGravity(GravityFlags.RelativeHorizontalGravityMask);
+            tbl.LayoutParameters.Width = TWWidth;
+            trow1.SetMinimumWidth(TWWidth);
+            trow2.SetMinimumWidth(TWWidth);
+            var btnRegister = FindViewById<Button>(Resource.Id.btnGetOTP);
+            var txtMob = FindViewById<EditText>(Resource.Id.txtMobNo);
+            var lblPhone = FindViewById<TextView>(Resource.Id.lblPhone);
+            lblPhone.SetMinimumWidth(TWWidth - 20);
+            txtMob.SetMaxWidth(TWWidth - 50);
+            txtMob.LayoutParameters.Width = TWWidth - 50;
+            btnRegister.Click += delegate
+            {
+                if (txtMob.Text != "")
+                {
+                    string hRequest = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEINO + "&Mobile=" + txtMob.Text.ToString();
+                    WebRequest req = WebRequest.Create(hRequest);
+                    req.Method = "GET";
+                    if ((req).UseDefaultCredentials == true)
+                    {
+                        req.Credentials = System.Net.CredentialCache.DefaultCredentials;
+                    }
+                    req.ContentType = "text";
+                    req.Proxy = null;
+                    XmlDocument xmlDoc = new XmlDocument();
+                    Thread.CurrentThread.Priority = ThreadPriority.Highest;
+                    using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    {
+                    string strGetBalResp = sr.ReadToEnd();
+                    xmlDoc.LoadXml(strGetBalResp);
+                    }
+
+                    XmlNode checknode = null;
+                    string flgV = string.Empty;
+                    for (int i = 0; i < xmlDoc.ChildNodes.Count; i++)
+                    {
+                        if (xmlDoc.ChildNodes[i].Name == "Error")
+                        {
+                            checknode = xmlDoc.ChildNodes[i];
+                            for (int icount = 0; icount < checknode.ChildNodes.Count; icount++)
+                            {
+                                string tstName = checknode.ChildNodes[icount].Name.ToString();
+                                switch (tstName.ToLower())
+                                {
+                                    case "otpsent":
+                                        otpsend = "1";
+                                        break;
+                                    case "status":
+                                        optstuatus = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                    case "iswhite":
+                                        IsWhite = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                    case "phonefound":
+                                        optstuatus = "Not a registered mobile no.\nDo you wish to register your profile ?";
+                                        flgV = "44";
+                                        break;
+                                }
+                            }
+
+                        }
+                    }
+                    if (otpsend == "1")
+                    {
+                        Intent intentVer = new Intent(this, typeof(phoneVerification));
+                        intentVer.PutExtra("UName", UserName);
+                        intentVer.PutExtra("Passwd", pwd1);
+                        intentVer.PutExtra("hRequest", hrequestn);
+                        intentVer.PutExtra("hRequest1", hrequestnn);
+                        intentVer.PutExtra("CID", CID);
+                        intentVer.PutExtra("IMEINO", IMEINO);
+                        intentVer.PutExtra("IsWhite", IsWhite);
+                        StartActivity(intentVer);
+                    }
+                    else
+                    {
+                        Android.App.AlertDialog verdialog = new Android.App.AlertDialog.Builder(this).Create();
+                        verdialog.SetTitle("ORO");
+                        if (flgV == "33")
+                        {
+                            verdialog.SetMessage(optstuatus);
+                            verdialog.SetButton("OK", OpenMsgPopUp);
+                        }
+                        else if (flgV == "44")
+                        {
+                            verdialog.SetMessage(optstuatus);
+                            verdialog.SetButton("Add Profile", OpenAddPerson);
+                            verdialog.SetButton2("Cancel", OpenAddPerson);
+                        }
+                        verdialog.Show();
+                    }
+                }
+            };
+        }
+
+        private void OpenAddPerson(object sender, DialogClickEventArgs e)
+        {
+            var dialog = sender as Android.App.AlertDialog;
+            var dbutton = dialog.GetButton((int)e.Which);
+            if (e.Which == -1)
+            {
+                Intent intentVer = new Intent(this, typeof(AddPerson));
+                intentVer.PutExtra("UName", UserName);
+                intentVer.PutExtra("Passwd", pwd1);
+                intentVer.PutExtra("hRequest", hrequestn);
+                intentVer.PutExtra("hRequest1", hrequestnn);
+                intentVer.PutExtra("hRequest11", hrequestnn1);
+                intentVer.PutExtra("CID", CID);
+                intentVer.PutExtra("IMEINO", IMEINO);
+                intentVer.PutExtra("IsWhite", IsWhite);
+                StartActivity(intentVer);
+            }
+        }
+
+        private void OpenMsgPopUp(object sender, DialogClickEventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System.Net;
+using System.Xml;
+using System.IO;
+using System.Xml.Serialization;
+using System.IO.Compression;
+using System.Net.Mail;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Android.OS;
+using Android.Graphics;
+
+namespace ZenmeLix
+{
+    [Activity(Label = "Verification", Theme = "@style/CustomTheme", HardwareAccelerated = false)]
+    public class phoneVerification : Activity
+    {
+        string UserName = string.Empty;
+        string pwd1 = string.Empty;
+        string hrequestn = string.Empty;
+        string hrequestnn = string.Empty;
+        string CID = string.Empty;
+        string IMEINO = string.Empty;
+        string otpsend = string.Empty;
+        string optstuatus = string.Empty;
+        string IsWhite = string.Empty;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            UserName = this.Intent.GetStringExtra("UName");
+            pwd1 = this.Intent.GetStringExtra("Passwd");
+            hrequestn = this.Intent.GetStringExtra("hRequest");
+            hrequestnn = this.Intent.GetStringExtra("hRequest1");
+            CID = this.Intent.GetStringExtra("CID");
+            IMEINO = this.Intent.GetStringExtra("IMEINO");
+            IsWhite = this.Intent.GetStringExtra("IsWhite");
+            SetContentView(Resource.Layout.verification);
+            Button btnGetOTP = FindViewById<Button>(Resource.Id.btnSOtp);
+            EditText txtver = FindViewById<EditText>(Resource.Id.txtotp);
+            Android.Views.Display Mywindow;
+            Mywindow = this.WindowManager.DefaultDisplay;
+            int DWidth = Mywindow.Height;
+            int DHeight = Mywindow.Width;
+            int TWWidth = DHeight - (DHeight / 3);
+            var tbl = FindViewById<TableLayout>(Resource.Id.RPHLay);
+            var lblPhone2 = FindViewById<TextView>(Resource.Id.lblOtp);
+            var txtMob2 = FindViewById<EditText>(Resource.Id.txtotp);
+            tbl.SetMinimumWidth(TWWidth);
+            tbl.SetGravity(GravityFlags.RelativeHorizontalGravityMask);
+            string retval = string.Empty;
+            btnGetOTP.Click += delegate
+            {
+                if (txtver.Text != "")
+                {
+                    retval = string.Empty;
+                    string hRequest = hrequestn + "apiimeivalidator.aspx?IMEI=" + IMEINO + "&OTPNO=" + txtver.Text.ToString();
+                    WebRequest req = WebRequest.Create(hRequest);
+                    req.Method = "GET";
+                    if ((req).UseDefaultCredentials == true)
+                    {
+                        req.Credentials = System.Net.CredentialCache.DefaultCredentials;
+                    }
+                    req.ContentType = "text";
+                    req.Proxy = null;
+                    XmlDocument xmlDoc = new XmlDocument();
+                    Thread.CurrentThread.Priority = ThreadPriority.Highest;
+                    using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    {
+                    string strGetBalResp = sr.ReadToEnd();
+                    xmlDoc.LoadXml(strGetBalResp);
+                    }
+                    XmlNode checknode = null;
+                    for (int i = 0; i < xmlDoc.ChildNodes.Count; i++)
+                    {
+
+                        if (xmlDoc.ChildNodes[i].Name == "cLogin")
+                        {
+                            checknode = xmlDoc.ChildNodes[i];
+                            for (int icount = 0; icount < checknode.ChildNodes.Count; icount++)
+                            {
+                                string tstName = checknode.ChildNodes[icount].Name.ToString();
+                                switch (tstName)
+                                {
+                                    case "UserName":
+                                        UserName = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                    case "Password":
+                                        pwd1 = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                    case "CID":
+                                        CID = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                    case "IsWhite":
+                                        IsWhite = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                }
+                            }
+                        }
+
+                        if (xmlDoc.ChildNodes[i].Name == "Error")
+                        {
+                            checknode = xmlDoc.ChildNodes[i];
+                            for (int icount = 0; icount < checknode.ChildNodes.Count; icount++)
+                            {
+                                string tstName = checknode.ChildNodes[icount].Name.ToString();
+                                switch (tstName)
+                                {
+                                    case "IsWhite":
+                                        IsWhite = checknode.ChildNodes[icount].InnerText.ToString();
+                                        break;
+                                    case "IMEIFound":
+                                        if (checknode.ChildNodes[icount].InnerText.ToString() == "0")
+                                        { retval = "IMEI Not Found"; }
+                                        break;
+                                    case "OTPMatch":
+                                        if (checknode.ChildNodes[icount].InnerText.ToString() == "0")
+                                        { retval = "0"; }
+                                        break;
+                                }
+                            }
+                        }
+                    }
+                    if (retval == "0")
+                    {
+                        Android.App.AlertDialog verdialog = new Android.App.AlertDialog.Builder(this).Create();
+                        verdialog.SetTitle("ORO");
+                        optstuatus = "Improper verification code";
+                        verdialog.SetMessage(optstuatus);
+                        verdialog.SetButton("OK", OpenPhnReg);
+                        verdialog.SetButton2("Cancel", OpenPhnReg);
+                        verdialog.Show();
+                    }
+                    else
+                    {
+                        if (UserName == "")
+                        {
+                            Intent intentVPH = new Intent(this, typeof(phoneVerification));
+                            intentVPH.PutExtra("UName", UserName);
+                            intentVPH.PutExtra("Passwd", pwd1);
+                            intentVPH.PutExtra("hRequest", hrequestn);
+                            intentVPH.PutExtra("hRequest1", hrequestnn);
+                            intentVPH.PutExtra("CID", CID);
+                            intentVPH.PutExtra("IMEINO", IMEINO);
+                            intentVPH.PutExtra("IsWhite", IsWhite);
+                            StartActivity(intentVPH);
+                        }
+                        else
+                        {
+                            Intent intentComSH = new Intent(this, typeof(NavMainAct));
+                            intentComSH.PutExtra("UName", UserName);
+                            intentComSH.PutExtra("Passwd", pwd1);
+                            intentComSH.PutExtra("hRequest", hrequestn);
+                            intentComSH.PutExtra("hRequest1", hrequestnn);
+                            intentComSH.PutExtra("CID", CID);
+                            intentComSH.PutExtra("IMEINO", IMEINO);
+                            intentComSH.PutExtra("IsWhite", IsWhite);
+                            StartActivity(intentComSH);
+                        }
+                    }
+                }
+            };
+        }
+
+        private void OpenPhnReg(object sender, DialogClickEventArgs e)
+        {
+            var dialog = sender as Android.App.AlertDialog;
+            var dbutton = dialog.GetButton((int)e.Which);
+            if (e.Which == -2)
+            {
+                Intent intentVer = new Intent(this, typeof(PhoneRegistration));
+                intentVer.PutExtra("UName", UserName);
+                intentVer.PutExtra("Passwd", pwd1);
+                intentVer.PutExtra("hRequest", hrequestn);
+                intentVer.PutExtra("hRequest1", hrequestnn);
+                intentVer.PutExtra("CID", CID);
+                intentVer.PutExtra("IMEINO", IMEINO);
+                intentVer.PutExtra("IsWhite", IsWhite);
+                StartActivity(intentVer);
+            }
+        }
+
+        public override void OnBackPressed()
+        {
+            MoveTaskToBack(false);
+        }
+    }
+}

@@ -17,7 +17,6 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using System.Data;
-using ZenmeLix.Source;
 
 
 namespace ZenmeLix

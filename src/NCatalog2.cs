@@ -17,11 +17,9 @@ using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Text;
 using Android.Content.Res;
-using XCalReader;
 
 using Android.Content.PM;
 
-using OfflineOnlineInventry;
 using LayoutParams = Android.Views.ViewGroup.LayoutParams;
 
 namespace ZenmeLix

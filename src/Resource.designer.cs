@@ -43,6 +43,12 @@ namespace ZenmeLix
 		{
 			// aapt resource value: 0x7f060000
 			public const int MenuArray = 2131099648;
+			// aapt resource value: 0x7f060001
+			public const int menu_array = 2131099649;
+			
+			// aapt resource value: 0x7f060002
+			public const int planets_array = 2131099650;
+			
 			static Array()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -366,6 +372,102 @@ namespace ZenmeLix
 
 			// aapt resource value: 0x7f02005b
 			public const int wishlist_N = 2130837595;
+			
+			// aapt resource value: 0x7f02005c
+			public const int Boarderstop = 2130837596;
+			
+			// aapt resource value: 0x7f02005d
+			public const int EHOME = 2130837597;
+			
+			// aapt resource value: 0x7f02005e
+			public const int Filter1 = 2130837598;
+			
+			// aapt resource value: 0x7f02005f
+			public const int Filter2 = 2130837599;
+			
+			// aapt resource value: 0x7f020060
+			public const int Gbg = 2130837600;
+			
+			// aapt resource value: 0x7f020061
+			public const int Go = 2130837601;
+			
+			// aapt resource value: 0x7f020062
+			public const int ImgDel = 2130837602;
+			
+			// aapt resource value: 0x7f020063
+			public const int RowButton = 2130837603;
+			
+			// aapt resource value: 0x7f020064
+			public const int acl = 2130837604;
+			
+			// aapt resource value: 0x7f020065
+			public const int b6new = 2130837605;
+			
+			// aapt resource value: 0x7f020066
+			public const int back1 = 2130837606;
+			
+			// aapt resource value: 0x7f020067
+			public const int back2 = 2130837607;
+			
+			// aapt resource value: 0x7f020068
+			public const int calnd = 2130837608;
+			
+			// aapt resource value: 0x7f020069
+			public const int camera = 2130837609;
+			
+			// aapt resource value: 0x7f02006a
+			public const int clickimage = 2130837610;
+			
+			// aapt resource value: 0x7f02006b
+			public const int continue2 = 2130837611;
+			
+			// aapt resource value: 0x7f02006c
+			public const int create_order = 2130837612;
+			
+			// aapt resource value: 0x7f02006d
+			public const int filternotuse = 2130837613;
+			
+			// aapt resource value: 0x7f02006e
+			public const int filteruse = 2130837614;
+			
+			// aapt resource value: 0x7f02006f
+			public const int home = 2130837615;
+			
+			// aapt resource value: 0x7f020070
+			public const int leftarrow = 2130837616;
+			
+			// aapt resource value: 0x7f020071
+			public const int listheadnew = 2130837617;
+			
+			// aapt resource value: 0x7f020072
+			public const int ll_border = 2130837618;
+			
+			// aapt resource value: 0x7f020073
+			public const int plusnew = 2130837619;
+			
+			// aapt resource value: 0x7f020074
+			public const int red2 = 2130837620;
+			
+			// aapt resource value: 0x7f020075
+			public const int rightarrow = 2130837621;
+			
+			// aapt resource value: 0x7f020076
+			public const int sendbutton1 = 2130837622;
+			
+			// aapt resource value: 0x7f020077
+			public const int ti = 2130837623;
+			
+			// aapt resource value: 0x7f020078
+			public const int trash = 2130837624;
+			
+			// aapt resource value: 0x7f020079
+			public const int upload = 2130837625;
+			
+			// aapt resource value: 0x7f02007a
+			public const int wishzylist = 2130837626;
+			
+			// aapt resource value: 0x7f02007b
+			public const int wishzylist2 = 2130837627;
 			
 			static Drawable()
 			{
@@ -1168,6 +1270,387 @@ namespace ZenmeLix
 			// aapt resource value: 0x7f0a00d5
 			public const int webviewOrd = 2131362005;
 			
+			// aapt resource value: 0x7f0a0107
+			public const int Kar = 2131362055;
+			
+			// aapt resource value: 0x7f0a0108
+			public const int NrPHLay = 2131362056;
+			
+			// aapt resource value: 0x7f0a0109
+			public const int OrderPic = 2131362057;
+			
+			// aapt resource value: 0x7f0a010a
+			public const int RPHLay = 2131362058;
+			
+			// aapt resource value: 0x7f0a010b
+			public const int RealPlaceHolder = 2131362059;
+			
+			// aapt resource value: 0x7f0a010c
+			public const int TextView010 = 2131362060;
+			
+			// aapt resource value: 0x7f0a010d
+			public const int TextView011 = 2131362061;
+			
+			// aapt resource value: 0x7f0a010e
+			public const int TextView012 = 2131362062;
+			
+			// aapt resource value: 0x7f0a010f
+			public const int TextView013 = 2131362063;
+			
+			// aapt resource value: 0x7f0a0110
+			public const int TextView014 = 2131362064;
+			
+			// aapt resource value: 0x7f0a0111
+			public const int TextView015 = 2131362065;
+			
+			// aapt resource value: 0x7f0a0112
+			public const int TextView016 = 2131362066;
+			
+			// aapt resource value: 0x7f0a0113
+			public const int TextView018 = 2131362067;
+			
+			// aapt resource value: 0x7f0a0114
+			public const int TextView019 = 2131362068;
+			
+			// aapt resource value: 0x7f0a0115
+			public const int TextView020 = 2131362069;
+			
+			// aapt resource value: 0x7f0a0116
+			public const int TextView021 = 2131362070;
+			
+			// aapt resource value: 0x7f0a0117
+			public const int TextView022 = 2131362071;
+			
+			// aapt resource value: 0x7f0a0118
+			public const int TextView023 = 2131362072;
+			
+			// aapt resource value: 0x7f0a0119
+			public const int TextView024 = 2131362073;
+			
+			// aapt resource value: 0x7f0a011a
+			public const int TextView025 = 2131362074;
+			
+			// aapt resource value: 0x7f0a011b
+			public const int TextView026 = 2131362075;
+			
+			// aapt resource value: 0x7f0a011c
+			public const int TextView027 = 2131362076;
+			
+			// aapt resource value: 0x7f0a011d
+			public const int TextView028 = 2131362077;
+			
+			// aapt resource value: 0x7f0a011e
+			public const int TextView029 = 2131362078;
+			
+			// aapt resource value: 0x7f0a011f
+			public const int TextView030 = 2131362079;
+			
+			// aapt resource value: 0x7f0a0120
+			public const int TextView031 = 2131362080;
+			
+			// aapt resource value: 0x7f0a0121
+			public const int TextView032 = 2131362081;
+			
+			// aapt resource value: 0x7f0a0122
+			public const int TextView033 = 2131362082;
+			
+			// aapt resource value: 0x7f0a0123
+			public const int TextView034 = 2131362083;
+			
+			// aapt resource value: 0x7f0a0124
+			public const int TextView035 = 2131362084;
+			
+			// aapt resource value: 0x7f0a0125
+			public const int TextView036 = 2131362085;
+			
+			// aapt resource value: 0x7f0a0126
+			public const int TextView037 = 2131362086;
+			
+			// aapt resource value: 0x7f0a0127
+			public const int TextView038 = 2131362087;
+			
+			// aapt resource value: 0x7f0a0128
+			public const int TextView039 = 2131362088;
+			
+			// aapt resource value: 0x7f0a0129
+			public const int TextView040 = 2131362089;
+			
+			// aapt resource value: 0x7f0a012a
+			public const int WTitle = 2131362090;
+			
+			// aapt resource value: 0x7f0a012b
+			public const int browseimage = 2131362091;
+			
+			// aapt resource value: 0x7f0a012c
+			public const int btnCreateOrd = 2131362092;
+			
+			// aapt resource value: 0x7f0a012d
+			public const int btnDispImage = 2131362093;
+			
+			// aapt resource value: 0x7f0a012e
+			public const int btnFromDate = 2131362094;
+			
+			// aapt resource value: 0x7f0a012f
+			public const int btnGetOTP = 2131362095;
+			
+			// aapt resource value: 0x7f0a0130
+			public const int btnImgChk = 2131362096;
+			
+			// aapt resource value: 0x7f0a0131
+			public const int btnList = 2131362097;
+			
+			// aapt resource value: 0x7f0a0132
+			public const int btnRegisterSave = 2131362098;
+			
+			// aapt resource value: 0x7f0a0133
+			public const int btnSOtp = 2131362099;
+			
+			// aapt resource value: 0x7f0a0134
+			public const int btnSavedChk = 2131362100;
+			
+			// aapt resource value: 0x7f0a0135
+			public const int btnSubmit00 = 2131362101;
+			
+			// aapt resource value: 0x7f0a0136
+			public const int btnUploadImg = 2131362102;
+			
+			// aapt resource value: 0x7f0a0137
+			public const int btnpopupCalendar1 = 2131362103;
+			
+			// aapt resource value: 0x7f0a0138
+			public const int btnprintImgs = 2131362104;
+			
+			// aapt resource value: 0x7f0a0139
+			public const int carat = 2131362105;
+			
+			// aapt resource value: 0x7f0a013a
+			public const int chooseimage = 2131362106;
+			
+			// aapt resource value: 0x7f0a013b
+			public const int coupondropdown = 2131362107;
+			
+			// aapt resource value: 0x7f0a013c
+			public const int distname = 2131362108;
+			
+			// aapt resource value: 0x7f0a013d
+			public const int dpdate = 2131362109;
+			
+			// aapt resource value: 0x7f0a013e
+			public const int drpcatpage = 2131362110;
+			
+			// aapt resource value: 0x7f0a013f
+			public const int iBS = 2131362111;
+			
+			// aapt resource value: 0x7f0a0140
+			public const int iBSCart = 2131362112;
+			
+			// aapt resource value: 0x7f0a0141
+			public const int imageView2 = 2131362113;
+			
+			// aapt resource value: 0x7f0a0142
+			public const int imagewp = 2131362114;
+			
+			// aapt resource value: 0x7f0a0143
+			public const int imagewprp = 2131362115;
+			
+			// aapt resource value: 0x7f0a0144
+			public const int imgLang = 2131362116;
+			
+			// aapt resource value: 0x7f0a0145
+			public const int lbl = 2131362117;
+			
+			// aapt resource value: 0x7f0a0146
+			public const int lblFromDate = 2131362118;
+			
+			// aapt resource value: 0x7f0a0147
+			public const int lblOtp = 2131362119;
+			
+			// aapt resource value: 0x7f0a0148
+			public const int lblPhone = 2131362120;
+			
+			// aapt resource value: 0x7f0a0149
+			public const int ncreate = 2131362121;
+			
+			// aapt resource value: 0x7f0a014a
+			public const int ncreaterp = 2131362122;
+			
+			// aapt resource value: 0x7f0a014b
+			public const int nrpRow1 = 2131362123;
+			
+			// aapt resource value: 0x7f0a014c
+			public const int nrpRow3 = 2131362124;
+			
+			// aapt resource value: 0x7f0a014d
+			public const int pcs = 2131362125;
+			
+			// aapt resource value: 0x7f0a014e
+			public const int pcs_click = 2131362126;
+			
+			// aapt resource value: 0x7f0a014f
+			public const int pgLbl = 2131362127;
+			
+			// aapt resource value: 0x7f0a0150
+			public const int piece = 2131362128;
+			
+			// aapt resource value: 0x7f0a0151
+			public const int ptrn1 = 2131362129;
+			
+			// aapt resource value: 0x7f0a0152
+			public const int ptrn2 = 2131362130;
+			
+			// aapt resource value: 0x7f0a0153
+			public const int ptrn3 = 2131362131;
+			
+			// aapt resource value: 0x7f0a0154
+			public const int ptrn4 = 2131362132;
+			
+			// aapt resource value: 0x7f0a0155
+			public const int ratti = 2131362133;
+			
+			// aapt resource value: 0x7f0a0156
+			public const int remarks = 2131362134;
+			
+			// aapt resource value: 0x7f0a0157
+			public const int shop = 2131362135;
+			
+			// aapt resource value: 0x7f0a0158
+			public const int spDist = 2131362136;
+			
+			// aapt resource value: 0x7f0a0159
+			public const int spnOrdSize = 2131362137;
+			
+			// aapt resource value: 0x7f0a015a
+			public const int spnOrdType = 2131362138;
+			
+			// aapt resource value: 0x7f0a015b
+			public const int tableRow0 = 2131362139;
+			
+			// aapt resource value: 0x7f0a015c
+			public const int tablerow1 = 2131362140;
+			
+			// aapt resource value: 0x7f0a015d
+			public const int tablerow5 = 2131362141;
+			
+			// aapt resource value: 0x7f0a015e
+			public const int tbcat = 2131362142;
+			
+			// aapt resource value: 0x7f0a015f
+			public const int tbl = 2131362143;
+			
+			// aapt resource value: 0x7f0a0160
+			public const int tbl001 = 2131362144;
+			
+			// aapt resource value: 0x7f0a0161
+			public const int tblData = 2131362145;
+			
+			// aapt resource value: 0x7f0a0162
+			public const int tblVew = 2131362146;
+			
+			// aapt resource value: 0x7f0a0163
+			public const int tblayoutcat = 2131362147;
+			
+			// aapt resource value: 0x7f0a0164
+			public const int tdv009 = 2131362148;
+			
+			// aapt resource value: 0x7f0a0165
+			public const int tdv010 = 2131362149;
+			
+			// aapt resource value: 0x7f0a0166
+			public const int tvstdCode = 2131362150;
+			
+			// aapt resource value: 0x7f0a0167
+			public const int txCnt = 2131362151;
+			
+			// aapt resource value: 0x7f0a0168
+			public const int txt01 = 2131362152;
+			
+			// aapt resource value: 0x7f0a0169
+			public const int txt05 = 2131362153;
+			
+			// aapt resource value: 0x7f0a016a
+			public const int txt07 = 2131362154;
+			
+			// aapt resource value: 0x7f0a016b
+			public const int txt09 = 2131362155;
+			
+			// aapt resource value: 0x7f0a016c
+			public const int txtAddCity = 2131362156;
+			
+			// aapt resource value: 0x7f0a016d
+			public const int txtCompAdd = 2131362157;
+			
+			// aapt resource value: 0x7f0a016e
+			public const int txtDesigAdd = 2131362158;
+			
+			// aapt resource value: 0x7f0a016f
+			public const int txtDesign1 = 2131362159;
+			
+			// aapt resource value: 0x7f0a0170
+			public const int txtEmailAdd = 2131362160;
+			
+			// aapt resource value: 0x7f0a0171
+			public const int txtFNAdd = 2131362161;
+			
+			// aapt resource value: 0x7f0a0172
+			public const int txtGoldPieces = 2131362162;
+			
+			// aapt resource value: 0x7f0a0173
+			public const int txtHome = 2131362163;
+			
+			// aapt resource value: 0x7f0a0174
+			public const int txtLNAdd = 2131362164;
+			
+			// aapt resource value: 0x7f0a0175
+			public const int txtLblHome = 2131362165;
+			
+			// aapt resource value: 0x7f0a0176
+			public const int txtMobNo = 2131362166;
+			
+			// aapt resource value: 0x7f0a0177
+			public const int txtMobileAdd = 2131362167;
+			
+			// aapt resource value: 0x7f0a0178
+			public const int txtName = 2131362168;
+			
+			// aapt resource value: 0x7f0a0179
+			public const int txtNoeFromWeight = 2131362169;
+			
+			// aapt resource value: 0x7f0a017a
+			public const int txtOrderDesignNo = 2131362170;
+			
+			// aapt resource value: 0x7f0a017b
+			public const int txtcount = 2131362171;
+			
+			// aapt resource value: 0x7f0a017c
+			public const int txtcount1 = 2131362172;
+			
+			// aapt resource value: 0x7f0a017d
+			public const int txtcount2 = 2131362173;
+			
+			// aapt resource value: 0x7f0a017e
+			public const int txtcount3 = 2131362174;
+			
+			// aapt resource value: 0x7f0a017f
+			public const int txtcount4 = 2131362175;
+			
+			// aapt resource value: 0x7f0a0180
+			public const int txtfilDdisttrib = 2131362176;
+			
+			// aapt resource value: 0x7f0a0181
+			public const int txtotp = 2131362177;
+			
+			// aapt resource value: 0x7f0a0182
+			public const int weight = 2131362178;
+			
+			// aapt resource value: 0x7f0a0183
+			public const int wish = 2131362179;
+			
+			// aapt resource value: 0x7f0a0184
+			public const int wt = 2131362180;
+			
+			// aapt resource value: 0x7f0a0185
+			public const int wt_click = 2131362181;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1291,6 +1774,81 @@ namespace ZenmeLix
 			// aapt resource value: 0x7f030024
 			public const int WishList = 2130903076;
 			
+			// aapt resource value: 0x7f030025
+			public const int Add = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int Catelog = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int FragCatlog1 = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int FrammeLayout = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int Gains_fragment = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int Home_fragment = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int Image = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int LinearLayout1 = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int Norder3 = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int OutSalesTR = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int Person = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int PersonListLayout = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int PhoneRegistration = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int Progress = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int catalog = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int customisespinner = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int dialog_signin = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int latestAppVersion = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int linearLayout = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int linearLayout2 = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int myspinner_item = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int myspinner_item1 = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int popup = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int spinnerlayout = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int verification = 2130903101;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1347,6 +1905,15 @@ namespace ZenmeLix
 			// aapt resource value: 0x7f050006
 			public const int sliding_pane_layout_summary = 2131034118;
 			
+			// aapt resource value: 0x7f05000a
+			public const int hRequest = 2131034122;
+			
+			// aapt resource value: 0x7f05000b
+			public const int hRequest1 = 2131034123;
+			
+			// aapt resource value: 0x7f05000c
+			public const int hRequest11 = 2131034124;
+			
 			static String()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1384,6 +1951,9 @@ namespace ZenmeLix
 			// aapt resource value: 0x7f070007
 			public const int button_text = 2131165191;
 
+			// aapt resource value: 0x7f070008
+			public const int MyAlertDialogTheme = 2131165192;
+			
 			static Style()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

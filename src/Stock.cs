@@ -21,7 +21,7 @@ using System.Diagnostics;
 namespace ZenmeLix
 {
     [Activity(Label = "Stock", ScreenOrientation = ScreenOrientation.Portrait)]  
-    public class Stock : Activity, GestureDetector.IOnGestureListener
+    public class Stock : Android.App.Activity, GestureDetector.IOnGestureListener
     {
         
         string UserName = string.Empty;

@@ -1,0 +1,8 @@
+using System;
+
+namespace ZenmeLix
+{
+	public class ActionBarDrawerEventArgs : EventArgs
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Android.App;
+
+namespace ZenmeLix
+{
+    public class NavMainAct : Activity
+    {
+    }
+}

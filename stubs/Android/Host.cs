@@ -35,6 +35,8 @@ namespace Android
         public const int ScreenWidth = 720, ScreenHeight = 1280;
         public const float Density = 2f;
 
+        /// <summary>String resources the phone's owner has set otherwise (for instance the server's address).</summary>
+        public static readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
         static Dictionary<string, string> strings;
         static Dictionary<string, string[]> arrays;
 
@@ -159,6 +161,7 @@ namespace Android
         {
             LoadValues();
             string name = ResourceName("String", id);
+            if (name != null && Settings.TryGetValue(name, out string setting)) return setting;
             return name != null && strings.TryGetValue(name, out string s) ? s : throw new Android.Content.Res.Resources.NotFoundException(id);
         }
 

@@ -22,9 +22,11 @@ namespace ZenmeLix.Device
         readonly List<View> numbered = new List<View>();
         long clock = 1000;
 
-        public static Phone Start(string imei = DefaultImei)
+        public static Phone Start(string imei = DefaultImei, string server = null)
         {
             Host.Reset();
+            Host.Settings.Clear();
+            if (server != null) Host.Settings["hRequest"] = server;
             Host.Imei = imei;
             Host.StorageRoot = Path.Combine(Path.GetTempPath(), "oro-device-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Path.Combine(Host.StorageRoot, "DCIM"));

@@ -7,10 +7,13 @@ namespace ZenmeLix.Device
     {
         public static int Main(string[] args)
         {
-            string imei = Phone.DefaultImei;
+            string imei = Phone.DefaultImei, server = null;
             for (int i = 0; i + 1 < args.Length; i++)
+            {
                 if (args[i] == "--imei") imei = args[i + 1];
-            var phone = Phone.Start(imei);
+                if (args[i] == "--server") server = args[i + 1];
+            }
+            var phone = Phone.Start(imei, server);
             Console.WriteLine(phone.Screen());
             string line;
             while ((line = Console.ReadLine()) != null)

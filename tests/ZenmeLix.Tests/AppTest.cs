@@ -16,8 +16,8 @@ namespace ZenmeLix.Tests
 
         protected AppTest()
         {
-            Server = ServerStandIn.Start("http://127.0.0.1:5080/", Sms);
-            Phone = Phone.Start();
+            Server = ServerStandIn.Start("http://127.0.0.1:0/", Sms);
+            Phone = Phone.Start(Phone.DefaultImei, Server.Url + "/");
         }
 
         protected string Run(string command) { return Phone.Run(command); }

@@ -181,7 +181,7 @@ namespace ZenmeLix
                         txtCityna = "0";
                         try
                         {
-                            txtCityna = CityIds[CityNames.FindIndex(a => a.Contains(txtCity.Text))].ToString();
+                            txtCityna = CityIds[CityNames.FindIndex(a => txtCity.Text != "" && a.Contains(txtCity.Text))].ToString();
                             
                         }
                         catch(Exception)
@@ -312,6 +312,7 @@ namespace ZenmeLix
                                         Smstime.PutExtra("Passwd", pwd1);
                                         Smstime.PutExtra("hRequest", hrequestn);
                                         Smstime.PutExtra("hRequest1", hrequestnn);
+                                        Smstime.PutExtra("hRequest11", hrequestnn1);
                                         Smstime.PutExtra("CID", CID);
                                         Smstime.PutExtra("IMEINO", IMEINO);
                                         Smstime.PutExtra("IsWhite", IsWhite);

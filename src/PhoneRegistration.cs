@@ -121,6 +121,7 @@ namespace ZenmeLix
                         intentVer.PutExtra("Passwd", pwd1);
                         intentVer.PutExtra("hRequest", hrequestn);
                         intentVer.PutExtra("hRequest1", hrequestnn);
+                        intentVer.PutExtra("hRequest11", hrequestnn1);
                         intentVer.PutExtra("CID", CID);
                         intentVer.PutExtra("IMEINO", IMEINO);
                         intentVer.PutExtra("IsWhite", IsWhite);

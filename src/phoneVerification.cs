@@ -22,6 +22,7 @@ namespace ZenmeLix
         string pwd1 = string.Empty;
         string hrequestn = string.Empty;
         string hrequestnn = string.Empty;
+        string hrequestnn1 = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
@@ -35,6 +36,7 @@ namespace ZenmeLix
             pwd1 = this.Intent.GetStringExtra("Passwd");
             hrequestn = this.Intent.GetStringExtra("hRequest");
             hrequestnn = this.Intent.GetStringExtra("hRequest1");
+            hrequestnn1 = this.Intent.GetStringExtra("hRequest11");
             CID = this.Intent.GetStringExtra("CID");
             IMEINO = this.Intent.GetStringExtra("IMEINO");
             IsWhite = this.Intent.GetStringExtra("IsWhite");
@@ -177,6 +179,7 @@ namespace ZenmeLix
                 intentVer.PutExtra("Passwd", pwd1);
                 intentVer.PutExtra("hRequest", hrequestn);
                 intentVer.PutExtra("hRequest1", hrequestnn);
+                intentVer.PutExtra("hRequest11", hrequestnn1);
                 intentVer.PutExtra("CID", CID);
                 intentVer.PutExtra("IMEINO", IMEINO);
                 intentVer.PutExtra("IsWhite", IsWhite);

@@ -291,7 +291,7 @@ namespace ZenmeLix
 
             int minheight = Dist.Layout.Height;
             minheight = minheight + (comments as TextView).Layout.Height;
-            minheight = minheight + button.Height + SaveBtn.Height;
+            minheight = minheight + (button == null ? 0 : button.Height) + SaveBtn.Height;
             int imgleft = getRelativeLeft(imageView);
             int imgtop = getRelativeTop(imageView);
 
@@ -759,10 +759,10 @@ namespace ZenmeLix
                         ClearAll();
                     });
                     
-                    als = builder.Create();
-                    als.SetTitle("O R O");
-                    als.SetMessage(resulttxt);
-                    als.Show();
+                    Android.App.AlertDialog alsSaved = builder.Create();
+                    alsSaved.SetTitle("O R O");
+                    alsSaved.SetMessage(resulttxt);
+                    alsSaved.Show();
                     Pcs.Text = ""; OTEXT.Text = "";
                 }
                 else

@@ -36,7 +36,7 @@ namespace Java.IO
 
         public File(string path) { this.path = path; }
         public File(string parent, string child) { path = System.IO.Path.Combine(parent, child); }
-        public File(File parent, string child) : this(parent.path, child) { }
+        public File(File parent, string child) : this(parent == null ? child : System.IO.Path.Combine(parent.path, child)) { }
 
         public string Path { get { return path; } }
         public string AbsolutePath { get { return System.IO.Path.GetFullPath(path); } }

@@ -125,7 +125,12 @@ namespace Android.Views
         public void BuildDrawingCache() { }
         public void BuildDrawingCache(bool autoScale) { }
         public void DestroyDrawingCache() { }
-        public Bitmap GetDrawingCache(bool autoScale) { return Bitmap.CreateBitmap(Width, Height, Bitmap.Config.Argb8888); }
+        public Bitmap GetDrawingCache(bool autoScale)
+        {
+            // what the view draws: an ImageView's bitmap at the view's size
+            if (this is Android.Widget.ImageView i && i.Drawable is BitmapDrawable d) return Bitmap.CreateScaledBitmap(d.Bitmap, Width, Height, true);
+            return Bitmap.CreateBitmap(Width, Height, Bitmap.Config.Argb8888);
+        }
 
         public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
         public View FindViewById(int id) { return id == -1 ? null : Descendants().FirstOrDefault(v => v.Id == id); }

@@ -29,7 +29,7 @@ namespace ZenmeLix.Device
             if (server != null) Host.Settings["hRequest"] = server;
             Host.Imei = imei;
             Host.StorageRoot = Path.Combine(Path.GetTempPath(), "oro-device-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Directory.CreateDirectory(Path.Combine(Host.StorageRoot, "DCIM"));
+            Directory.CreateDirectory(Path.Combine(Host.StorageRoot, "DCIM", "Camera"));
             var phone = new Phone();
             Host.Launch(Assembly.Load("ZenmeLix"));
             phone.Screen();
@@ -287,7 +287,7 @@ namespace ZenmeLix.Device
                 case TextView t:
                     return " \"" + t.Text + "\"" + (t.Text == "" && t.Hint != null ? " hint \"" + t.Hint + "\"" : "");
                 case ImageView i:
-                    return i.Drawable == null ? " [no image]" : " [" + i.Drawable + "]";
+                    return i.Drawable != null ? " [" + i.Drawable + "]" : i.Background != null ? " [background " + i.Background + "]" : " [no image]";
                 case WebView w:
                     return " url=" + (w.Url ?? "(none)");
                 case Spinner s:

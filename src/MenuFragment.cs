@@ -312,6 +312,7 @@ namespace ZenmeLix
 						btnUploadImage.Click += delegate
 						{
 							var intent = new Android.Content.Intent(MediaStore.ActionImageCapture);
+							_dir = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDcim);
 							_file = new Java.IO.File(_dir, String.Format("myPhoto_{0}.jpg", Guid.NewGuid()));
 							intent.PutExtra(MediaStore.ExtraOutput, Android.Net.Uri.FromFile(_file));
 							StartActivityForResult(intent, 0);
@@ -435,20 +436,20 @@ namespace ZenmeLix
 								}
 
 								string carat;
-								int car = itemcaratvaluess[drpcar.SelectedItemPosition - 1];
+								int car = itemcaratvaluess[drpcar.SelectedItemPosition];
 								carat = car.ToString();
 
 								string Sizevalue;
-								int carsize = itemsizevaluess[drpOrdsize.SelectedItemPosition - 1];
+								int carsize = itemsizevaluess[drpOrdsize.SelectedItemPosition];
 								Sizevalue = carsize.ToString();
 
-								int ovalue = itemvaluess[drpOrdType.SelectedItemPosition - 1];
+								int ovalue = itemvaluess[drpOrdType.SelectedItemPosition];
 								string ordValue;
 								ordValue = ovalue.ToString();
 								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)].ToString();
 
 								string AlUrl;
-								AlUrl = apival1.SaveOrder("", distvalue, carat, drpcar.GetChildAt(drpcar.SelectedItemPosition).ToString(), "", txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
+								AlUrl = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
 
 								AlertDialog dialogAl = new AlertDialog.Builder(Activity).Create();
 								dialogAl.SetTitle("L U M O R A");
@@ -920,7 +921,7 @@ namespace ZenmeLix
 											Lcat1.Clear();
 											for (int pgSort = 0; pgSort < totalPages; pgSort++)
 											{
-												Lcat1.Add(pgSort.ToString());
+												Lcat1.Add((pgSort + 1).ToString());
 											}
 											var adapterPagesSort = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
 											dd.Adapter = adapterPagesSort;
@@ -1342,7 +1343,7 @@ namespace ZenmeLix
 												Lcat1.Clear();
 												for (int pgFil = 0; pgFil < totalPages; pgFil++)
 												{
-													Lcat1.Add(pgFil.ToString());
+													Lcat1.Add((pgFil + 1).ToString());
 												}
 												var adapterPagesFil = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
 												dd.Adapter = adapterPagesFil;
@@ -1360,7 +1361,7 @@ namespace ZenmeLix
 						if (dd.SelectedItemPosition > 0)
 						{
 							string pageNo = Lcat1[dd.SelectedItemPosition].ToString();
-							WebRequest reqPage = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=" + pageNo);
+							WebRequest reqPage = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=" + pageNo + qryStr);
 							reqPage.Proxy = null;
 							reqPage.ContentType = "xml";
 							reqPage.Method = "GET";
@@ -1885,7 +1886,7 @@ namespace ZenmeLix
 									{
 										for (int pageIdx = 0; pageIdx < totalPages; pageIdx++)
 										{
-											Lcat1.Add(pageIdx.ToString());
+											Lcat1.Add((pageIdx + 1).ToString());
 										}
 										var adapterp = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
 										dd.Adapter = adapterp;

@@ -547,7 +547,7 @@ namespace ZenmeLix
 
             tstring = "&SortName=" + SortName + "&SortType=" + SortType + "&PageNo=" + pos;
 
-            dv = dsData.Tables[0].DefaultView;
+            dv = dsData.Tables[dsData.Tables.Count - 1].DefaultView;
             dv.Sort = dv.Table.Columns[sortname].ColumnName + " " + SortType;
             newdt = dv.ToTable();
             ReadDataset(index);

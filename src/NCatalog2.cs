@@ -80,7 +80,7 @@ namespace ZenmeLix
             }
 
             tableRow1.LayoutParameters.Height = 40;
-            string strfltr = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FIlterMetal + FIlterBrand;
+            string strfltr = strFilter;
             if (strFilter != null && strFilter != null && strFilter != "")
             {
                 strfltr = strFilter;
@@ -149,7 +149,7 @@ namespace ZenmeLix
             int PcsW = HalfW * 60 / 100;
             
             ImageButton btnFilter = FindViewById<ImageButton>(Resource.Id.btnFilter);
-            if (applyFilter == 1 && strFilter != "")
+            if (applyFilter == 1 && strFilter != null && strFilter != "")
             {
                 btnFilter.SetImageResource(Resource.Drawable.filteruse);
             }
@@ -1092,7 +1092,7 @@ namespace ZenmeLix
                    
                     if (strDesignno.Trim() != "")
                     {
-                        string filter = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FIlterBrand + FIlterMetal;
+                        string filter = strFilter;
 
                         Intent intent = new Intent(this.Context, typeof(Act_Catelog1));
 

@@ -148,6 +148,7 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             ab = new AlertDialog.Builder(this);
+            stock = Intent.GetByteArrayExtra("Stock");
             if (stock != null)
             {
                 MemoryStream memStream = new MemoryStream();
@@ -163,7 +164,6 @@ namespace ZenmeLix
             hrequestnn1 = Intent.GetStringExtra("hRequest11");
             CID = Intent.GetStringExtra("CID");
             IMEINO = Intent.GetStringExtra("IMEINO");
-            stock = Intent.GetByteArrayExtra("Stock");
             isWhiteID = Intent.GetStringExtra("IsWhite");
             SetContentView(Resource.Layout.Stock);
             _g1 = new GestureDetector(this);
@@ -275,7 +275,7 @@ namespace ZenmeLix
                     lH1.AddView(IDT);
                     trH.AddView(lH1);
                     TD.AddView(trH);
-                    LinearLayout.LayoutParams paramskk = (TableRow.LayoutParams)IDT.LayoutParameters;
+                    LinearLayout.LayoutParams paramskk = (LinearLayout.LayoutParams)IDT.LayoutParameters;
                     paramskk.Weight = 1;
                     TableRow CRow = new TableRow(this);
 
@@ -647,7 +647,7 @@ namespace ZenmeLix
                             if (savedOrder != "Error")
                             {
                                 
-                                TableRow TT = (TableRow)TDYnamic.GetChildAt(obj21.id-1);
+                                TableRow TT = TDYnamic.FindViewById<TableRow>(obj21.id);
                                 TextView SAver = (TextView)TT.GetChildAt(5);
                                 SAver.Text = savedOrder;
                                 SAver.SetTextColor(Android.Graphics.Color.Green);
@@ -680,6 +680,7 @@ namespace ZenmeLix
             {
                 qry = "";
             }
+            qryStr = qry;
             if (pageNo <= MaxPageNo)
             {
                 WebRequest req = null;

@@ -227,20 +227,31 @@ namespace Android.App
         public class Builder : Java.Lang.Object
         {
             readonly AlertDialog dialog;
+            View view;
 
             public Builder(Context context) { dialog = new AlertDialog(context); }
             public Builder(Context context, int theme) : this(context) { }
 
             public Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
             public Builder SetMessage(string message) { dialog.SetMessage(message); return this; }
-            public Builder SetView(View view) { dialog.SetView(view); return this; }
+            public Builder SetView(View view) { this.view = view; return this; }
             public Builder SetIcon(int resId) { return this; }
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(-1, text, handler); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(-2, text, handler); return this; }
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(-3, text, handler); return this; }
-            public AlertDialog Create() { return dialog; }
-            public AlertDialog Show() { dialog.Show(); return dialog; }
+            /// <summary>As on Android, each Create (and Show) makes a new dialog from what the builder holds then.</summary>
+            public AlertDialog Create()
+            {
+                var d = new AlertDialog(dialog.Context);
+                if (dialog.TitleText != null) d.SetTitle(dialog.TitleText);
+                d.SetMessage(dialog.MessageText);
+                if (view != null) d.SetView(view);
+                d.SetCancelable(dialog.Cancelable);
+                foreach (var b in dialog.Buttons) d.SetButton(b.Which, b.Text, b.Handler);
+                return d;
+            }
+            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
         }
     }
 

@@ -491,7 +491,7 @@ namespace ZenmeLix
                             else
                             {
                                 WishListID_G = strRes;
-                                objApi.SaveNewWishListData(strRes, _designid);
+                                strRes = objApi.SaveNewWishListData(strRes, _designid);
                                 if (strRes.Trim().Contains("M1608"))
                                 {
                                     btnWishList.SetImageResource(Resource.Drawable.wishzylist2);
@@ -1524,7 +1524,7 @@ namespace ZenmeLix
                             string strResp = objApi.SaveOrder(CIDDs, CIDRs, obj11.caratid.ToString(), obj11.pieces.ToString(), spCustOrder.SelectedItem.ToString(), obj11.designno.ToString(), "", obj11.Size.ToString(), "", obj11.towt.ToString());
                             if (strResp != "Error")
                             {
-                                TableRow RCL03 = (TableRow)TDYnamic.GetChildAt(obj11.id - 1);
+                                TableRow RCL03 = (TableRow)TDYnamic.GetChildAt(ObjClsCat.IndexOf(obj11));
                                 TK = (TextView)RCL03.GetChildAt(6);
                                 TK.Text = strResp;
                                 TK.SetTextColor(Color.Green);
@@ -2282,7 +2282,7 @@ namespace ZenmeLix
                                 TPcs.Text = et01.Text;
                                 TWt.Text = et02.Text;
                                 TSize.Text = sp01.SelectedItem.ToString();
-                                TKT2.Text = sp02.SelectedItem.ToString();
+                                ((TextView)RABV.GetChildAt(5)).Text = sp02.SelectedItem.ToString();
                                 cntWt = 0;
                                 cntPcs = 0;
                                 foreach (ClsCatalog1 objSum in ObjClsCat)

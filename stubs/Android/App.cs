@@ -49,7 +49,6 @@ namespace Android.App
 
         internal void Create()
         {
-            Host.FindResources(this);
             OnCreate(null);
         }
 

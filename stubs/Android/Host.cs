@@ -41,7 +41,7 @@ namespace Android
         static Dictionary<string, string[]> arrays;
 
         public static Activity Current { get { return Activities.Count > 0 ? Activities[Activities.Count - 1] : null; } }
-        public static Dialog TopDialog { get { return Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : null; } }
+        public static Dialog TopDialog { get { return Dialogs.LastOrDefault(d => d.OwnerActivity == Current); } }
 
         public static void Reset()
         {
@@ -53,6 +53,7 @@ namespace Android
         {
             Type launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             if (launcher == null) throw new InvalidOperationException("no activity is marked MainLauncher");
+            ResourceType = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
             intent = intent ?? new Intent();
             intent.Component = launcher;
             StartActivity(intent, null, -1);
@@ -109,7 +110,7 @@ namespace Android
         {
             var roots = new List<View>();
             if (Current?.ContentView != null) roots.Add(Current.ContentView);
-            foreach (var d in Dialogs.ToList()) if (d.ContentView != null) roots.Add(d.ContentView);
+            foreach (var d in Dialogs.Where(d => d.OwnerActivity == Current).ToList()) if (d.ContentView != null) roots.Add(d.ContentView);
             return roots;
         }
 
@@ -129,12 +130,6 @@ namespace Android
         public static int ResourceId(string cls, string name)
         {
             return Constants(cls).TryGetValue(name, out int id) ? id : 0;
-        }
-
-        internal static void FindResources(object app)
-        {
-            if (ResourceType != null) return;
-            ResourceType = app.GetType().Assembly.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
         }
 
         static void LoadValues()

@@ -248,12 +248,14 @@ namespace Android.Views
         MotionEvent down, last;
         bool longPressed;
 
-        /// <summary>The finger stays down past the long-press timeout: every detector holding a still touch reports it.</summary>
-        public static void Hold()
+        /// <summary>The finger of the touch that went down at downTime stays down past the long-press timeout: every
+        /// detector holding that still touch reports it.</summary>
+        public static void Hold(long downTime)
         {
-            foreach (var d in held.ToList())
+            var still = held.Where(d => d.down.DownTime == downTime).ToList();
+            held.Clear();
+            foreach (var d in still)
             {
-                held.Remove(d);
                 d.longPressed = true;
                 d.listener.OnLongPress(d.down);
             }

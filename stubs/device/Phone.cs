@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Text;
 using Android;
 using Android.App;
@@ -20,6 +21,7 @@ namespace ZenmeLix.Device
     {
         public const string DefaultImei = "356938035643809";
         readonly List<View> numbered = new List<View>();
+        Assembly app;
         long clock = 1000;
 
         public static Phone Start(string imei = DefaultImei, string server = null)
@@ -30,10 +32,21 @@ namespace ZenmeLix.Device
             Host.Imei = imei;
             Host.StorageRoot = Path.Combine(Path.GetTempPath(), "oro-device-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Path.Combine(Host.StorageRoot, "DCIM", "Camera"));
-            var phone = new Phone();
-            Host.Launch(Assembly.Load("ZenmeLix"));
+            var phone = new Phone { app = new AppProcess().LoadFromAssemblyName(new AssemblyName("ZenmeLix")) };
+            using (AssemblyLoadContext.EnterContextualReflection(phone.app)) Host.Launch(phone.app);
             phone.Screen();
             return phone;
+        }
+
+        /// <summary>A process of the app: its own copy of the app's code and static fields, and of the BinaryFormatter
+        /// (which keeps the types it has read) that carries its carts and orders between screens.</summary>
+        class AppProcess : AssemblyLoadContext
+        {
+            protected override Assembly Load(AssemblyName name)
+            {
+                if (name.Name != "ZenmeLix" && name.Name != "System.Runtime.Serialization.Formatters") return null;
+                return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll"));
+            }
         }
 
         public Activity Current { get { return Host.Current; } }
@@ -52,6 +65,12 @@ namespace ZenmeLix.Device
         /// <summary>Runs a command and returns the screen after it; an exception of the app is thrown on.</summary>
         public string Run(string command)
         {
+            using (AssemblyLoadContext.EnterContextualReflection(app)) Act(command);
+            return Screen();
+        }
+
+        void Act(string command)
+        {
             string verb = command.Split(' ')[0];
             string rest = command.Length > verb.Length ? command.Substring(verb.Length + 1).Trim() : "";
             switch (verb)
@@ -61,7 +80,7 @@ namespace ZenmeLix.Device
                 case "longpress": LongPress(Find(rest)); break;
                 case "type": { var (v, text) = Split(rest); ((TextView)v).Text = text; break; }
                 case "pick": { var (v, item) = Split(rest); Pick(v, item); break; }
-                case "fling": Fling(rest == "left"); break;
+                case "fling": Fling(rest.StartsWith("left"), rest.Contains(' ') ? Find(rest.Substring(rest.IndexOf(' ') + 1)) : null); break;
                 case "button": Button(rest); break;
                 case "date": Date(rest); break;
                 case "photo": Photo(rest); break;
@@ -69,7 +88,6 @@ namespace ZenmeLix.Device
                 default: throw new ArgumentException("unknown command " + verb);
             }
             Host.Idle();
-            return Screen();
         }
 
         (View, string) Split(string rest)
@@ -99,16 +117,17 @@ namespace ZenmeLix.Device
                     foreach (var c in Visible(g.GetChildAt(i))) yield return c;
         }
 
+        /// <summary>The views a finger can reach: those of the open dialog, which keeps the screen behind it from touches.</summary>
         IEnumerable<View> AllVisible()
         {
-            return Host.VisibleRoots().Reverse().SelectMany(Visible);
+            return Host.TopDialog != null ? Visible(Host.TopDialog.ContentView ?? new View(Current)) : Host.VisibleRoots().SelectMany(Visible);
         }
 
         public View Find(string target)
         {
             View view;
             if (target.StartsWith("#") && int.TryParse(target.Substring(1), out int n) && n >= 1 && n <= numbered.Count)
-                view = numbered[n - 1];
+                view = AllVisible().Contains(numbered[n - 1]) ? numbered[n - 1] : null;
             else if (target.StartsWith("\""))
             {
                 string text = target.Trim('"');
@@ -119,7 +138,7 @@ namespace ZenmeLix.Device
                 int id = Host.ResourceId("Id", target);
                 view = id == 0 ? null : AllVisible().FirstOrDefault(v => v.Id == id);
             }
-            return view ?? throw new ArgumentException("no view " + target + " on the screen");
+            return view ?? throw new ArgumentException("no view " + target + (Host.TopDialog != null ? " in the open dialog" : " on the screen"));
         }
 
         void Tap(View view)
@@ -144,12 +163,19 @@ namespace ZenmeLix.Device
             Touch(view, 360, 640, 360, 640, 1000, true);
         }
 
-        void Fling(bool left)
+        /// <summary>A swipe over the view given, or else over the last view of the screen that takes touches itself.</summary>
+        void Fling(bool left, View over)
         {
             var root = Host.TopDialog?.ContentView ?? Current.ContentView;
-            var target = Visible(root).LastOrDefault(v => v.HasTouchListener || Overrides(v));
+            var target = over != null ? Ancestors(over).FirstOrDefault(v => v.HasTouchListener || Overrides(v))
+                : Visible(root).LastOrDefault(v => v.HasTouchListener || Overrides(v));
             if (left) Touch(target, 600, 640, 100, 640, 100, false);
             else Touch(target, 100, 640, 600, 640, 100, false);
+        }
+
+        static IEnumerable<View> Ancestors(View v)
+        {
+            for (; v != null; v = v.Parent as View) yield return v;
         }
 
         static bool Overrides(View v)
@@ -170,9 +196,11 @@ namespace ZenmeLix.Device
             if (!viewTakes) Outer(dialog, activity, events[0]);
             foreach (var e in events.Skip(1))
             {
-                if (hold && e.Action == MotionEventActions.Up) GestureDetector.Hold();
+                if (hold && e.Action == MotionEventActions.Up) GestureDetector.Hold(start);
                 if (viewTakes) target.DispatchTouchEvent(e); else Outer(dialog, activity, e);
             }
+            // the long-press timeout passes: a detector that saw the touch go down and nothing after it reports a long press
+            GestureDetector.Hold(start);
         }
 
         static void Outer(Dialog dialog, Activity activity, MotionEvent e)

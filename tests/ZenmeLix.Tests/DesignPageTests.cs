@@ -116,6 +116,7 @@ namespace ZenmeLix.Tests
             screen = Run("tap " + Regex.Match(screen, @"TextView ""Bridal""\n(?:.*\n)*?\s+(#\d+) ImageButton \[@drawable/plusnew\]").Groups[1].Value);
             Assert.Contains("Wishlist updated", screen);
             Assert.Contains(104, Server.Store.WishLists.Single(w => w.WLName == "Bridal").Designs);
+            Run("back");
             Assert.Contains("Design already in wishlist", Run("tap ptrn2"));
             Assert.Single(Server.Store.WishLists.Single(w => w.WLName == "Bridal").Designs, 104);
         }

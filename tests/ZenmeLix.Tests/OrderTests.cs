@@ -56,9 +56,9 @@ namespace ZenmeLix.Tests
         {
             OpenOrders();
             Run("tap \"100002\"");
-            Assert.Contains("TextView \"K7Q2XM\"", Run("fling left"));
-            Assert.Contains("TextView \"P3N8WD\"", Run("fling right"));
-            string photo = Run("fling right");
+            Assert.Contains("TextView \"K7Q2XM\"", Run("fling left tbl001"));
+            Assert.Contains("TextView \"P3N8WD\"", Run("fling right tbl001"));
+            string photo = Run("fling right tbl001");
             Assert.Contains("TextView \"Z4TB9R\"", photo);
             Assert.Contains("HEIGHT=147&WIDTH=147&OrderId=100003", photo);
         }
@@ -98,10 +98,10 @@ namespace ZenmeLix.Tests
         {
             OpenOrders();
             Run("tap \"100003\"");
-            Assert.Contains("TextView \"Z4TB9R\"", Run("fling right"));
-            Run("fling left");
-            Run("fling left");
-            Assert.Contains("TextView \"K7Q2XM\"", Run("fling left"));
+            Assert.Contains("TextView \"Z4TB9R\"", Run("fling right tbl001"));
+            Run("fling left tbl001");
+            Run("fling left tbl001");
+            Assert.Contains("TextView \"K7Q2XM\"", Run("fling left tbl001"));
         }
     }
 }

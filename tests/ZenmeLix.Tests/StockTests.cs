@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Text.RegularExpressions;
 
 namespace ZenmeLix.Tests
@@ -7,13 +6,6 @@ namespace ZenmeLix.Tests
     {
         /// <summary>The contact person of RET003, a retailer linked to no distributor.</summary>
         const string NoDistributorMobile = "9822233344";
-
-        public StockTests()
-        {
-            // A fresh app process: Stock's static paging starts anew.
-            foreach (var (name, value) in new (string, object)[] { ("pageNo", 1), ("MaxPageNo", 2), ("qryStr", "") })
-                typeof(Stock).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-        }
 
         string OpenStock()
         {
@@ -126,6 +118,7 @@ namespace ZenmeLix.Tests
             Assert.All(placed, o => Assert.Equal("Stock", o.OrderType));
             Assert.Equal(new[] { "D003|2|43.19|2-4|22|" + placed[0].OrderId, "D008|1|7.7|2-4|22|" + placed[1].OrderId }, CartLines(screen));
             Assert.DoesNotContain("txCnt", screen);
+            Run("back");
             Assert.Contains("Sorry,No Item in Cart", Run("tap iBS"));
         }
 

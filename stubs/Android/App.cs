@@ -12,7 +12,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -65,11 +65,9 @@ namespace Android.App
 
         public override void StartActivity(Intent intent) { Host.StartActivity(intent, this, -1); }
         public void StartActivityForResult(Intent intent, int requestCode) { Host.StartActivity(intent, this, requestCode); }
-        public void SetResult(Result resultCode, Intent data = null) { ResultCode = resultCode; ResultData = data; }
         public virtual void Finish() { Host.Finish(this); }
         public virtual void OnBackPressed() { Finish(); }
         public bool MoveTaskToBack(bool nonRoot) { Host.InBackground = true; return true; }
-        public void RunOnUiThread(Action action) { action(); }
 
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
         public virtual bool OnGenericMotionEvent(MotionEvent e) { return false; }
@@ -203,7 +201,6 @@ namespace Android.App
 
         public void SetMessage(string message) { MessageText = message; }
         public void SetView(View view) { SetContentView(view); }
-        public void SetIcon(int resId) { }
 
         public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
         {
@@ -213,7 +210,6 @@ namespace Android.App
         }
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(-1, text, handler); }
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(-2, text, handler); }
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(-3, text, handler); }
         public Button GetButton(int whichButton) { return Buttons.FirstOrDefault(b => b.Which == whichButton)?.View; }
 
         /// <summary>A tap on one of the dialog's buttons: its listener runs, then the dialog closes.</summary>
@@ -234,11 +230,9 @@ namespace Android.App
             public Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
             public Builder SetMessage(string message) { dialog.SetMessage(message); return this; }
             public Builder SetView(View view) { this.view = view; return this; }
-            public Builder SetIcon(int resId) { return this; }
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(-1, text, handler); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(-2, text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(-3, text, handler); return this; }
             /// <summary>As on Android, each Create (and Show) makes a new dialog from what the builder holds then.</summary>
             public AlertDialog Create()
             {

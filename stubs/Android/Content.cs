@@ -11,9 +11,7 @@ namespace Android.Content
 {
     public abstract class Context : Java.Lang.Object
     {
-        public const string LayoutInflaterService = "layout_inflater";
         public const string TelephonyService = "phone";
-        public const string WindowService = "window";
 
         public virtual Resources Resources { get { return Resources.System; } }
         public virtual Context ApplicationContext { get { return this; } }
@@ -28,9 +26,7 @@ namespace Android.Content
         {
             switch (name)
             {
-                case LayoutInflaterService: return new LayoutInflater(this);
                 case TelephonyService: return new Android.Telephony.TelephonyManager();
-                case WindowService: return WindowManagerImpl.Instance;
                 default: return null;
             }
         }
@@ -82,8 +78,6 @@ namespace Android.Content
 
         public string GetStringExtra(string name) { return extras.TryGetValue(name, out object v) ? v as string : null; }
         public byte[] GetByteArrayExtra(string name) { return extras.TryGetValue(name, out object v) ? v as byte[] : null; }
-        public int GetIntExtra(string name, int defaultValue) { return extras.TryGetValue(name, out object v) && v is int i ? i : defaultValue; }
-        public bool GetBooleanExtra(string name, bool defaultValue) { return extras.TryGetValue(name, out object v) && v is bool b ? b : defaultValue; }
         public Java.Lang.Object GetParcelableExtra(string name) { return extras.TryGetValue(name, out object v) ? v as Java.Lang.Object : null; }
 
         public static Intent CreateChooser(Intent target, string title)
@@ -138,7 +132,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Landscape = 0, Portrait = 1 }
 
     [Flags]
     public enum PackageInfoFlags { MatchDefaultOnly = 65536 }

@@ -21,12 +21,11 @@ namespace Android.Graphics
         public static Color WhiteSmoke { get { return Rgb(245, 245, 245); } }
         public static Color Green { get { return Rgb(0, 128, 0); } }
         public static Color Red { get { return Rgb(255, 0, 0); } }
-        public static Color Blue { get { return Rgb(0, 0, 255); } }
         public static implicit operator int(Color c) { return c.argb; }
         public override string ToString() { return "#" + argb.ToString("x8"); }
     }
 
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+    public enum TypefaceStyle { Normal = 0, Bold = 1 }
 
     public class Typeface : Java.Lang.Object
     {

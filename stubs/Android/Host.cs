@@ -25,7 +25,6 @@ namespace Android
     {
         public static readonly List<Activity> Activities = new List<Activity>();
         public static readonly List<Dialog> Dialogs = new List<Dialog>();
-        public static readonly List<string> Toasts = new List<string>();
         public static readonly List<OutsideRequest> Requests = new List<OutsideRequest>();
         public static bool InBackground;
         public static string Imei = "356938035643809";
@@ -45,7 +44,7 @@ namespace Android
 
         public static void Reset()
         {
-            Activities.Clear(); Dialogs.Clear(); Toasts.Clear(); Requests.Clear();
+            Activities.Clear(); Dialogs.Clear(); Requests.Clear();
             InBackground = false;
         }
 

@@ -19,7 +19,6 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public void PutInt(string key, int value) { values[key] = value; }
         public int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
-        public void PutString(string key, string value) { values[key] = value; }
         public string GetString(string key) { return values.TryGetValue(key, out object v) ? v as string : null; }
         public void PutStringArrayList(string key, IList<string> value) { values[key] = value; }
         public IList<string> GetStringArrayList(string key) { return values.TryGetValue(key, out object v) ? v as IList<string> : null; }
@@ -28,7 +27,6 @@ namespace Android.OS
     public static class Environment
     {
         public static string DirectoryDcim = "DCIM";
-        public static Java.IO.File ExternalStorageDirectory { get { return new Java.IO.File(Host.StorageRoot); } }
         public static Java.IO.File GetExternalStoragePublicDirectory(string type)
         {
             return new Java.IO.File(Path.Combine(Host.StorageRoot, type ?? ""));
@@ -42,14 +40,14 @@ namespace Android.Util
 
     public enum DisplayMetricsDensity { Default = 160 }
 
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+    public enum ComplexUnitType { Dip = 1, Sp = 2 }
 
     public class DisplayMetrics : Java.Lang.Object
     {
         public int WidthPixels = Host.ScreenWidth;
         public int HeightPixels = Host.ScreenHeight;
         public float Density = Host.Density;
-        public float Xdpi = 320, Ydpi = 320;
+        public float Ydpi = 320;
     }
 }
 

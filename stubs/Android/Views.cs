@@ -57,20 +57,13 @@ namespace Android.Views
         public int Id { get; set; }
         public ViewStates Visibility { get; set; }
         public bool Enabled { get; set; } = true;
-        public bool Focusable { get; set; } = true;
         public IViewParent Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public Drawable Background { get; set; }
-        public Color BackgroundColor { get; private set; }
-        public object Tag { get; set; }
         public bool HorizontalFadingEdgeEnabled { get; set; }
         public bool VerticalScrollBarEnabled { get; set; }
         public bool HorizontalScrollBarEnabled { get; set; }
         public bool DrawingCacheEnabled { get; set; }
-        public int MinimumWidth { get; private set; }
-        public int MinimumHeight { get; private set; }
-        public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
         public int Left { get { return 0; } }
         public int Top { get { return 0; } }
         public int Width { get { return Measure(LayoutParameters?.Width ?? -2, Host.ScreenWidth); } }
@@ -115,12 +108,11 @@ namespace Android.Views
             return OnTouchEvent(e);
         }
 
-        public void SetBackgroundColor(Color color) { BackgroundColor = color; }
+        public void SetBackgroundColor(Color color) { }
         public void SetBackgroundResource(int resid) { Background = new ResourceDrawable(resid); }
-        public void SetBackgroundDrawable(Drawable d) { Background = d; }
-        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; }
-        public void SetMinimumWidth(int minWidth) { MinimumWidth = minWidth; }
-        public void SetMinimumHeight(int minHeight) { MinimumHeight = minHeight; }
+        public void SetPadding(int left, int top, int right, int bottom) { }
+        public void SetMinimumWidth(int minWidth) { }
+        public void SetMinimumHeight(int minHeight) { }
         public void RefreshDrawableState() { }
         public void BuildDrawingCache() { }
         public void BuildDrawingCache(bool autoScale) { }
@@ -170,11 +162,6 @@ namespace Android.Views
             if (index < 0 || index > Children.Count) Children.Add(child); else Children.Insert(index, child);
         }
 
-        public void RemoveView(View child)
-        {
-            if (Children.Remove(child)) child.Parent = null;
-        }
-
         public void RemoveAllViews()
         {
             foreach (var c in Children) c.Parent = null;
@@ -219,8 +206,6 @@ namespace Android.Views
         public MotionEventActions Action { get; private set; }
         public long DownTime { get; private set; }
         public long EventTime { get; private set; }
-        public float RawX { get { return x; } }
-        public float RawY { get { return y; } }
         public float GetX() { return x; }
         public float GetY() { return y; }
 
@@ -302,12 +287,6 @@ namespace Android.Views
     {
         public int Width { get { return Host.ScreenWidth; } }
         public int Height { get { return Host.ScreenHeight; } }
-        public void GetMetrics(DisplayMetrics outMetrics)
-        {
-            outMetrics.WidthPixels = Host.ScreenWidth;
-            outMetrics.HeightPixels = Host.ScreenHeight;
-            outMetrics.Density = Host.Density;
-        }
     }
 
     public interface IWindowManager

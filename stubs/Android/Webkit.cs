@@ -14,7 +14,7 @@ namespace Android.Webkit
 
     public class WebSettings : Java.Lang.Object
     {
-        public enum RenderPriority { Normal = 0, High = 1, Low = 2 }
+        public enum RenderPriority { Normal = 0, High = 1 }
 
         public bool JavaScriptEnabled { get; set; }
         public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
@@ -61,7 +61,7 @@ namespace Android.Webkit
 namespace Android.Text
 {
     [Flags]
-    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, NumberFlagDecimal = 8192 }
+    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2 }
 
     public interface IInputFilter { }
 
@@ -78,14 +78,12 @@ namespace Android.Text
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
+        public TextChangedEventArgs(IEnumerable<char> text, int start)
         {
-            Text = text; Start = start; BeforeCount = before; AfterCount = after;
+            Text = text; Start = start;
         }
         public IEnumerable<char> Text { get; private set; }
         public int Start { get; private set; }
-        public int BeforeCount { get; private set; }
-        public int AfterCount { get; private set; }
     }
 
     public interface ISpanned { }
@@ -115,7 +113,7 @@ namespace Android.Text
 namespace Android.Text.Util
 {
     [Flags]
-    public enum MatchOptions { WebUrls = 1, EmailAddresses = 2, PhoneNumbers = 4, All = 15 }
+    public enum MatchOptions { EmailAddresses = 2, PhoneNumbers = 4 }
 
     public static class Linkify
     {

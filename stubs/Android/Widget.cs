@@ -18,7 +18,6 @@ namespace Android
         {
             public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerItem = 17367048;
-            public const int SimpleSpinnerDropDownItem = 17367049;
             public const int SimpleDropDownItem1Line = 17367050;
         }
     }
@@ -27,11 +26,10 @@ namespace Android
 namespace Android.Widget
 {
     public enum Orientation { Horizontal = 0, Vertical = 1 }
-    public enum ToastLength { Short = 0, Long = 1 }
 
     public class TextView : View
     {
-        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+        public enum BufferType { Normal = 0 }
 
         string text = "";
         int maxLength = int.MaxValue;
@@ -49,9 +47,8 @@ namespace Android.Widget
                 value = value ?? "";
                 if (value.Length > maxLength) value = value.Substring(0, maxLength);
                 if (value == text) return;
-                int before = text.Length;
                 text = value;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, before, value.Length));
+                TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0));
             }
         }
         public string Hint { get; set; }
@@ -61,18 +58,14 @@ namespace Android.Widget
         public MatchOptions AutoLinkMask { get; set; }
         public Layout Layout { get { return new Layout(); } }
         public bool LinksClickable { get; set; }
-        public Color CurrentTextColor { get; private set; }
-        public int MaxWidth { get; private set; }
 
         public void SetText(string value, BufferType type) { Text = value; }
-        public void SetTextColor(Color color) { CurrentTextColor = color; }
+        public void SetTextColor(Color color) { }
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
         public void SetTypeface(Typeface tf, TypefaceStyle style) { }
-        public void SetWidth(int pixels) { FixedWidth = pixels; }
-        public void SetHeight(int pixels) { FixedHeight = pixels; }
-        public int FixedWidth { get; private set; }
-        public int FixedHeight { get; private set; }
-        public void SetMaxWidth(int maxpixels) { MaxWidth = maxpixels; }
+        public void SetWidth(int pixels) { }
+        public void SetHeight(int pixels) { }
+        public void SetMaxWidth(int maxpixels) { }
         public void SetGravity(GravityFlags gravity) { Gravity = gravity; }
         public void SetCursorVisible(bool visible) { }
         public void SetFilters(IInputFilter[] filters)
@@ -144,18 +137,6 @@ namespace Android.Widget
         public ScrollView(Context context, IAttributeSet attrs) : base(context) { }
     }
 
-    public class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context) { }
-    }
-
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context) { }
-    }
-
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context) { }
@@ -192,9 +173,6 @@ namespace Android.Widget
         public TableLayout(Context context, IAttributeSet attrs) : this(context) { }
 
         public bool StretchAllColumns { get; set; }
-        public bool ShrinkAllColumns { get; set; }
-        public void SetColumnStretchable(int columnIndex, bool isStretchable) { }
-        public void SetColumnShrinkable(int columnIndex, bool isShrinkable) { }
 
         protected internal override ViewGroup.LayoutParams GenerateDefaultLayoutParams() { return new LayoutParams(); }
         protected internal override bool CheckLayoutParams(ViewGroup.LayoutParams p) { return p is LayoutParams; }
@@ -270,8 +248,6 @@ namespace Android.Widget
         public Java.Lang.Object GetItem(int position) { return new Java.Lang.Object(items[position]); }
         public void Add(T item) { items.Add(item); }
         public void Clear() { items.Clear(); }
-        public void NotifyDataSetChanged() { }
-        public void SetDropDownViewResource(int resource) { }
 
         public View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -389,7 +365,6 @@ namespace Android.Widget
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context) { }
 
         public IListAdapter Adapter { get; set; }
-        public int Threshold { get; set; }
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 
         public IEnumerable<string> Items
@@ -403,13 +378,5 @@ namespace Android.Widget
             Text = Adapter.GetItem(position).ToString();
             ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, this, position, position));
         }
-    }
-
-    public class Toast : Java.Lang.Object
-    {
-        readonly string text;
-        Toast(string text) { this.text = text; }
-        public static Toast MakeText(Context context, string text, ToastLength duration) { return new Toast(text); }
-        public void Show() { Host.Toasts.Add(text); }
     }
 }

@@ -281,8 +281,6 @@ namespace ZenmeLix.Device
                     }
                 }
             }
-            foreach (var t in Host.Toasts) sb.AppendLine("toast: " + t);
-            Host.Toasts.Clear();
             foreach (var r in Host.Requests) sb.AppendLine("intent for another app: " + r);
             return sb.ToString();
         }

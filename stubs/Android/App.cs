@@ -12,7 +12,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1 }
+    public enum Result { Ok = -1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -32,10 +32,6 @@ namespace Android.App
 
     public class Activity : ContextThemeWrapper
     {
-        internal object Caller;
-        internal int RequestCode = -1;
-        internal Result ResultCode = Result.Canceled;
-        internal Intent ResultData;
         public View ContentView { get; private set; }
         FragmentManager fragmentManager;
 
@@ -71,13 +67,6 @@ namespace Android.App
 
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
         public virtual bool OnGenericMotionEvent(MotionEvent e) { return false; }
-
-        /// <summary>As on Android: the view under the touch first, then the activity.</summary>
-        public virtual bool DispatchTouchEvent(MotionEvent ev, View target)
-        {
-            if (target != null && target.DispatchTouchEvent(ev)) return true;
-            return OnTouchEvent(ev);
-        }
     }
 
     public class Fragment : Java.Lang.Object
@@ -177,11 +166,6 @@ namespace Android.App
         public void Cancel() { Dismiss(); }
 
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
-        public virtual bool DispatchTouchEvent(MotionEvent ev, View target)
-        {
-            if (target != null && target.DispatchTouchEvent(ev)) return true;
-            return OnTouchEvent(ev);
-        }
     }
 
     public class DialogButton

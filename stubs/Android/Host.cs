@@ -68,8 +68,6 @@ namespace Android
             }
             var activity = (Activity)Activator.CreateInstance(intent.Component);
             activity.Intent = intent;
-            activity.Caller = requestCode >= 0 ? requester : null;
-            activity.RequestCode = requestCode;
             Activities.Add(activity);
             InBackground = false;
             activity.Create();
@@ -80,8 +78,6 @@ namespace Android
         {
             Activities.Remove(activity);
             Dialogs.RemoveAll(d => d.OwnerActivity == activity);
-            if (activity.Caller is Activity a && Activities.Contains(a))
-                a.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
         }
 
         /// <summary>Answers the newest request made to another app (camera, gallery) with a result.</summary>

@@ -202,7 +202,9 @@ namespace ZenmeLix
                 }
                 else
                 {
+                    string DistBefore = Distselected;
                     Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))].ToString();
+                    if (Distselected != DistBefore) pageNo = 1;
                     funNextData(pageNo, Distselected);
                 }
                 
@@ -1028,7 +1030,7 @@ namespace ZenmeLix
                         Spinner sp1 = new Spinner(this);
                         FunCarat(sp1);
                         int pos1 = getIndex(sp1, "22");
-                        ObjClsCat.Add(new ClsCatalog2(ObjClsCat.Count + 1, _designno, Convert.ToInt32(_pieces),
+                        ObjClsCat.Add(new ClsCatalog2(ObjClsCat.Max(c => c.id) + 1, _designno, Convert.ToInt32(_pieces),
                         Convert.ToSingle(_towt), 22, "2-4", pos1, pos, _OrderId));
                         txCnt = FindViewById<TextView>(Resource.Id.txCnt);
                         txCnt.Text = "(" + Convert.ToString(ObjClsCat.Count) + ")";

@@ -64,6 +64,15 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void PickingAnotherDistributorAfterSwipingShowsItsFirstDesign()
+        {
+            OpenStock();
+            Run("fling left");
+            Run("fling left");
+            AssertDesign(Run("pick spDist Kanchan Wholesale"), "D005", "C3", "6", "12.65");
+        }
+
+        [Fact]
         public void AddingToTheCartCountsADesignOnceAndMarksIt()
         {
             OpenStock();
@@ -160,6 +169,26 @@ namespace ZenmeLix.Tests
             Run("fling left");
             Run("tap iBSCart");
             Run("tap " + Trash(Run("tap iBS"), "D003"));
+            Run("back");
+            string screen = Run("tap " + Continue(Run("tap iBS")));
+            var ids = Server.Store.Orders.Where(o => o.StockId != 0).ToDictionary(o => o.DesignCode, o => o.OrderId);
+            Assert.Equal(new[] { "D008|1|7.7|2-4|22|" + ids["D008"], "D012|3|50.76|2-4|22|" + ids["D012"] }, CartLines(screen));
+        }
+
+        [Fact]
+        public void ALineAddedAfterADeleteHasItsOwnTrashAndOrder()
+        {
+            OpenStock();
+            Run("tap iBSCart");
+            Run("fling left");
+            Run("tap iBSCart");
+            Run("fling left");
+            Run("tap iBSCart");
+            Run("tap " + Trash(Run("tap iBS"), "D003"));
+            Run("back");
+            Run("fling left");
+            Run("tap iBSCart");
+            Run("tap " + Trash(Run("tap iBS"), "D020"));
             Run("back");
             string screen = Run("tap " + Continue(Run("tap iBS")));
             var ids = Server.Store.Orders.Where(o => o.StockId != 0).ToDictionary(o => o.DesignCode, o => o.OrderId);

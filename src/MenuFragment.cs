@@ -1033,6 +1033,7 @@ namespace ZenmeLix
 							btnApplyFilter.Click += (sender1, e1) =>
 							{
 								qryStr = "";
+								pcs = fromWt = toWt = year = dno = "";
 								if (txtFilEditPcs.Text.Trim().ToString() != "")
 								{
 									pcs = txtFilEditPcs.Text.Trim();
@@ -1358,7 +1359,7 @@ namespace ZenmeLix
 						};
 					dd.ItemSelected += (sender, e) =>
 					{
-						if (dd.SelectedItemPosition > 0)
+						if (dd.SelectedItemPosition >= 0)
 						{
 							string pageNo = Lcat1[dd.SelectedItemPosition].ToString();
 							WebRequest reqPage = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=" + pageNo + qryStr);

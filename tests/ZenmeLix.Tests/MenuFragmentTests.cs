@@ -178,6 +178,14 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void PickingPageOneAgainShowsTheFirstDesigns()
+        {
+            OpenCatalog();
+            Run("pick drpcatpage 5");
+            Assert.Equal(Enumerable.Range(1, 10).Select(i => "D" + i.ToString("000")), Designs(Run("pick drpcatpage 1")));
+        }
+
+        [Fact]
         public void ApplySortOrdersTheList()
         {
             OpenCatalog();
@@ -205,6 +213,18 @@ namespace ZenmeLix.Tests
             Assert.Contains("drpcatpage selected \"1\" items(2): \"1\" | \"2\"", screen);
             Assert.Equal(expected.Skip(10).Take(10), Designs(Run("pick drpcatpage 2")));
             Assert.Empty(Designs(Filter("", "", "ZZZ")));
+        }
+
+        [Fact]
+        public void AFilterBoxLeftEmptyDoesNotFilterTheNextSort()
+        {
+            OpenCatalog();
+            string panel = Run("tap btnprintImgs");
+            Run("type #" + Regex.Match(panel, "#(\\d+) EditText \"\"").Groups[1].Value + " 8");
+            Run("tap \"Apply Filter\"");
+            Filter("10", "30", "");
+            var expected = Server.Store.DesignList.Select(d => d.Towt).Where(w => w >= 10 && w <= 30).OrderByDescending(w => w).Take(10);
+            Assert.Equal(expected, Weights(SortByWeightDescending()));
         }
 
         [Fact]

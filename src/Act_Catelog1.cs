@@ -280,7 +280,7 @@ namespace ZenmeLix
                 int SelO2 = getIndex(spinner2, "22");
 
 
-                ObjClsCat.Add(new ClsCatalog1(ObjClsCat.Count + 1, _designno, System.Convert.ToInt32(_pieces), System.Convert.ToSingle(_towt), 22, "2-4", SelO2, SelO1));
+                ObjClsCat.Add(new ClsCatalog1(ObjClsCat.Count == 0 ? 1 : ObjClsCat.Max(c => c.id) + 1, _designno, System.Convert.ToInt32(_pieces), System.Convert.ToSingle(_towt), 22, "2-4", SelO2, SelO1));
 
                 txCnt = FindViewById<TextView>(Resource.Id.ratti);
                 txCnt.Text = "(" + System.Convert.ToString(ObjClsCat.Count) + ")";
@@ -1459,6 +1459,7 @@ namespace ZenmeLix
                     TR21.AddView(IAC);
                     TD1.AddView(TR21);
                     TR21.SetGravity(GravityFlags.Center);
+                    ab = new AlertDialog.Builder(this);
                     ab.SetView(TD1);
                     TableLayout.LayoutParams paraTR21 = (TableLayout.LayoutParams)TR21.LayoutParameters;
                     AlertDialog alert1 = ab.Create();

@@ -198,6 +198,31 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void ALineAddedAfterADeleteIsTheOneItsDeleteRemoves()
+        {
+            Login();
+            OpenDesign("D004");
+            Run("tap " + Del(CartOf(3), "D004"));
+            Run("back");
+            Run("fling left");
+            string screen = CartOf(1);
+            Assert.Equal(new[] { "1|D005|6|12.65|2-4|22|", "2|D006|3|26.38|2-4|22|" }, CartLines(Run("tap " + Del(screen, "D007"))));
+        }
+
+        [Fact]
+        public void OpenedFromAWishListTheCartDialogAfterNoShowsOnlyTheCart()
+        {
+            Login();
+            OpenWishList("Favourites");
+            Run("tap ptrn1");
+            Run("tap ptrn2");
+            Run("button No");
+            string screen = Run("tap ptrn4");
+            Assert.DoesNotContain("delete design from wishList", screen);
+            Assert.Equal(new[] { "1|D003|2|43.19|2-4|22|" }, CartLines(screen));
+        }
+
+        [Fact]
         public void SendPlacesOneOrderPerLineShowsTheIdsAndEmptiesTheCart()
         {
             Login();

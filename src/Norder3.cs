@@ -291,7 +291,7 @@ namespace ZenmeLix
 
             int minheight = Dist.Layout.Height;
             minheight = minheight + (comments as TextView).Layout.Height;
-            minheight = minheight + (button == null ? 0 : button.Height) + SaveBtn.Height;
+            minheight = minheight + button.Height + SaveBtn.Height;
             int imgleft = getRelativeLeft(imageView);
             int imgtop = getRelativeTop(imageView);
 

@@ -19,7 +19,6 @@ namespace Android.App
     {
         public string Label { get; set; }
         public string Theme { get; set; }
-        public string Icon { get; set; }
         public bool MainLauncher { get; set; }
         public bool HardwareAccelerated { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for the Android system around the app: the activity stack, open dialogs, toasts, intents for other
+// Stand-in for the Android system around the app: the activity stack, open dialogs, intents for other
 // apps, the app's resources and the UI thread's idle pass. The device stand-in and the tests drive it.
 using System;
 using System.Collections.Generic;

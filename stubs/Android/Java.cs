@@ -23,7 +23,6 @@ namespace Java.Lang
             return value.Equals(obj);
         }
         public override int GetHashCode() { return value != null ? value.GetHashCode() : base.GetHashCode(); }
-        public IntPtr Handle { get { return IntPtr.Zero; } }
         public void Dispose() { }
     }
 }

@@ -43,12 +43,6 @@ namespace Android.Views
             public MotionEvent Event { get; private set; }
         }
 
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
-
         public View(Context context) { Context = context; }
         public View(Context context, IAttributeSet attrs) : this(context) { }
         public View(Context context, IAttributeSet attrs, int defStyle) : this(context) { }
@@ -73,12 +67,8 @@ namespace Android.Views
         static int Measure(int spec, int fallback) { return spec >= 0 ? spec : fallback; }
 
         public event EventHandler Click;
-        public event EventHandler<LongClickEventArgs> LongClick;
-        public event EventHandler<TouchEventArgs> Touch;
 
         public bool HasClickListener { get { return Click != null; } }
-        public bool HasLongClickListener { get { return LongClick != null; } }
-        public bool HasTouchListener { get { return Touch != null; } }
 
         public virtual bool PerformClick()
         {
@@ -87,26 +77,9 @@ namespace Android.Views
             return true;
         }
 
-        public bool PerformLongClick()
-        {
-            if (LongClick == null) return false;
-            var args = new LongClickEventArgs(true);
-            LongClick(this, args);
-            return args.Handled;
-        }
-
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
 
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            if (Touch != null)
-            {
-                var args = new TouchEventArgs(true, e);
-                Touch(this, args);
-                if (args.Handled) return true;
-            }
-            return OnTouchEvent(e);
-        }
+        public virtual bool DispatchTouchEvent(MotionEvent e) { return OnTouchEvent(e); }
 
         public void SetBackgroundColor(Color color) { }
         public void SetBackgroundResource(int resid) { Background = new ResourceDrawable(resid); }
@@ -303,7 +276,6 @@ namespace Android.Views
     public class Window : Java.Lang.Object
     {
         public IWindowManager WindowManager { get { return WindowManagerImpl.Instance; } }
-        public void SetLayout(int width, int height) { }
     }
 
     public class LayoutInflater : Java.Lang.Object

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin's Mono.Android: Android.Widget (text, buttons, images, layouts, adapters, spinners, lists, toasts).
+// Stand-in for Xamarin's Mono.Android: Android.Widget (text, buttons, images, layouts, adapters, spinners, lists).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -84,12 +84,6 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context) { }
-    }
-
-    public class CheckBox : Button
-    {
-        public CheckBox(Context context) : base(context) { }
-        public bool Checked { get; set; }
     }
 
     public class ImageView : View

@@ -146,7 +146,6 @@ namespace ZenmeLix.Device
             if (view.Parent is ListView list) { list.PerformItemClick(IndexIn(list, view)); return; }
             for (View v = view; v != null; v = v.Parent as View)
                 if (v.HasClickListener) { if (v.Enabled) v.PerformClick(); return; }
-            if (view is CheckBox box) { box.Checked = !box.Checked; return; }
             Touch(view, 360, 640, 360, 640, 50, false);
         }
 
@@ -158,8 +157,6 @@ namespace ZenmeLix.Device
 
         void LongPress(View view)
         {
-            for (View v = view; v != null; v = v.Parent as View)
-                if (v.HasLongClickListener) { v.PerformLongClick(); return; }
             Touch(view, 360, 640, 360, 640, 1000, true);
         }
 
@@ -167,8 +164,8 @@ namespace ZenmeLix.Device
         void Fling(bool left, View over)
         {
             var root = Host.TopDialog?.ContentView ?? Current.ContentView;
-            var target = over != null ? Ancestors(over).FirstOrDefault(v => v.HasTouchListener || Overrides(v))
-                : Visible(root).LastOrDefault(v => v.HasTouchListener || Overrides(v));
+            var target = over != null ? Ancestors(over).FirstOrDefault(Overrides)
+                : Visible(root).LastOrDefault(Overrides);
             if (left) Touch(target, 600, 640, 100, 640, 100, false);
             else Touch(target, 100, 640, 600, 640, 100, false);
         }
@@ -289,7 +286,7 @@ namespace ZenmeLix.Device
         {
             if (v.Visibility != ViewStates.Visible) return;
             var group = v as ViewGroup;
-            bool show = group == null || v is AdapterView || v.Id != 0 && v.Id != -1 || v.HasClickListener || v.HasLongClickListener;
+            bool show = group == null || v is AdapterView || v.Id != 0 && v.Id != -1 || v.HasClickListener;
             if (show)
             {
                 numbered.Add(v);

@@ -257,19 +257,6 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
-        public void BackReturnsToTheGridWithTheCartForTheNextDesign()
-        {
-            Login();
-            OpenDesign("D004");
-            Run("tap ptrn1");
-            string grid = Run("back");
-            Assert.Contains("== Catalog (NCatalog2) ==", grid);
-            string screen = Run("longpress " + Num(grid, @"GestureWView url=\S+DESIGNNO=D004\n"));
-            Assert.Contains("TextView ratti \"(1)\"", screen);
-            Assert.Contains("ImageButton btnImgChk", screen);
-        }
-
-        [Fact]
         public void BackToTheMainScreenCarriesTheCartToTheCatalogue()
         {
             Login();

@@ -160,23 +160,7 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
-        public void OrdersPlacedFromACartReopenedAfterADeleteReachTheirOwnLines()
-        {
-            OpenStock();
-            Run("tap iBSCart");
-            Run("fling left");
-            Run("tap iBSCart");
-            Run("fling left");
-            Run("tap iBSCart");
-            Run("tap " + Trash(Run("tap iBS"), "D003"));
-            Run("back");
-            string screen = Run("tap " + Continue(Run("tap iBS")));
-            var ids = Server.Store.Orders.Where(o => o.StockId != 0).ToDictionary(o => o.DesignCode, o => o.OrderId);
-            Assert.Equal(new[] { "D008|1|7.7|2-4|22|" + ids["D008"], "D012|3|50.76|2-4|22|" + ids["D012"] }, CartLines(screen));
-        }
-
-        [Fact]
-        public void ALineAddedAfterADeleteHasItsOwnTrashAndOrder()
+        public void OrdersFromACartReopenedAfterDeletesReachTheirOwnLinesAndANewLineHasItsOwnTrash()
         {
             OpenStock();
             Run("tap iBSCart");

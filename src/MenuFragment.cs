@@ -428,7 +428,7 @@ namespace ZenmeLix
 									dialog.Show();
 									return;
 								}
-								if (Dist.Text.Trim() == "")
+								if (Dist.Text.Trim() == "" || Distitems.FindIndex(x => x == Dist.Text) < 0)
 								{
 									dialog.SetMessage("Please Selecte Distributor");
 									dialog.Show();
@@ -802,7 +802,7 @@ namespace ZenmeLix
 													return;
 												}
 
-												if (txtFilSVDist.Text == "")
+												if (txtFilSVDist.Text == "" || (CID.ToLower() != "torrevia" && Distitems.FindIndex(x => x == txtFilSVDist.Text) < 0))
 												{
 													dialogext.SetMessage("Please Select Dist !");
 													dialogext.Show();
@@ -1225,7 +1225,7 @@ namespace ZenmeLix
 														return;
 													}
 
-													if (txtFilSVDist.Text == "")
+													if (txtFilSVDist.Text == "" || (CID.ToLower() != "torrevia" && Distitems.FindIndex(x => x == txtFilSVDist.Text) < 0))
 													{
 														dialogext.SetMessage("Please Select Dist !");
 														dialogext.Show();
@@ -1519,7 +1519,7 @@ namespace ZenmeLix
 														return;
 													}
 
-													if (txtFilSVDist.Text == "")
+													if (txtFilSVDist.Text == "" || Distitems.FindIndex(x => x == txtFilSVDist.Text) < 0)
 													{
 														dialogext.SetMessage("Please Select Dist !");
 														dialogext.Show();
@@ -1800,7 +1800,7 @@ namespace ZenmeLix
 												return;
 											}
 
-											if (txtFilSVDist.Text == "")
+											if (txtFilSVDist.Text == "" || Distitems.FindIndex(x => x == txtFilSVDist.Text) < 0)
 											{
 												dialogext.SetMessage("Please Select Dist !");
 												dialogext.Show();

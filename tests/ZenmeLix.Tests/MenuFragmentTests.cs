@@ -117,6 +117,17 @@ namespace ZenmeLix.Tests
             }
             Assert.Equal(before, Server.Store.Orders.Count);
         }
+
+        [Fact]
+        public void ADistributorNotInTheListAsksForOne()
+        {
+            OpenNewOrder();
+            ChooseAll();
+            Run("type txtfilDdisttrib Kanchan");
+            int before = Server.Store.Orders.Count;
+            Assert.Contains("Please Selecte Distributor", Run("tap btnCreateOrd"));
+            Assert.Equal(before, Server.Store.Orders.Count);
+        }
     }
 
     public class MenuCatalogTests : AppTest
@@ -253,6 +264,9 @@ namespace ZenmeLix.Tests
             Assert.Contains("Please Select Size !", Run("tap \"Create Order\""));
             Run("back");
             Run("pick #" + size + " 2-5");
+            Assert.Contains("Please Select Dist !", Run("tap \"Create Order\""));
+            Run("back");
+            Run("type #" + Regex.Match(Phone.Screen(), "#(\\d+) AutoCompleteTextView \"\"").Groups[1].Value + " Rich Gold");
             Assert.Contains("Please Select Dist !", Run("tap \"Create Order\""));
             Assert.Equal(before, Server.Store.Orders.Count);
         }

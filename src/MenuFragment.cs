@@ -223,6 +223,8 @@ namespace ZenmeLix
 					var items = new List<string>();
 					itemvaluess = new List<int>();
 
+					try
+					{
 					apival1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
 					items = apival1.getOrderTypeVal("ordertype");
 					itemvaluess = apival1.getOrderTypeids("ordertype");
@@ -266,6 +268,15 @@ namespace ZenmeLix
 							xmld.XmlResolver = null;
 							xmld.LoadXml(responseFromServerDist);
 						}
+					}
+					}
+					catch (Exception ex)
+					{
+						AlertDialog dialogDist = new AlertDialog.Builder(Activity).Create();
+						dialogDist.SetTitle("L U M O R A");
+						dialogDist.SetMessage(ex.Message);
+						dialogDist.Show();
+						break;
 					}
 
 					XmlNode xmlnode = null;
@@ -1641,6 +1652,8 @@ namespace ZenmeLix
 					reqSV.Method = "GET";
 					reqSV.Proxy = null;
 					xmld1 = new XmlDocument();
+					try
+					{
 					using (var resSV = reqSV.GetResponse() as HttpWebResponse)
 					{
 						using (StreamReader readerSV = new StreamReader(resSV.GetResponseStream()))
@@ -1649,6 +1662,15 @@ namespace ZenmeLix
 							xmld1.XmlResolver = null;
 							xmld1.LoadXml(responseFromServerSV);
 						}
+					}
+					}
+					catch (Exception ex)
+					{
+						AlertDialog dialogSV = new AlertDialog.Builder(Activity).Create();
+						dialogSV.SetTitle("L U M O R A");
+						dialogSV.SetMessage(ex.Message);
+						dialogSV.Show();
+						break;
 					}
 
 

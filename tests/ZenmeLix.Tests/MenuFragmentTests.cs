@@ -119,6 +119,16 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void AServerThatCannotBeReachedIsReported()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer NewOrder");
+            Assert.Contains("-- dialog \"L U M O R A\"", screen);
+            Assert.Contains("lblFromDate", screen);
+        }
+
+        [Fact]
         public void ADistributorNotInTheListAsksForOne()
         {
             OpenNewOrder();
@@ -178,6 +188,16 @@ namespace ZenmeLix.Tests
             Assert.Equal(Enumerable.Range(1, 10).Select(i => "D" + i.ToString("000")), Designs(screen));
             Assert.Contains("drpcatpage selected \"1\" items(5): \"1\" | \"2\" | \"3\" | \"4\" | \"5\"", screen);
             Assert.Matches("ImageView \\[bitmap 100x100\\]\\s+#\\d+ TextView \"DesignNo : \"\\s+#\\d+ TextView \"D001\"\\s+#\\d+ TextView \"Pcs    : \"\\s+#\\d+ TextView \"8\"\\s+#\\d+ TextView \"WT     :\"\\s+#\\d+ TextView \"15.73\"", screen);
+        }
+
+        [Fact]
+        public void AServerThatCannotBeReachedIsReported()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer Catalog01");
+            Assert.Contains("-- dialog \"L U M O R A\"", screen);
+            Assert.Empty(Designs(screen));
         }
 
         [Fact]

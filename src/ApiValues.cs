@@ -49,7 +49,7 @@ namespace ZenmeLix
                 #region "MasterList"
                 if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat" || type == "ordertype" || type == "mrhcolor" || type == "mencolor" || type == "mmetal" || type =="mbrand")
                 {
-                    WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type);
+                    WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type);
                     request.ContentType = "xml";
                     request.Method = "GET";
 
@@ -116,7 +116,7 @@ namespace ZenmeLix
                 }
                 if (type.Contains("distributor"))
                 {
-                    var httpWebRequestg1 = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=ordertype");
+                    var httpWebRequestg1 = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=ordertype");
                     httpWebRequestg1.ContentType = "xml";
                     httpWebRequestg1.Method = "GET";
                     String outputnew1 = string.Empty;
@@ -186,7 +186,7 @@ namespace ZenmeLix
         {
             List<Int32> msizelist = new List<int>();
             #region "Master List"
-            WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type);
+            WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type);
             request.ContentType = "xml";
             request.Method = "GET";
 
@@ -262,7 +262,7 @@ namespace ZenmeLix
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }
-            string requrl = hrequestn + "apisavewishlistdesign.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&DesignNo=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
+            string requrl = hrequestn + "apisavewishlistdesign.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&DesignNo=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";
@@ -352,7 +352,7 @@ namespace ZenmeLix
             {
                 parameter = parameter + "&WLName=" + WLName.Trim();
             }
-            string requrl = hrequestn + "apisavewishlist.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&WLDate=" + dt.ToString("dd/MMM/yyyy") + "&WLName=" + EncodeQueryValue(WLName);
+            string requrl = hrequestn + "apisavewishlist.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&WLDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&WLName=" + EncodeQueryValue(WLName);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";
@@ -467,7 +467,7 @@ namespace ZenmeLix
                 reqparameters = reqparameters + "&Wt=" + Wt;
             }
 
-            string requrl = hrequestn + "apistockorder.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&DISTCID=" + EncodeQueryValue(DISTCID) + "&Pcs=" + EncodeQueryValue(Pcs) + "&OrderId=" + EncodeQueryValue(OrderId) + "&Wt=" + EncodeQueryValue(Wt);
+            string requrl = hrequestn + "apistockorder.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&DISTCID=" + EncodeQueryValue(DISTCID) + "&Pcs=" + EncodeQueryValue(Pcs) + "&OrderId=" + EncodeQueryValue(OrderId) + "&Wt=" + EncodeQueryValue(Wt);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";
@@ -527,7 +527,7 @@ namespace ZenmeLix
             DateTime dt = System.DateTime.Now;
             DateTime dt3 = dt.AddDays(3);
 
-            string requrl = hrequestn + "RorderA.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&OrderDate=" + dt.ToString("dd/MMM/yyyy") + "&DueDate=" + dt3.ToString("dd/MMM/yyyy") + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND = " + RandVal;
+            string requrl = hrequestn + "RorderA.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&OrderDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dt3.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND = " + RandVal;
 
             if (RETCID != "")
             {
@@ -620,7 +620,7 @@ namespace ZenmeLix
             List<String> msizelist = new List<string>();
             if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat")
             {
-                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type);
+                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type);
                 request.ContentType = "xml";
                 request.Method = "GET";
 
@@ -722,7 +722,7 @@ namespace ZenmeLix
             {
                 setparams = "&SettingId=5037";
             }
-                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails_N.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + type+ setparams);
+                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails_N.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type+ setparams);
                 request.ContentType = "xml";
                 request.Method = "GET";
                 if (request.UseDefaultCredentials)
@@ -975,7 +975,7 @@ namespace ZenmeLix
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }
-            string requrl = hrequestn + "apideletedesignwishlist.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&DESIGNNO=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
+            string requrl = hrequestn + "apideletedesignwishlist.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&DESIGNNO=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";

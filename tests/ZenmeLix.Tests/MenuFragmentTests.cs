@@ -104,6 +104,23 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void AnOrderFromAPhoneInGermanIsDueInThreeDays()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                OpenNewOrder();
+                Run("type txtOrderDesignNo D007");
+                Run("tap button1");
+                ChooseAll();
+                Run("tap btnCreateOrd");
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+            Assert.Equal(DateTime.Today.AddDays(3).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture), Server.Store.Orders.Last().DueDate);
+        }
+
+        [Fact]
         public void EachMissingChoiceHasItsMessage()
         {
             OpenNewOrder();

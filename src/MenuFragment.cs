@@ -45,12 +45,12 @@ namespace ZenmeLix
 		private Java.IO.File _file;
 		private Java.IO.File _dir;
 		private ImageView _imageView;
-		private string year;
-		private string fromWt;
-		private string toWt;
-		private string pcs;
+		private string year = string.Empty;
+		private string fromWt = string.Empty;
+		private string toWt = string.Empty;
+		private string pcs = string.Empty;
 
-		private string dno;
+		private string dno = string.Empty;
 		private string srtN;
 		private string srtT;
 
@@ -170,7 +170,7 @@ namespace ZenmeLix
 									DisplayMetrics displaymetrics = Resources.DisplayMetrics;
 									int height = displaymetrics.HeightPixels - 50;
 									int width = displaymetrics.WidthPixels - 3;
-									Bitmap bitmap = getBitmapFromURL(hrequestn + "GetDesignImage.aspx?" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + txtDno.Text);
+									Bitmap bitmap = getBitmapFromURL(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + Uri.EscapeDataString(txtDno.Text));
 
 									_imageView.SetImageBitmap(bitmap);
 								}
@@ -255,7 +255,7 @@ namespace ZenmeLix
 					Distitems = new List<string>();
 					Distitemvaluess = new List<string>();
 					Dist.SetTextColor(Color.Black);
-					WebRequest reqDist = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&MASTER=ordertype");
+					WebRequest reqDist = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&MASTER=ordertype");
 					reqDist.ContentType = "xml";
 					reqDist.Method = "GET";
 					reqDist.Proxy = null;
@@ -341,12 +341,12 @@ namespace ZenmeLix
 								}
 								if (_imageView != null)
 								{
-									Bitmap bitmap = getBitmapFromURL(hrequestn + "GetDesignImage.aspx?" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + txtDesignNo1.Text);
+									Bitmap bitmap = getBitmapFromURL(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + Uri.EscapeDataString(txtDesignNo1.Text));
 
 									_imageView.SetImageBitmap(bitmap);
 								}
 
-								WebRequest req1 = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&MASTER=ordertype&DESIGNNO=" + txtDesignNo1.Text);
+								WebRequest req1 = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&MASTER=ordertype&DESIGNNO=" + Uri.EscapeDataString(txtDesignNo1.Text));
 								req1.ContentType = "xml";
 								req1.Method = "GET";
 								req1.Proxy = null;
@@ -627,7 +627,7 @@ namespace ZenmeLix
 							}
 							if (dno != "")
 							{
-								qryStr = qryStr + "&DESIGN=" + dno;
+								qryStr = qryStr + "&DESIGN=" + Uri.EscapeDataString(dno);
 							}
 							if (srtName.GetItemAtPosition(srtName.SelectedItemPosition).ToString() != "")
 							{
@@ -647,7 +647,7 @@ namespace ZenmeLix
 								srtT = drpsrttype.GetItemAtPosition(drpsrttype.SelectedItemPosition).ToString();
 								qryStr = qryStr + "&SortType=" + srtT;
 							}
-							WebRequest reqSort = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=1" + qryStr);
+							WebRequest reqSort = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=1" + qryStr);
 							reqSort.Proxy = null;
 							reqSort.ContentType = "xml";
 							reqSort.Method = "GET";
@@ -839,7 +839,7 @@ namespace ZenmeLix
 											AlertDialog dialog1 = builder.Create();
 											dialog1.Show();
 										};
-										Bitmap bitmapSort = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistSort.ChildNodes[1].InnerText);
+										Bitmap bitmapSort = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistSort.ChildNodes[1].InnerText);
 										imgSort.SetImageBitmap(bitmapSort);
 										imgSort.Click += (sender2, e2) =>
 										{
@@ -876,7 +876,7 @@ namespace ZenmeLix
 												xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 											}
 
-											Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+											Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 											l1.SetImageBitmap(bitmap12);
 											li1.AddView(l1);
 											li.AddView(li1);
@@ -1068,9 +1068,9 @@ namespace ZenmeLix
 								if (txtfilEditDNo.Text.Trim() != "")
 								{
 									dno = txtfilEditDNo.Text.Trim();
-									qryStr = qryStr + "&DESIGN=" + dno;
+									qryStr = qryStr + "&DESIGN=" + Uri.EscapeDataString(dno);
 								}
-								WebRequest reqFilter = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=1" + qryStr);
+								WebRequest reqFilter = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=1" + qryStr);
 								reqFilter.Proxy = null;
 								reqFilter.ContentType = "xml";
 								reqFilter.Method = "GET";
@@ -1262,7 +1262,7 @@ namespace ZenmeLix
 												AlertDialog dialog1 = builder.Create();
 												dialog1.Show();
 											};
-											Bitmap bitmapFil = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistFilter.ChildNodes[1].InnerText);
+											Bitmap bitmapFil = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistFilter.ChildNodes[1].InnerText);
 											imgFil.SetImageBitmap(bitmapFil);
 											imgFil.Click += (sender2, e2) =>
 											{
@@ -1299,7 +1299,7 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 
-												Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+												Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 												l1.SetImageBitmap(bitmap12);
 												li1.AddView(l1);
 												li.AddView(li1);
@@ -1373,7 +1373,7 @@ namespace ZenmeLix
 						if (dd.SelectedItemPosition >= 0)
 						{
 							string pageNo = Lcat1[dd.SelectedItemPosition].ToString();
-							WebRequest reqPage = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=" + pageNo + qryStr);
+							WebRequest reqPage = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=" + pageNo + qryStr);
 							reqPage.Proxy = null;
 							reqPage.ContentType = "xml";
 							reqPage.Method = "GET";
@@ -1552,7 +1552,7 @@ namespace ZenmeLix
 												AlertDialog dialog1 = builder.Create();
 												dialog1.Show();
 											};
-											Bitmap bitmapPage = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistPage.ChildNodes[1].InnerText);
+											Bitmap bitmapPage = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistPage.ChildNodes[1].InnerText);
 											imgPage.SetImageBitmap(bitmapPage);
 											trPage2.AddView(imgPage);
 											imgPage.Click += (sender1, e1) =>
@@ -1589,7 +1589,7 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 
-												Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+												Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 												l1.SetImageBitmap(bitmap12);
 												li1.AddView(l1);
 												li.AddView(li1);
@@ -1645,7 +1645,7 @@ namespace ZenmeLix
 						}
 					};
 
-					WebRequest reqSV = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&PageLength=10&PageNo=1");
+					WebRequest reqSV = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=1");
 					reqSV.Proxy = null;
 
 					reqSV.ContentType = "xml";
@@ -1845,7 +1845,7 @@ namespace ZenmeLix
 										dialog1.Show();
 									};
 
-									Bitmap bitmap1 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=100" + "&WIDTH=100" + "&DESIGNNO=" + xmlDistSV.ChildNodes[1].InnerText);
+									Bitmap bitmap1 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100" + "&WIDTH=100" + "&DESIGNNO=" + xmlDistSV.ChildNodes[1].InnerText);
 									img.SetImageBitmap(bitmap1);
 									img.Click += (sender, e) =>
 										{
@@ -1882,7 +1882,7 @@ namespace ZenmeLix
 												xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 											}
 
-											Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1 + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+											Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 											l1.SetImageBitmap(bitmap12);
 											li1.AddView(l1);
 											li.AddView(li1);

@@ -297,11 +297,11 @@ namespace ZenmeLix
 										xmlDist = xmlnode.ChildNodes[childcount];
 										if (xmlDist != null)
 										{
-											if (xmlDist.ChildNodes[1].InnerText.ToString() != "")
+											if (xmlDist.ChildNodes[1].InnerText.ToString() != "" && xmlDist.ChildNodes[0].InnerText.ToString() != "")
 											{
 												Distitems.Add(xmlDist.ChildNodes[1].InnerText.ToString());
 											}
-											if (xmlDist.ChildNodes[0].InnerText.ToString() != "")
+											if (xmlDist.ChildNodes[1].InnerText.ToString() != "" && xmlDist.ChildNodes[0].InnerText.ToString() != "")
 											{
 												Distitemvaluess.Add(xmlDist.ChildNodes[0].InnerText.ToString());
 											}
@@ -1969,7 +1969,7 @@ namespace ZenmeLix
 		{
 			public override bool ShouldOverrideUrlLoading(WebView view, string url)
 			{
-				return true;
+				return false;
 			}
 			public override void OnLoadResource(WebView view, string url)
 			{
@@ -2004,6 +2004,8 @@ namespace ZenmeLix
 		public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
 		{
 			base.OnActivityResult(requestCode, resultCode, data);
+			if (resultCode != Result.Ok || _file == null)
+				return;
 
 			var mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
 			var contentUri = Android.Net.Uri.FromFile(_file);

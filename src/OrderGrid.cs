@@ -110,7 +110,7 @@ namespace ZenmeLix
         {
             try
             {
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
 
                 byte[] imageBytes = wc.DownloadData(src);
                 Bitmap image = BitmapFactory.DecodeByteArray(imageBytes,0,imageBytes.Length);
@@ -121,6 +121,10 @@ namespace ZenmeLix
             {
                 return null;
             }
+            catch (WebException)
+            {
+                return null;
+            }
         }
         #endregion
 
@@ -128,6 +132,10 @@ namespace ZenmeLix
         public override void OnActivityResult(int requestCode, Result resultCode, Android.Content.Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
+            if (resultCode != Result.Ok || _file == null)
+            {
+                return;
+            }
 
             var mediaScanIntent = new Android.Content.Intent(Android.Content.Intent.ActionMediaScannerScanFile);
             var contentUri = Android.Net.Uri.FromFile(_file);

@@ -10,6 +10,10 @@ namespace ZenmeLix
         private DateTime _date;
         private readonly DatePickerDialog.IOnDateSetListener _listener;
 
+        public DatePickerDialogFragment() : this(null, DateTime.Now, null)
+        {
+        }
+
         public DatePickerDialogFragment(Context context, DateTime date, DatePickerDialog.IOnDateSetListener listener)
         {
             _context = context;
@@ -19,7 +23,7 @@ namespace ZenmeLix
 
         public override Dialog OnCreateDialog(Android.OS.Bundle savedState)
         {
-            var dialog = new DatePickerDialog(_context, _listener, _date.Year, _date.Month - 1, _date.Day);
+            var dialog = new DatePickerDialog(_context ?? Activity, _listener, _date.Year, _date.Month - 1, _date.Day);
             return dialog;
         }
     }

@@ -14,7 +14,7 @@ namespace ZenmeLix
         String pwd1 = string.Empty;
         String hrequestn = string.Empty;
         String hrequestnn = string.Empty;
-        Random r = new Random(1111);
+        Random r = new Random();
 
         public ApiValues(String uName, String pwd, String hreq1, string hreq2)
         {
@@ -148,14 +148,14 @@ namespace ZenmeLix
 
                                                     if (type == "distributorList")
                                                     {
-                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "")
+                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "" && (xnode12.ChildNodes[0].InnerText).ToString() != "")
                                                         {
                                                             orderTypelist.Add((xnode12.ChildNodes[1].InnerText).ToString());
                                                         }
                                                     }
                                                     if (type == "distributorIds")
                                                     {
-                                                        if ((xnode12.ChildNodes[0].InnerText).ToString() != "")
+                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "" && (xnode12.ChildNodes[0].InnerText).ToString() != "")
                                                         {
                                                             orderTypelist.Add((xnode12.ChildNodes[0].InnerText).ToString());
                                                         }
@@ -527,7 +527,7 @@ namespace ZenmeLix
             DateTime dt = System.DateTime.Now;
             DateTime dt3 = dt.AddDays(3);
 
-            string requrl = hrequestn + "RorderA.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&OrderDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dt3.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND = " + RandVal;
+            string requrl = hrequestn + "RorderA.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&OrderDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dt3.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND=" + RandVal;
 
             if (RETCID != "")
             {
@@ -730,6 +730,7 @@ namespace ZenmeLix
                     request.Credentials = CredentialCache.DefaultCredentials;
                 }
 
+            System.Threading.ThreadPriority priority = System.Threading.Thread.CurrentThread.Priority;
             System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Highest;
             using (var response = request.GetResponse() as HttpWebResponse)
                 {
@@ -954,6 +955,7 @@ namespace ZenmeLix
 
                     }
                 }
+            System.Threading.Thread.CurrentThread.Priority = priority;
                 
            
             return dsLists;

@@ -352,6 +352,8 @@ namespace ZenmeLix
 								req1.Proxy = null;
 								req1.Proxy = null;
 								xmld1 = new XmlDocument();
+								try
+								{
 								using (var res1 = req1.GetResponse() as HttpWebResponse)
 								{
 									using (StreamReader reader1 = new StreamReader(res1.GetResponseStream()))
@@ -360,6 +362,15 @@ namespace ZenmeLix
 										xmld1.XmlResolver = null;
 										xmld1.LoadXml(json1);
 									}
+								}
+								}
+								catch (Exception ex)
+								{
+									AlertDialog dialogReq1 = new AlertDialog.Builder(Activity).Create();
+									dialogReq1.SetTitle("L U M O R A");
+									dialogReq1.SetMessage(ex.Message);
+									dialogReq1.Show();
+									return;
 								}
 
 								XmlNode xmlnode1 = null;
@@ -460,7 +471,16 @@ namespace ZenmeLix
 								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)].ToString();
 
 								string AlUrl;
+								try
+								{
 								AlUrl = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
+								}
+								catch (Exception ex)
+								{
+									dialog.SetMessage(ex.Message);
+									dialog.Show();
+									return;
+								}
 
 								AlertDialog dialogAl = new AlertDialog.Builder(Activity).Create();
 								dialogAl.SetTitle("L U M O R A");
@@ -653,6 +673,8 @@ namespace ZenmeLix
 							reqSort.Method = "GET";
 							reqSort.Proxy = null;
 							xmld1 = new XmlDocument();
+							try
+							{
 							using (var resSort = reqSort.GetResponse() as HttpWebResponse)
 							{
 								using (StreamReader readerSort = new StreamReader(resSort.GetResponseStream()))
@@ -661,6 +683,15 @@ namespace ZenmeLix
 									xmld1.XmlResolver = null;
 									xmld1.LoadXml(responseSort);
 								}
+							}
+							}
+							catch (Exception ex)
+							{
+								AlertDialog dialogSort = new AlertDialog.Builder(Activity).Create();
+								dialogSort.SetTitle("L U M O R A");
+								dialogSort.SetMessage(ex.Message);
+								dialogSort.Show();
+								return;
 							}
 							XmlNode xmlnodeSort = null;
 							XmlNode xmlDistSort = null;
@@ -827,7 +858,17 @@ namespace ZenmeLix
 													DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 												string Carat = itemCarat[carsel].ToString();
 												string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-												string x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+												string x1;
+												try
+												{
+												x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+												}
+												catch (Exception ex)
+												{
+													dialogext.SetMessage(ex.Message);
+													dialogext.Show();
+													return;
+												}
 
 												dialogext.SetMessage(x1);
 												dialogext.Show();
@@ -1076,6 +1117,8 @@ namespace ZenmeLix
 								reqFilter.Method = "GET";
 								reqFilter.Proxy = null;
 								xmld1 = new XmlDocument();
+								try
+								{
 								using (var resFilter = reqFilter.GetResponse() as HttpWebResponse)
 								{
 									using (StreamReader readerFilter = new StreamReader(resFilter.GetResponseStream()))
@@ -1084,6 +1127,15 @@ namespace ZenmeLix
 										xmld1.XmlResolver = null;
 										xmld1.LoadXml(responseFilter);
 									}
+								}
+								}
+								catch (Exception ex)
+								{
+									AlertDialog dialogFilter = new AlertDialog.Builder(Activity).Create();
+									dialogFilter.SetTitle("L U M O R A");
+									dialogFilter.SetMessage(ex.Message);
+									dialogFilter.Show();
+									return;
 								}
 								XmlNode xmlnodeFilter = null;
 								XmlNode xmlDistFilter = null;
@@ -1250,7 +1302,17 @@ namespace ZenmeLix
 														DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 													string Carat = itemCarat[carsel].ToString();
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-													string x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													string x1;
+													try
+													{
+													x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													}
+													catch (Exception ex)
+													{
+														dialogext.SetMessage(ex.Message);
+														dialogext.Show();
+														return;
+													}
 
 													dialogext.SetMessage(x1);
 													dialogext.Show();
@@ -1379,6 +1441,8 @@ namespace ZenmeLix
 							reqPage.Method = "GET";
 							reqPage.Proxy = null;
 							xmld1 = new XmlDocument();
+							try
+							{
 							using (var resPage = reqPage.GetResponse() as HttpWebResponse)
 							{
 								using (StreamReader readerPage = new StreamReader(resPage.GetResponseStream()))
@@ -1387,6 +1451,16 @@ namespace ZenmeLix
 									xmld1.XmlResolver = null;
 									xmld1.LoadXml(responsePage);
 								}
+							}
+							}
+							catch (Exception ex)
+							{
+								AlertDialog dialogPage = new AlertDialog.Builder(Activity).Create();
+								dialogPage.SetTitle("L U M O R A");
+								dialogPage.SetMessage(ex.Message);
+								dialogPage.Show();
+								tbcat.RemoveAllViews();
+								return;
 							}
 							XmlNode xmlnodePage = null;
 							XmlNode xmlDistPage = null;
@@ -1540,7 +1614,17 @@ namespace ZenmeLix
 													string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 													string Carat = itemCarat[carsel].ToString();
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-													string x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													string x1;
+													try
+													{
+													x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													}
+													catch (Exception ex)
+													{
+														dialogext.SetMessage(ex.Message);
+														dialogext.Show();
+														return;
+													}
 
 													dialogext.SetMessage(x1);
 													dialogext.Show();
@@ -1832,7 +1916,17 @@ namespace ZenmeLix
 											string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 											string Carat = itemCarat[carsel].ToString();
 											string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-											string x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+											string x1;
+											try
+											{
+											x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+											}
+											catch (Exception ex)
+											{
+												dialogext.SetMessage(ex.Message);
+												dialogext.Show();
+												return;
+											}
 
 											dialogext.SetMessage(x1);
 											dialogext.Show();

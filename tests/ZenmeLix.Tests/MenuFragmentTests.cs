@@ -146,6 +146,20 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void AServerLostAfterOpeningIsReported()
+        {
+            OpenNewOrder();
+            Run("type txtOrderDesignNo D007");
+            ChooseAll();
+            Server.Dispose();
+            Assert.Contains("refused", Run("tap button1"));
+            Run("back");
+            string screen = Run("tap btnCreateOrd");
+            Assert.Contains("-- dialog \"L U M O R A\"", screen);
+            Assert.Contains("refused", screen);
+        }
+
+        [Fact]
         public void ADistributorNotInTheListAsksForOne()
         {
             OpenNewOrder();
@@ -215,6 +229,24 @@ namespace ZenmeLix.Tests
             string screen = Run("pick left_drawer Catalog01");
             Assert.Contains("-- dialog \"L U M O R A\"", screen);
             Assert.Empty(Designs(screen));
+        }
+
+        [Fact]
+        public void AServerLostAfterOpeningIsReported()
+        {
+            OpenCatalog();
+            string screen = Run("tap \"D007\"");
+            Run("pick #" + Regex.Match(screen, "#(\\d+) Spinner selected \"\" items\\(21\\)").Groups[1].Value + " 2-4");
+            Run("pick #" + Regex.Match(screen, "#(\\d+) AutoCompleteTextView \"\"").Groups[1].Value + " Rich Gold Distributors");
+            Server.Dispose();
+            Assert.Contains("refused", Run("tap \"Create Order\""));
+            Run("back");
+            Run("back");
+            screen = Run("pick drpcatpage 2");
+            Assert.Contains("refused", screen);
+            Assert.Empty(Designs(screen));
+            Run("back");
+            Assert.Contains("refused", SortByWeightDescending());
         }
 
         [Fact]

@@ -771,7 +771,18 @@ namespace ZenmeLix
 											Spinner drpFilSVsize = new Spinner(Activity);
 											drpFilSVsize.Id = 1000027;
 											ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+											try
+											{
 											itemsize = apivalFilSV1.getOrderTypeVal("msize");
+											}
+											catch (Exception ex)
+											{
+												AlertDialog dialogSize = new AlertDialog.Builder(Activity).Create();
+												dialogSize.SetTitle("L U M O R A");
+												dialogSize.SetMessage(ex.Message);
+												dialogSize.Show();
+												return;
+											}
 											itemsizevaluess = apivalFilSV1.getOrderTypeids("msize");
 
 											List<string> itemCarat = apivalFilSV1.getCStamp("carat");
@@ -1215,7 +1226,18 @@ namespace ZenmeLix
 												Spinner drpFilSVsize = new Spinner(Activity);
 												drpFilSVsize.Id = 1000027;
 												ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+												try
+												{
 												itemsize = apivalFilSV1.getOrderTypeVal("msize");
+												}
+												catch (Exception ex)
+												{
+													AlertDialog dialogSize = new AlertDialog.Builder(Activity).Create();
+													dialogSize.SetTitle("L U M O R A");
+													dialogSize.SetMessage(ex.Message);
+													dialogSize.Show();
+													return;
+												}
 												itemsizevaluess = apivalFilSV1.getOrderTypeids("msize");
 
 												List<string> itemCarat = apivalFilSV1.getCStamp("carat");
@@ -1542,7 +1564,18 @@ namespace ZenmeLix
 												Spinner drpFilSVsize = new Spinner(Activity);
 												drpFilSVsize.Id = 1000027;
 												ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+												try
+												{
 												itemsize = apivalFilSV1.getOrderTypeVal("msize");
+												}
+												catch (Exception ex)
+												{
+													AlertDialog dialogSize = new AlertDialog.Builder(Activity).Create();
+													dialogSize.SetTitle("L U M O R A");
+													dialogSize.SetMessage(ex.Message);
+													dialogSize.Show();
+													return;
+												}
 												itemsizevaluess = apivalFilSV1.getOrderTypeids("msize");
 
 												List<string> itemCarat = apivalFilSV1.getCStamp("carat");
@@ -1841,7 +1874,18 @@ namespace ZenmeLix
 										Spinner drpFilSVsize = new Spinner(Activity);
 										drpFilSVsize.Id = 1000027;
 										ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+										try
+										{
 										itemsize = apivalFilSV1.getOrderTypeVal("msize");
+										}
+										catch (Exception ex)
+										{
+											AlertDialog dialogSize = new AlertDialog.Builder(Activity).Create();
+											dialogSize.SetTitle("L U M O R A");
+											dialogSize.SetMessage(ex.Message);
+											dialogSize.Show();
+											return;
+										}
 										itemsizevaluess = apivalFilSV1.getOrderTypeids("msize");
 
 

@@ -242,6 +242,8 @@ namespace ZenmeLix.Tests
             Assert.Contains("refused", Run("tap \"Create Order\""));
             Run("back");
             Run("back");
+            Assert.Contains("refused", Run("tap \"D005\""));
+            Run("back");
             screen = Run("pick drpcatpage 2");
             Assert.Contains("refused", screen);
             Assert.Empty(Designs(screen));

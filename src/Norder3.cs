@@ -147,7 +147,7 @@ namespace ZenmeLix
             }
             ////Distributors
 
-            WebRequest request = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?"+hrequestnn+UserName + "&PASSWORD=" + pwd1 + "&MASTER=ordertype");
+            WebRequest request = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?"+hrequestnn+System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&MASTER=ordertype");
 
             request.ContentType = "xml";
             request.Method = "GET";
@@ -155,13 +155,21 @@ namespace ZenmeLix
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc = new XmlDocument();
             XmlDoc.XmlResolver = null;
-            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)  //response from requestType1
+            try
             {
-                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)  //response from requestType1
                 {
-                    string strXML = sr.ReadToEnd();
-                    XmlDoc.LoadXml(strXML);
+                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    {
+                        string strXML = sr.ReadToEnd();
+                        XmlDoc.LoadXml(strXML);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                als.SetMessage(ex.Message);
+                als.Show();
             }
             XmlNode NodeFromXMLAttr = null;
             XmlNode NodeFromXML = null;
@@ -291,7 +299,7 @@ namespace ZenmeLix
 
             int minheight = Dist.Layout.Height;
             minheight = minheight + (comments as TextView).Layout.Height;
-            minheight = minheight + button.Height + SaveBtn.Height;
+            minheight = minheight + (button == null ? 0 : button.Height) + SaveBtn.Height;
             int imgleft = getRelativeLeft(imageView);
             int imgtop = getRelativeTop(imageView);
 
@@ -627,7 +635,7 @@ namespace ZenmeLix
                 Distselected = "";
 
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1));
 
                 String resultData = string.Empty;
 
@@ -672,7 +680,7 @@ namespace ZenmeLix
                 }
                 try
                 {
-                    Distselected = Distitemvaluess[Distitems.FindIndex(a => a.Contains(Dist.Text))].ToString();
+                    Distselected = Distitemvaluess[Distitems.FindIndex(a => a == Dist.Text)].ToString();
 
                 }
                 catch (Exception ex)
@@ -777,6 +785,8 @@ namespace ZenmeLix
             {
                 ClearAll();
                 SaveClick = false;
+                als.SetMessage(ex.Message);
+                als.Show();
             }
         }
 
@@ -815,7 +825,7 @@ namespace ZenmeLix
             DateTime dtOrderDate = DateTime.Now;
             DateTime dtOrderDueDate = dtOrderDate.AddDays(3);
 
-            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy") + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy") + "&Actives=0&Wt="+Wt;
+            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy") + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy") + "&Actives=0&Wt="+Wt;
 
             if (LogCId != "")
             {
@@ -858,7 +868,7 @@ namespace ZenmeLix
 
             if (ChkComments != "")
             {
-                hrequest += "&ChkComments=" + ChkComments;
+                hrequest += "&ChkComments=" + System.Uri.EscapeDataString(ChkComments);
             }
 
             if (Size != "")
@@ -962,6 +972,7 @@ namespace ZenmeLix
             {
                 ClearAll();
                 SaveClick = false;
+                resultMessage = "Error in saving Order, Please try later !";
             }
             return resultMessage;
         }

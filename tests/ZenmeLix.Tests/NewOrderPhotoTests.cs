@@ -138,5 +138,53 @@ namespace ZenmeLix.Tests
             Assert.Contains("imageView1 [bitmap", screen);
             Assert.Contains("distname \"Rich Gold Distributors\"", screen);
         }
+
+        [Fact]
+        public void WithoutACameraAppTheGalleryStillGivesThePhoto()
+        {
+            Login();
+            Android.Content.PM.PackageManager.HasCamera = false;
+            try
+            {
+                string screen = Run("pick left_drawer Norder3");
+                Assert.Contains("ImageButton imagewp [no image]", screen);
+                Run("tap browseimage");
+                Assert.Contains("imageView1 [bitmap", Run("photo " + PhotoFile(160, 120)));
+            }
+            finally { Android.Content.PM.PackageManager.HasCamera = true; }
+        }
+
+        [Fact]
+        public void RemarksWithAnAmpersandAndSpacesReachTheOrderWhole()
+        {
+            NewOrder();
+            TakePhoto(PhotoFile(160, 120));
+            Run("type carat 22");
+            Run("type remarks ring & chain");
+            Assert.Contains("Order Created Successfully", Run("tap ncreate"));
+            Assert.Equal("ring & chain", Server.Store.Orders.Last().strComments);
+        }
+
+        [Fact]
+        public void AServerThatCannotBeReachedIsReportedWhenTheFormOpens()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer Norder3");
+            Assert.Contains("== New Order (Norder3) ==", screen);
+            Assert.Contains("-- dialog \"ORO\" --", screen);
+        }
+
+        [Fact]
+        public void AServerThatCannotBeReachedIsReportedWhenCreatingTheOrder()
+        {
+            NewOrder();
+            TakePhoto(PhotoFile(160, 120));
+            Run("type carat 22");
+            Server.Dispose();
+            string screen = Run("tap ncreate");
+            Assert.Contains("-- dialog \"ORO\" --", screen);
+            Assert.DoesNotContain("Order Created Successfully", screen);
+        }
     }
 }

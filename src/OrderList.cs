@@ -60,7 +60,7 @@ namespace ZenmeLix
 
         private DataTable GetOrders()
         {
-            WebRequest req = WebRequest.Create(hrequestn + "apiorderlist.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1);
+            WebRequest req = WebRequest.Create(hrequestn + "apiorderlist.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
             req.Method = "GET";
             if ((req).UseDefaultCredentials == true)
             {
@@ -70,10 +70,17 @@ namespace ZenmeLix
             req.Proxy = null;
             DataSet dsData = new DataSet();
 
-            using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
-            using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+            try
             {
-                dsData.ReadXml(sr);
+                using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                {
+                    dsData.ReadXml(sr);
+                }
+            }
+            catch (Exception ex)
+            {
+                new AlertDialog.Builder(this).SetTitle("ORO").SetMessage(ex.Message).Show();
             }
 
             if (dsData.Tables.Count == 0)

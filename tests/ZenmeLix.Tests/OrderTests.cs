@@ -103,5 +103,16 @@ namespace ZenmeLix.Tests
             Run("fling left tbl001");
             Assert.Contains("TextView \"K7Q2XM\"", Run("fling left tbl001"));
         }
+
+        [Fact]
+        public void AServerThatCannotBeReachedIsReportedOnTheOrderList()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer OrderList");
+            Assert.Contains("== Order List (OrderList) ==", screen);
+            Assert.Contains("-- dialog \"ORO\" --", screen);
+            Assert.Empty(Rows(screen));
+        }
     }
 }

@@ -99,7 +99,7 @@ namespace ZenmeLix
             Decimal OUT = Math.Round(myDecimal, 0);
             int W = int.Parse(OUT.ToString()) - 60;
             GestureWeb wv = new GestureWeb(this);
-            wv.LoadUrl(hrequestn+"GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + W + "&WIDTH=" + W +"" + Designcode);
+            wv.LoadUrl(hrequestn+"GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + W + "&WIDTH=" + W +"" + Designcode);
 
             tbldv001.RemoveAllViews();
             wv.ClearView();

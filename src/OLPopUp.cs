@@ -756,7 +756,7 @@ namespace ZenmeLix
                 WebSettings webSettings = mWebView.Settings;
                 webSettings.UseWideViewPort = true;
 
-                mWebView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + width1 + "&WIDTH=" + width1 +  Designcode);
+                mWebView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + width1 + "&WIDTH=" + width1 +  Designcode);
 
                 wvflag = 1;
 
@@ -819,7 +819,7 @@ namespace ZenmeLix
                     {
                         OrderID = OID.ToString();
 
-                        WebRequest request = WebRequest.Create(hrequestn + "apiorderperson.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&OrderId=" + OrderID.ToString());
+                        WebRequest request = WebRequest.Create(hrequestn + "apiorderperson.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&OrderId=" + OrderID.ToString());
 
 
                  

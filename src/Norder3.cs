@@ -299,7 +299,7 @@ namespace ZenmeLix
 
             int minheight = Dist.Layout.Height;
             minheight = minheight + (comments as TextView).Layout.Height;
-            minheight = minheight + (button == null ? 0 : button.Height) + SaveBtn.Height;
+            minheight = minheight + button.Height + SaveBtn.Height;
             int imgleft = getRelativeLeft(imageView);
             int imgtop = getRelativeTop(imageView);
 
@@ -680,7 +680,8 @@ namespace ZenmeLix
                 }
                 try
                 {
-                    Distselected = Distitemvaluess[Distitems.FindIndex(a => a == Dist.Text)].ToString();
+                    int distIndex = Distitems.IndexOf(Dist.Text);
+                    Distselected = Distitemvaluess[distIndex >= 0 ? distIndex : Distitems.FindIndex(a => a.Contains(Dist.Text))].ToString();
 
                 }
                 catch (Exception ex)

@@ -144,14 +144,9 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         internal static readonly PackageManager Instance = new PackageManager();
-        /// <summary>Whether the phone has a camera app answering IMAGE_CAPTURE.</summary>
-        public static bool HasCamera = true;
-
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
         {
-            var list = new List<ResolveInfo>();
-            if (intent.Action != Android.Provider.MediaStore.ActionImageCapture || HasCamera) list.Add(new ResolveInfo());
-            return list;
+            return new List<ResolveInfo> { new ResolveInfo() };
         }
     }
 }

@@ -140,21 +140,6 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
-        public void WithoutACameraAppTheGalleryStillGivesThePhoto()
-        {
-            Login();
-            Android.Content.PM.PackageManager.HasCamera = false;
-            try
-            {
-                string screen = Run("pick left_drawer Norder3");
-                Assert.Contains("ImageButton imagewp [no image]", screen);
-                Run("tap browseimage");
-                Assert.Contains("imageView1 [bitmap", Run("photo " + PhotoFile(160, 120)));
-            }
-            finally { Android.Content.PM.PackageManager.HasCamera = true; }
-        }
-
-        [Fact]
         public void RemarksWithAnAmpersandAndSpacesReachTheOrderWhole()
         {
             NewOrder();

@@ -147,7 +147,7 @@ namespace ZenmeLix
             }
             ////Distributors
 
-            WebRequest request = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?"+hrequestnn+UserName + "&PASSWORD=" + pwd1 + "&MASTER=ordertype");
+            WebRequest request = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?"+hrequestnn+System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&MASTER=ordertype");
 
             request.ContentType = "xml";
             request.Method = "GET";
@@ -155,13 +155,21 @@ namespace ZenmeLix
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc = new XmlDocument();
             XmlDoc.XmlResolver = null;
-            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)  //response from requestType1
+            try
             {
-                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)  //response from requestType1
                 {
-                    string strXML = sr.ReadToEnd();
-                    XmlDoc.LoadXml(strXML);
+                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    {
+                        string strXML = sr.ReadToEnd();
+                        XmlDoc.LoadXml(strXML);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                als.SetMessage(ex.Message);
+                als.Show();
             }
             XmlNode NodeFromXMLAttr = null;
             XmlNode NodeFromXML = null;
@@ -627,7 +635,7 @@ namespace ZenmeLix
                 Distselected = "";
 
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1));
 
                 String resultData = string.Empty;
 
@@ -672,7 +680,8 @@ namespace ZenmeLix
                 }
                 try
                 {
-                    Distselected = Distitemvaluess[Distitems.FindIndex(a => a.Contains(Dist.Text))].ToString();
+                    int distIndex = Distitems.IndexOf(Dist.Text);
+                    Distselected = Distitemvaluess[distIndex >= 0 ? distIndex : Distitems.FindIndex(a => a.Contains(Dist.Text))].ToString();
 
                 }
                 catch (Exception ex)
@@ -777,6 +786,8 @@ namespace ZenmeLix
             {
                 ClearAll();
                 SaveClick = false;
+                als.SetMessage(ex.Message);
+                als.Show();
             }
         }
 
@@ -815,7 +826,7 @@ namespace ZenmeLix
             DateTime dtOrderDate = DateTime.Now;
             DateTime dtOrderDueDate = dtOrderDate.AddDays(3);
 
-            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy") + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy") + "&Actives=0&Wt="+Wt;
+            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy") + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy") + "&Actives=0&Wt="+Wt;
 
             if (LogCId != "")
             {
@@ -858,7 +869,7 @@ namespace ZenmeLix
 
             if (ChkComments != "")
             {
-                hrequest += "&ChkComments=" + ChkComments;
+                hrequest += "&ChkComments=" + System.Uri.EscapeDataString(ChkComments);
             }
 
             if (Size != "")
@@ -962,6 +973,7 @@ namespace ZenmeLix
             {
                 ClearAll();
                 SaveClick = false;
+                resultMessage = "Error in saving Order, Please try later !";
             }
             return resultMessage;
         }

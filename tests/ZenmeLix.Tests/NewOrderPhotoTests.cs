@@ -138,5 +138,38 @@ namespace ZenmeLix.Tests
             Assert.Contains("imageView1 [bitmap", screen);
             Assert.Contains("distname \"Rich Gold Distributors\"", screen);
         }
+
+        [Fact]
+        public void RemarksWithAnAmpersandAndSpacesReachTheOrderWhole()
+        {
+            NewOrder();
+            TakePhoto(PhotoFile(160, 120));
+            Run("type carat 22");
+            Run("type remarks ring & chain");
+            Assert.Contains("Order Created Successfully", Run("tap ncreate"));
+            Assert.Equal("ring & chain", Server.Store.Orders.Last().strComments);
+        }
+
+        [Fact]
+        public void AServerThatCannotBeReachedIsReportedWhenTheFormOpens()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer Norder3");
+            Assert.Contains("== New Order (Norder3) ==", screen);
+            Assert.Contains("-- dialog \"ORO\" --", screen);
+        }
+
+        [Fact]
+        public void AServerThatCannotBeReachedIsReportedWhenCreatingTheOrder()
+        {
+            NewOrder();
+            TakePhoto(PhotoFile(160, 120));
+            Run("type carat 22");
+            Server.Dispose();
+            string screen = Run("tap ncreate");
+            Assert.Contains("-- dialog \"ORO\" --", screen);
+            Assert.DoesNotContain("Order Created Successfully", screen);
+        }
     }
 }

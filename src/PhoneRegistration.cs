@@ -66,7 +66,8 @@ namespace ZenmeLix
             {
                 if (txtMob.Text != "")
                 {
-                    string hRequest = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEINO + "&Mobile=" + txtMob.Text.ToString();
+                    otpsend = string.Empty;
+                    string hRequest = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEINO + "&Mobile=" + Uri.EscapeDataString(txtMob.Text.ToString());
                     WebRequest req = WebRequest.Create(hRequest);
                     req.Method = "GET";
                     if ((req).UseDefaultCredentials == true)
@@ -77,15 +78,27 @@ namespace ZenmeLix
                     req.Proxy = null;
                     XmlDocument xmlDoc = new XmlDocument();
                     Thread.CurrentThread.Priority = ThreadPriority.Highest;
-                    using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
-                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    try
                     {
-                    string strGetBalResp = sr.ReadToEnd();
-                    xmlDoc.LoadXml(strGetBalResp);
+                        using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                        using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                        {
+                        string strGetBalResp = sr.ReadToEnd();
+                        xmlDoc.LoadXml(strGetBalResp);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Android.App.AlertDialog verdialog = new Android.App.AlertDialog.Builder(this).Create();
+                        verdialog.SetTitle("ORO");
+                        verdialog.SetMessage(ex.Message);
+                        verdialog.SetButton("OK", OpenMsgPopUp);
+                        verdialog.Show();
+                        return;
                     }
 
                     XmlNode checknode = null;
-                    string flgV = string.Empty;
+                    string flgV = "33";
                     for (int i = 0; i < xmlDoc.ChildNodes.Count; i++)
                     {
                         if (xmlDoc.ChildNodes[i].Name == "Error")

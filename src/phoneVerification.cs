@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.Xml;
 using System.IO;
@@ -59,7 +60,7 @@ namespace ZenmeLix
                 if (txtver.Text != "")
                 {
                     retval = string.Empty;
-                    string hRequest = hrequestn + "apiimeivalidator.aspx?IMEI=" + IMEINO + "&OTPNO=" + txtver.Text.ToString();
+                    string hRequest = hrequestn + "apiimeivalidator.aspx?IMEI=" + IMEINO + "&OTPNO=" + Uri.EscapeDataString(txtver.Text.ToString());
                     WebRequest req = WebRequest.Create(hRequest);
                     req.Method = "GET";
                     if ((req).UseDefaultCredentials == true)
@@ -70,11 +71,23 @@ namespace ZenmeLix
                     req.Proxy = null;
                     XmlDocument xmlDoc = new XmlDocument();
                     Thread.CurrentThread.Priority = ThreadPriority.Highest;
-                    using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
-                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    try
                     {
-                    string strGetBalResp = sr.ReadToEnd();
-                    xmlDoc.LoadXml(strGetBalResp);
+                        using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                        using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                        {
+                        string strGetBalResp = sr.ReadToEnd();
+                        xmlDoc.LoadXml(strGetBalResp);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Android.App.AlertDialog verdialog = new Android.App.AlertDialog.Builder(this).Create();
+                        verdialog.SetTitle("ORO");
+                        verdialog.SetMessage(ex.Message);
+                        verdialog.SetButton("OK", OpenPhnReg);
+                        verdialog.Show();
+                        return;
                     }
                     XmlNode checknode = null;
                     for (int i = 0; i < xmlDoc.ChildNodes.Count; i++)
@@ -127,7 +140,7 @@ namespace ZenmeLix
                             }
                         }
                     }
-                    if (retval == "0")
+                    if (retval != "")
                     {
                         Android.App.AlertDialog verdialog = new Android.App.AlertDialog.Builder(this).Create();
                         verdialog.SetTitle("ORO");
@@ -146,6 +159,7 @@ namespace ZenmeLix
                             intentVPH.PutExtra("Passwd", pwd1);
                             intentVPH.PutExtra("hRequest", hrequestn);
                             intentVPH.PutExtra("hRequest1", hrequestnn);
+                            intentVPH.PutExtra("hRequest11", hrequestnn1);
                             intentVPH.PutExtra("CID", CID);
                             intentVPH.PutExtra("IMEINO", IMEINO);
                             intentVPH.PutExtra("IsWhite", IsWhite);

@@ -38,6 +38,16 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void AnUnreachableServerOnGetOtpIsReportedOnRegistration()
+        {
+            Run("type txtMobNo " + Mobile);
+            Server.Dispose();
+            string screen = Run("tap btnGetOTP");
+            Assert.Contains("(PhoneRegistration)", screen);
+            Assert.Matches(@"-- dialog ""ORO"" --\n\s+\S+(.|\n)*buttons: \[1\] ""OK""", screen.Replace("\r", ""));
+        }
+
+        [Fact]
         public void TheRightOtpLogsIn()
         {
             string screen = Login();
@@ -56,6 +66,19 @@ namespace ZenmeLix.Tests
             Assert.Contains("Improper verification code", screen);
             screen = Run("button Cancel");
             Assert.Contains("(PhoneRegistration)", screen);
+        }
+
+        [Fact]
+        public void AnUnreachableServerOnVerifyIsReportedOnVerification()
+        {
+            Run("type txtMobNo " + Mobile);
+            Run("tap btnGetOTP");
+            Run("type txtotp " + LastOtp());
+            Server.Dispose();
+            string screen = Run("tap btnSOtp");
+            Assert.Contains("(phoneVerification)", screen);
+            Assert.Matches(@"-- dialog ""ORO"" --\n\s+\S+", screen.Replace("\r", ""));
+            Assert.DoesNotContain("Improper verification code", screen);
         }
     }
 }

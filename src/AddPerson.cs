@@ -76,8 +76,19 @@ namespace ZenmeLix
 
             txtMbl.LayoutParameters.Width = (int)(dpWidthInPixels - (int)(DropWidth * displayMetrics.Density) - (int)(stasWidth * displayMetrics.Density));
             ApiValues bsm = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
-            DataSet ds = bsm.GetMasters("ISDCODE");
-            FillMList(ds, "ISDCode", CodeName, CodeIds);
+            try
+            {
+                DataSet ds = bsm.GetMasters("ISDCODE");
+                FillMList(ds, "ISDCode", CodeName, CodeIds);
+            }
+            catch (Exception ex)
+            {
+                Android.App.AlertDialog Dalert = new AlertDialog.Builder(this).Create();
+                Dalert.SetTitle("Northwind");
+                Dalert.SetMessage(ex.Message);
+                Dalert.Show();
+                return;
+            }
 
 
             ArrayAdapter<string> Codedata = new ArrayAdapter<string>(this.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, CodeName);
@@ -99,19 +110,30 @@ namespace ZenmeLix
 
 
             //get city
-            WebRequest req = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=city");
+            WebRequest req = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + Uri.EscapeDataString(UserName ?? "") + "&PASSWORD=" + Uri.EscapeDataString(pwd1 ?? "") + "&MASTER=city");
             req.ContentType = "xml";
             req.Method = "GET";
             req.Proxy = null;
             XmlDocument xmld = new XmlDocument();
             xmld = new XmlDocument();
-            using (HttpWebResponse res = req.GetResponse() as HttpWebResponse)
+            try
             {
-                using (StreamReader rdr = new StreamReader(res.GetResponseStream()))
+                using (HttpWebResponse res = req.GetResponse() as HttpWebResponse)
                 {
-                    string response = rdr.ReadToEnd();
-                    xmld.LoadXml(response);
+                    using (StreamReader rdr = new StreamReader(res.GetResponseStream()))
+                    {
+                        string response = rdr.ReadToEnd();
+                        xmld.LoadXml(response);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                Android.App.AlertDialog Dalert = new AlertDialog.Builder(this).Create();
+                Dalert.SetTitle("Northwind");
+                Dalert.SetMessage(ex.Message);
+                Dalert.Show();
+                return;
             }
 
             XmlNode xmlN2 = null;
@@ -133,7 +155,7 @@ namespace ZenmeLix
                                 if (xmlNn.ChildNodes[1].InnerText.ToString() != "")
                                     CityNames.Add(xmlNn.ChildNodes[1].InnerText.ToString());
 
-                                if (xmlNn.ChildNodes[0].InnerText.ToString() != "")
+                                if (xmlNn.ChildNodes[1].InnerText.ToString() != "")
                                     CityIds.Add(xmlNn.ChildNodes[0].InnerText.ToString());
 
 
@@ -191,7 +213,7 @@ namespace ZenmeLix
 
                         string req4 = hrequestn + "APIClientRegistration.aspx?" + hrequestnn1 + "&CompanyName=" + Uri.EscapeDataString(txtCompname)
                             + "&MobileNo=" + Uri.EscapeDataString(txtMblno) + "&CType=10&DID=" + diqaery + "&Designation="
-                            + Uri.EscapeDataString(txtDesigname) + "&FN=" + Uri.EscapeDataString(txtFNa) + "&LN=" + Uri.EscapeDataString(txtLNa) + "&Email=" + Uri.EscapeDataString(txtEmaila) + "&CityId=" + txtCityna + "&DOB=" + txtDOBna + "&ISD=" + isdid;
+                            + Uri.EscapeDataString(txtDesigname) + "&FN=" + Uri.EscapeDataString(txtFNa) + "&LN=" + Uri.EscapeDataString(txtLNa) + "&Email=" + Uri.EscapeDataString(txtEmaila) + "&CityId=" + txtCityna + "&DOB=" + Uri.EscapeDataString(txtDOBna) + "&ISD=" + isdid;
 
                         WebRequest regReq = WebRequest.Create(req4);
                         regReq.Method = "GET";
@@ -204,14 +226,25 @@ namespace ZenmeLix
                         XmlDocument xmld1 = new XmlDocument();
                         xmld1 = new XmlDocument();
                         Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Highest;
-                        using (HttpWebResponse res = regReq.GetResponse() as HttpWebResponse)
+                        try
                         {
-                            using (StreamReader rdr = new StreamReader(res.GetResponseStream()))
+                            using (HttpWebResponse res = regReq.GetResponse() as HttpWebResponse)
                             {
-                                string response = rdr.ReadToEnd();
-                                xmld1.LoadXml(response);
+                                using (StreamReader rdr = new StreamReader(res.GetResponseStream()))
+                                {
+                                    string response = rdr.ReadToEnd();
+                                    xmld1.LoadXml(response);
+                                }
+                                res.Dispose();
                             }
-                            res.Dispose();
+                        }
+                        catch (Exception ex)
+                        {
+                            Android.App.AlertDialog Dalert = new AlertDialog.Builder(this).Create();
+                            Dalert.SetTitle("Northwind");
+                            Dalert.SetMessage(ex.Message);
+                            Dalert.Show();
+                            return;
                         }
                         xmlN2 = null;
                         xmlNn = null;
@@ -259,7 +292,7 @@ namespace ZenmeLix
                                     string apiMobileNo = isdid + txtMblno;
 
 
-                                    req4 = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEI + "&Mobile=" + apiMobileNo;
+                                    req4 = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEI + "&Mobile=" + Uri.EscapeDataString(apiMobileNo);
                                     regReq = WebRequest.Create(req4);
                                     regReq.Method = "GET";
                                     if (regReq.UseDefaultCredentials)
@@ -271,15 +304,24 @@ namespace ZenmeLix
                                     xmld1 = new XmlDocument();
                                     xmld1 = new XmlDocument();
                                     Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Highest;
-                                    using (HttpWebResponse res = regReq.GetResponse() as HttpWebResponse)
+                                    try
                                     {
-                                        using (StreamReader rdr = new StreamReader(res.GetResponseStream()))
+                                        using (HttpWebResponse res = regReq.GetResponse() as HttpWebResponse)
                                         {
-                                            string response = rdr.ReadToEnd();
-                                            xmld1.LoadXml(response);
+                                            using (StreamReader rdr = new StreamReader(res.GetResponseStream()))
+                                            {
+                                                string response = rdr.ReadToEnd();
+                                                xmld1.LoadXml(response);
 
+                                            }
+                                            res.Dispose();
                                         }
-                                        res.Dispose();
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Dalert.SetMessage(ex.Message);
+                                        Dalert.Show();
+                                        return;
                                     }
                                     xmlN2 = null;
                                     xmlNn = null;
@@ -317,6 +359,11 @@ namespace ZenmeLix
                                         Smstime.PutExtra("IMEINO", IMEINO);
                                         Smstime.PutExtra("IsWhite", IsWhite);
                                         StartActivity(Smstime);
+                                    }
+                                    else
+                                    {
+                                        Dalert.SetMessage(apistatus2);
+                                        Dalert.Show();
                                     }
 
                                 }

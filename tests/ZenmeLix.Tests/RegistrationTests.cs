@@ -79,6 +79,29 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void AnUnreachableServerOnOpeningRegisterIsReported()
+        {
+            Run("type txtMobNo " + NewMobile);
+            Run("tap btnGetOTP");
+            Server.Dispose();
+            string screen = Run("button \"Add Profile\"");
+            Assert.Contains("(AddPerson)", screen);
+            Assert.Matches(@"-- dialog ""Northwind"" --\n\s+\S+", screen.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void AnUnreachableServerOnSaveIsReportedAndTheFormKept()
+        {
+            OpenAddPerson();
+            Fill();
+            Server.Dispose();
+            string screen = Run("tap btnRegisterSave");
+            Assert.Contains("(AddPerson)", screen);
+            Assert.Contains("txtFNAdd \"Ravi\"", screen);
+            Assert.Matches(@"-- dialog ""Northwind"" --\n\s+\S+", screen.Replace("\r", ""));
+        }
+
+        [Fact]
         public void ARequiredFieldLeftEmptySendsNothing()
         {
             OpenAddPerson();

@@ -288,7 +288,7 @@ namespace ZenmeLix
             }
 
 
-            String request10 = hrequestn + "APIShowCpersons.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&CID=" + CID;
+            String request10 = hrequestn + "APIShowCpersons.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&CID=" + CID;
 
             WebRequest myRequest8 = WebRequest.Create(request10);
             myRequest8.Method = "GET";
@@ -301,11 +301,22 @@ namespace ZenmeLix
             XmlDocument xmlDoc8 = new XmlDocument();
             xmlDoc8.XmlResolver = null;
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
-            using (var response = myRequest8.GetResponse() as HttpWebResponse)
-            using (var reader8 = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string xml = reader8.ReadToEnd();
-                xmlDoc8.LoadXml(xml);
+                using (var response = myRequest8.GetResponse() as HttpWebResponse)
+                using (var reader8 = new StreamReader(response.GetResponseStream()))
+                {
+                    string xml = reader8.ReadToEnd();
+                    xmlDoc8.LoadXml(xml);
+                }
+            }
+            catch (Exception ex)
+            {
+                AlertDialog dialog8 = new AlertDialog.Builder(this).Create();
+                dialog8.SetTitle("ORO");
+                dialog8.SetMessage(ex.Message);
+                dialog8.Show();
+                return;
             }
             XmlNode node8 = null;
             XmlNode inNode8 = null;

@@ -51,7 +51,7 @@ namespace ZenmeLix
             var holder = FindViewById<TableLayout>(Resource.Id.RealPlaceHolder);
             var PTitle = FindViewById<TextView>(Resource.Id.txtName);
             PTitle.Text = CName;
-            string hRequest = hrequestn + "APIShowCpersons.aspx?" + hrequestnn + UserName + "&" + "PASSWORD=" + pwd1 + "&CID=" + CID;
+            string hRequest = hrequestn + "APIShowCpersons.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&" + "PASSWORD=" + Uri.EscapeDataString(pwd1) + "&CID=" + CID;
             WebRequest req = WebRequest.Create(hRequest);
             req.Method = "GET";
             if ((req).UseDefaultCredentials == true)
@@ -63,11 +63,22 @@ namespace ZenmeLix
             XmlDocument xmlDoc = new XmlDocument();
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
 
-            using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
-            using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+            try
             {
-            string strGetBalResp = sr.ReadToEnd();
-            xmlDoc.LoadXml(strGetBalResp);
+                using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                {
+                string strGetBalResp = sr.ReadToEnd();
+                xmlDoc.LoadXml(strGetBalResp);
+                }
+            }
+            catch (Exception ex)
+            {
+                Android.App.AlertDialog msgdialog = new Android.App.AlertDialog.Builder(this).Create();
+                msgdialog.SetTitle("ORO");
+                msgdialog.SetMessage(ex.Message);
+                msgdialog.Show();
+                return;
             }
             XmlNode checknode = null;
             XmlNode SpcChiled = null;

@@ -127,6 +127,21 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void AnUnreachableServerIsReportedOnViewPersonAndClientList()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer ViewPerson");
+            Assert.Contains("(PersonList)", screen);
+            Assert.Matches(@"-- dialog ""ORO"" --\n\s+\S+", screen.Replace("\r", ""));
+            Run("back");
+            Run("back");
+            screen = Run("pick left_drawer ClientList");
+            Assert.Contains("(CPerson)", screen);
+            Assert.Matches(@"-- dialog ""ORO"" --\n\s+\S+", screen.Replace("\r", ""));
+        }
+
+        [Fact]
         public void AClientWithNoPersonsGetsEmptyScreens()
         {
             Login();

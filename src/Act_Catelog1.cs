@@ -623,7 +623,7 @@ namespace ZenmeLix
 
                         ScrollView SV1 = new ScrollView(this);
                         #region xml parser
-                        HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "apishowwishlist.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1);
+                        HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "apishowwishlist.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
                         myReq.ContentType = "xml";
                         myReq.Method = "GET";
                         myReq.Proxy = null;
@@ -1084,7 +1084,7 @@ namespace ZenmeLix
                     BRfrd.Text = " Brand";
                     TTW11BR.AddView(BRfrd);
                     Spinner spBrand = new Spinner(this);
-                    spMetal.LayoutParameters = paraT36;
+                    spBrand.LayoutParameters = paraT36;
                     FunBrand(spBrand, ds);
 
                     TTW11BR.AddView(spBrand);
@@ -1502,7 +1502,7 @@ namespace ZenmeLix
                         {
                             if (spCustOrder.SelectedItem.ToString().Trim().ToLower() == "stock" && CLogType.Trim().ToLower() == "distributor")
                             {
-                                return;
+                                CIDRs = "";
                             }
                             else
                             {
@@ -1600,11 +1600,15 @@ namespace ZenmeLix
             }
             public bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY)
             {
+                catlog = (Act_Catelog1)contxt;
                 float vx = e1.GetX() - e2.GetX();
                 if (vx > 0)
                 {
-                    pageNo = pageNo + 1;
-                    catlog.funNextData(pageNo, qryStr, WLID);
+                    if (pageNo != catlog.MaxPageNo)
+                    {
+                        pageNo = pageNo + 1;
+                        catlog.funNextData(pageNo, qryStr, WLID);
+                    }
 
                 }
                 else
@@ -1683,12 +1687,12 @@ namespace ZenmeLix
                 if (WID == null)
                 {
                     // without API call -> Only Design detail
-                    myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&PageLength=1&PageNo=" + pageNo + qry);
+                    myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=1&PageNo=" + pageNo + qry);
                 }
                 else
                 {
                     _isWish = "1";
-                    myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "APIDesignListWishList.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&WLID=" + WID + "&PageNo=" + pageNo + qry);
+                    myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "APIDesignListWishList.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&WLID=" + WID + "&PageNo=" + pageNo + qry);
                 }
 
                 if (myReq.UseDefaultCredentials) //In case the Web server uses Windows authentication
@@ -1762,7 +1766,7 @@ namespace ZenmeLix
                                         {
                                             _isWish = XNe1.ChildNodes[k].InnerText.ToString();
                                         }
-                                        else
+                                        else if (WID != null)
                                         {
                                             _isWish = "1";
                                         }
@@ -1839,7 +1843,7 @@ namespace ZenmeLix
                 int lrrW = w1 - 5;
                 lrrW = lrrW - 5;
 
-                client.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + lrrW + "&WIDTH=" + lrrW + "&DESIGNNO=" + _designno);
+                client.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + lrrW + "&WIDTH=" + lrrW + "&DESIGNNO=" + _designno);
                 TP.RemoveAllViews();
 
                 #region
@@ -2178,7 +2182,7 @@ namespace ZenmeLix
                             LSize.SetBackgroundColor(Color.Transparent);
                             sp01 = new Spinner(this);
                             FunSize(sp01);
-                            sp01.SetSelection(17);
+                            sp01.SetSelection(obj1.sizeID);
                             LSize.AddView(sp01);
                             TRSizeKt.AddView(LSize);
 
@@ -2204,7 +2208,7 @@ namespace ZenmeLix
                             LKt.SetBackgroundColor(Color.Transparent);
                             sp02 = new Spinner(this);
                             FunCarat(sp02);
-                            sp02.SetSelection(2);
+                            sp02.SetSelection(obj1.caratID);
                             strSelCarat = sp02.SelectedItem.ToString();
                             LKt.AddView(sp02);
                             TRSizeKt.AddView(LKt);
@@ -2335,7 +2339,7 @@ namespace ZenmeLix
             lstOrderID = new List<string>();
             lstOrderValue = new List<string>();
             ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
-            HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + strtype);
+            HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&MASTER=" + strtype);
             myReq.ContentType = "xml";
             myReq.Method = "GET";
             myReq.Proxy = null;
@@ -2458,7 +2462,7 @@ namespace ZenmeLix
         public string GetLoginType()
         {
             string strCLogType = "";
-            HttpWebRequest myReqc1 = (HttpWebRequest)HttpWebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1);
+            HttpWebRequest myReqc1 = (HttpWebRequest)HttpWebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
             string text1c2 = string.Empty;
             using (HttpWebResponse httpWebResponse = (HttpWebResponse)myReqc1.GetResponse())
             {

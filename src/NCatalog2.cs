@@ -550,7 +550,7 @@ namespace ZenmeLix
             Random rnd = new Random();
             lblPageNo.Text = "";
             string strRand = Convert.ToString(rnd.Next(10, 99999));
-            WebRequest request = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&PageLength=15&PageNo=" + PagNo + "&Rand=" + strRand + strFilter);
+            WebRequest request = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=15&PageNo=" + PagNo + "&Rand=" + strRand + strFilter);
             request.Proxy = null;
             request.ContentType = "xml";
             request.Method = "GET";
@@ -558,16 +558,26 @@ namespace ZenmeLix
             xmld1 = new XmlDocument();
             xmld1.XmlResolver = null;
             xmld1.RemoveAll();
-            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+            try
             {
-                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 {
-                    string strXml = reader.ReadToEnd();
-                    if (strXml != "")
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                     {
-                        xmld1.LoadXml(strXml);
+                        string strXml = reader.ReadToEnd();
+                        if (strXml != "")
+                        {
+                            xmld1.LoadXml(strXml);
+                        }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                AlertDialog alert001 = new AlertDialog.Builder(this).Create();
+                alert001.SetMessage(ex.Message);
+                alert001.Show();
+                return;
             }
 
             var metrics = Resources.DisplayMetrics;
@@ -648,7 +658,7 @@ namespace ZenmeLix
                             webView.VerticalScrollBarEnabled = false;
                             webView.HorizontalScrollBarEnabled = false;
 
-                            webView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory);
+                            webView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory);
 
                             mDegn1.AddView(webView);
 							TableRow.LayoutParams lnr = (TableRow.LayoutParams)webView.LayoutParameters;
@@ -691,7 +701,7 @@ namespace ZenmeLix
                             webView1.Id = p;
                             webView1.VerticalScrollBarEnabled = false;
                             webView1.HorizontalScrollBarEnabled = false;
-                            webView1.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory2);
+                            webView1.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory2);
 							
                             mDegn2.AddView(webView1);
 							
@@ -764,7 +774,7 @@ namespace ZenmeLix
                             webView2.Id = p;
                             webView2.VerticalScrollBarEnabled = false;
                             webView2.HorizontalScrollBarEnabled = false;
-                            webView2.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory3);
+                            webView2.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory3);
 
                             mDegn3.AddView(webView2);
 

@@ -103,22 +103,32 @@ namespace ZenmeLix
         public void GetCatalog(string PagNo)
         {
             lblPageNo.Text = "";
-            WebRequest request = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&PageLength=" + pageLength + "&PageNo=" + PagNo + strFilter);
+            WebRequest request = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=" + pageLength + "&PageNo=" + PagNo + strFilter);
             request.Proxy = null;
             request.ContentType = "xml";
             request.Method = "GET";
             xmld1 = new XmlDocument();
             xmld1.XmlResolver = null;
-            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+            try
             {
-                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 {
-                    string strXml = reader.ReadToEnd();
-                    if (strXml != "")
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                     {
-                        xmld1.LoadXml(strXml);
+                        string strXml = reader.ReadToEnd();
+                        if (strXml != "")
+                        {
+                            xmld1.LoadXml(strXml);
+                        }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                AlertDialog alert001 = new AlertDialog.Builder(this).Create();
+                alert001.SetMessage(ex.Message);
+                alert001.Show();
+                return;
             }
 
             var metrics = Resources.DisplayMetrics;
@@ -143,7 +153,7 @@ namespace ZenmeLix
                     WebView webView = new WebView(this);
                     webView.VerticalScrollBarEnabled = false;
                     webView.HorizontalScrollBarEnabled = false;
-                    webView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno);
+                    webView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno);
                     tr.AddView(webView);
                     webView.LayoutParameters.Height = imgWidth;
                     webView.LayoutParameters.Width = imgWidth;

@@ -97,6 +97,7 @@ namespace ZenmeLix
 
             public bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY)
             {
+                catlog = (Stock)contxt;
                 var deltaX = e1.GetX() - e2.GetX();
                 if (deltaX > 0)
                 {
@@ -169,7 +170,7 @@ namespace ZenmeLix
             _g1 = new GestureDetector(this);
             Spinner spDist = FindViewById<Spinner>(Resource.Id.spDist);
             FunDisctributor(spDist);
-            if (lstDistValue[0].ToString() != "No Distributor")
+            if (lstDistValue.Count > 0 && lstDistValue[0].ToString() != "No Distributor")
             {
                 Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))].ToString();
                 funNextData(pageNo, Distselected);
@@ -372,7 +373,7 @@ namespace ZenmeLix
                         l1.AddView(IBs);
                         TR1.AddView(l1);
                         TableRow.LayoutParams params1 = (TableRow.LayoutParams)l1.LayoutParameters;
-                        paramskk.Weight = 5;
+                        params1.Weight = 5;
                         TableRow.LayoutParams params2 = (TableRow.LayoutParams)l1.LayoutParameters;
                         params2.Height = 70;
                         IBs.Click += delegate
@@ -491,7 +492,7 @@ namespace ZenmeLix
                                     Ll5.SetBackgroundColor(Color.White);
                                     Spinner sp01 = new Spinner(this);
                                     FunSize(sp01);
-                                    sp01.SetSelection(18);
+                                    sp01.SetSelection(clsCatalog001.sizeID);
                                     sp01.Enabled = false;
                                     Ll5.AddView(sp01);
                                     TRL2.AddView(Ll5);
@@ -517,7 +518,7 @@ namespace ZenmeLix
                                     Spinner sp02 = new Spinner(this);
                                     sp02.Enabled = false;
                                     FunCarat(sp02);
-                                    sp02.SetSelection(2);
+                                    sp02.SetSelection(clsCatalog001.caratID);
                                     Ll7.AddView(sp02);
                                     TRL2.AddView(Ll7);
                                     Ll7.LayoutParameters = paramsk5;
@@ -686,7 +687,7 @@ namespace ZenmeLix
             if (pageNo <= MaxPageNo)
             {
                 WebRequest req = null;
-                req = HttpWebRequest.Create(hrequestn + "apistockdisplay.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&PageLength=1" +
+                req = HttpWebRequest.Create(hrequestn + "apistockdisplay.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=1" +
                 "&PageNo=" + pageNo + "&CID=" + qry);
                 req.Proxy = null;
                 req.ContentType = "xml";
@@ -774,7 +775,7 @@ namespace ZenmeLix
                                     int wtp345 = 0;
                                     decimal d = Math.Round(wtp12, 0);
                                     wtp345 = int.Parse(d.ToString());
-                                    wvG1.LoadUrl(hrequestn+"GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=" + wtp345 + "&WIDTH=" + wtp345 + "&DESIGNNO=" +_designno );
+                                    wvG1.LoadUrl(hrequestn+"GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + wtp345 + "&WIDTH=" + wtp345 + "&DESIGNNO=" +_designno );
 
                                     tablerow123.RemoveAllViews();
                                     wvG1.ClearView();
@@ -821,8 +822,12 @@ namespace ZenmeLix
                     response.Dispose();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AlertDialog alertz = new AlertDialog.Builder(this).Create();
+                alertz.SetTitle("O R O");
+                alertz.SetMessage(ex.Message);
+                alertz.Show();
             }
             XmlNode nodeReq12 = null;
             XmlNode nodeReq123 = null;
@@ -956,7 +961,7 @@ namespace ZenmeLix
             ApiValues objAvalues = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
             
             WebRequest req = null;
-            req = HttpWebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&MASTER=" + strtype);
+            req = HttpWebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&MASTER=" + strtype);
             req.ContentType = "xml";
             req.Method = "GET";
             req.Proxy = null;

@@ -235,7 +235,7 @@ namespace ZenmeLix
                 tempStr = "apideletewishlist.aspx?";
             }
 
-            var httpWebRequest = WebRequest.Create(hrequestn + tempStr + hrequestnn + UserName + "&PASSWORD=" + pwd1 + sstring);
+            var httpWebRequest = WebRequest.Create(hrequestn + tempStr + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + sstring);
             httpWebRequest.ContentType = "xml";
             httpWebRequest.Method = "GET";
             httpWebRequest.Proxy = null;
@@ -243,28 +243,37 @@ namespace ZenmeLix
             {
                 httpWebRequest.Credentials = CredentialCache.DefaultCredentials;
             }
-            using (var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse)
-            using (var reader = new StreamReader(httpResponse.GetResponseStream()))
+            try
             {
-                var responseText = reader.ReadToEnd();
-                var responseText1 = responseText;
-                responseText1 = responseText1.Replace("&amp;nbsp;", "");
-                xmld.LoadXml(responseText1);
-                if (strtype == "L")
+                using (var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse)
+                using (var reader = new StreamReader(httpResponse.GetResponseStream()))
                 {
-                    FilterXml();
-                }
-                else
-                {
-                    GetResponse(tstring, "L");
+                    var responseText = reader.ReadToEnd();
+                    var responseText1 = responseText;
+                    responseText1 = responseText1.Replace("&amp;nbsp;", "");
+                    xmld.LoadXml(responseText1);
+                    if (strtype == "L")
+                    {
+                        FilterXml();
+                    }
+                    else
+                    {
+                        GetResponse(tstring, "L");
 
-                    ab.Create();
+                        ab.Create();
 
-                    ad01 = new AlertDialog.Builder(this).Create();
-                    ad01.SetMessage("Record Deleted Successfully");
-                    ad01.Show();
+                        ad01 = new AlertDialog.Builder(this).Create();
+                        ad01.SetMessage("Record Deleted Successfully");
+                        ad01.Show();
                    
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                ad01 = new AlertDialog.Builder(this).Create();
+                ad01.SetMessage(ex.Message);
+                ad01.Show();
             }
         }
         public void OpenCatelog()
@@ -367,7 +376,7 @@ namespace ZenmeLix
                         TableRow tr011t03 = new TableRow(this);
                         tr011t03.SetBackgroundColor(Color.Rgb(255, 255, 255));
                         ImageView img011 = new ImageView(this);
-                        Bitmap bitmap = getBitmapFromURL((hrequestn + "GetDesignImage.aspx?" + hrequestnn + UserName + "&PASSWORD=" + pwd1 + "&HEIGHT=300&WIDTH=300&WLID=" + testid));
+                        Bitmap bitmap = getBitmapFromURL((hrequestn + "GetDesignImage.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&HEIGHT=300&WIDTH=300&WLID=" + testid));
 
                         img011.SetImageBitmap(bitmap);
                         tr011t03.AddView(img011);
@@ -395,7 +404,7 @@ namespace ZenmeLix
             newdt.Columns.Add(new DataColumn("Sr", typeof(string)));
             newdt.Columns.Add(new DataColumn("WLName", typeof(string)));
             newdt.Columns.Add(new DataColumn("WLDate", typeof(string)));
-            newdt.Columns.Add(new DataColumn("TotalD", typeof(string)));
+            newdt.Columns.Add(new DataColumn("TotalD", typeof(int)));
             newdt.Columns.Add(new DataColumn("IsViewed", typeof(string)));
             TableLayout tblData = FindViewById<TableLayout>(Resource.Id.tblData);
 

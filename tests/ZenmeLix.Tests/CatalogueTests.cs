@@ -166,6 +166,21 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void ASwipeTheServerDoesNotAnswerIsReportedOnEitherCatalogue()
+        {
+            OpenGrid();
+            Run("tap btnList");
+            Server.Dispose();
+            string screen = Run("fling left");
+            Assert.Contains("(NCataloue) ==", screen);
+            Assert.Contains("-- dialog", screen);
+            Run("back");
+            screen = Run("tap btnGrid1");
+            Assert.Contains("(NCatalog2) ==", screen);
+            Assert.Contains("-- dialog", screen);
+        }
+
+        [Fact]
         public void BackFromEitherCatalogueReachesNavMainAct()
         {
             OpenGrid();

@@ -198,6 +198,34 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void ALineOpenedForChangeShowsItsOwnSizeAndKarat()
+        {
+            Login();
+            OpenDesign("D004");
+            CartOf(1);
+            string screen = Run("tap \"D004\"");
+            Assert.Matches(@"Spinner selected ""2-4""(.|\n)*Spinner selected ""22""", screen);
+            Assert.Matches(@"^1\|D004\|9\|.*\|2-4\|22\|$", Assert.Single(CartLines(Run("tap " + Send(screen)))));
+        }
+
+        [Fact]
+        public void ADistributorsStockOrderNeedsNoRetailer()
+        {
+            Run("type txtMobNo 9812345678");
+            Run("tap btnGetOTP");
+            Run("type txtotp " + LastOtp());
+            Run("tap btnSOtp");
+            OpenDesign("D004");
+            string screen = CartOf(1);
+            Run("pick " + Num(screen, @"Spinner selected ""Customer Order""") + " Stock");
+            Run("pick " + Num(screen, @"Spinner selected ""[^""]*"" items\(\d+\): ""Retailer""") + " 0");
+            int before = Server.Store.Orders.Count;
+            Assert.Contains("Status column is updated with orderID", Run("tap " + Send(screen)));
+            var order = Server.Store.Orders.Skip(before).Single();
+            Assert.Equal(("Stock", "", "RIC011398", "D004"), (order.OrderType, order.RETCID, order.DISTCID, order.DesignCode));
+        }
+
+        [Fact]
         public void ALineAddedAfterADeleteIsTheOneItsDeleteRemoves()
         {
             Login();

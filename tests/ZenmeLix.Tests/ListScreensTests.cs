@@ -94,6 +94,29 @@ namespace ZenmeLix.Tests
             Assert.Equal("Bridal", Rows(Run("tap \"WishDate\"")));
         }
 
+        [Fact]
+        public void TheCountHeaderSortsCountsOfTwoDigitsAsNumbers()
+        {
+            Login();
+            var gifts = Server.Store.NewList(Server.Store.UserByName("demo"), "Gifts", "2023-12-01");
+            gifts.Designs.AddRange(Enumerable.Range(101, 12));
+            Run("pick left_drawer Wish_List");
+            Assert.Equal("Bridal,Favourites,Gifts", Rows(Run("tap \"#D\"")));
+            Assert.Equal("Gifts,Favourites,Bridal", Rows(Run("tap \"#D\"")));
+        }
+
+        [Fact]
+        public void ADeleteTheServerDoesNotAnswerIsReportedAndTheRowStays()
+        {
+            Login();
+            string screen = Run("pick left_drawer Wish_List");
+            Server.Dispose();
+            screen = Run("tap " + DeleteIconOf(screen, "Favourites"));
+            Assert.DoesNotContain("Record Deleted Successfully", screen);
+            Assert.Contains("-- dialog", screen);
+            Assert.Equal("Favourites,Bridal", Rows(screen));
+        }
+
         void AddPerson(string dob)
         {
             Server.Store.Persons.Add(new Person { PersonId = 9, CID = "RET001", FN = "Vikram", LN = "Shah", Designation = "Sales", ISD = "91", Mobile = "9898989898", Email = "vikram@demo-retail.example", CityId = 2, DOB = dob });

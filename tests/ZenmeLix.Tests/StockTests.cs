@@ -73,6 +73,16 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void ADistributorListTheServerDoesNotAnswerIsReported()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer Stock");
+            Assert.Contains("== Stock (Stock) ==", screen);
+            Assert.Contains("-- dialog", screen);
+        }
+
+        [Fact]
         public void AddingToTheCartCountsADesignOnceAndMarksIt()
         {
             OpenStock();
@@ -112,6 +122,17 @@ namespace ZenmeLix.Tests
             Assert.Contains("EditText \"7.7\" (disabled)", details);
             Assert.Contains("TextView \"Karat\"", details);
             Assert.StartsWith("D008|1|7.7|", Assert.Single(CartLines(Run("tap " + Continue(details)))));
+        }
+
+        [Fact]
+        public void ALinesDetailsKeepItsSizeAndKarat()
+        {
+            OpenStock();
+            Run("tap iBSCart");
+            Run("tap iBS");
+            string details = Run("tap \"D003\"");
+            Assert.Matches("Spinner selected \"2-4\"(.|\n)*Spinner selected \"22\"", details);
+            Assert.Equal(new[] { "D003|2|43.19|2-4|22|" }, CartLines(Run("tap " + Continue(details))));
         }
 
         [Fact]

@@ -1706,13 +1706,24 @@ namespace ZenmeLix
                 XmlDocument asmlDoc = new XmlDocument();
 
                 System.Threading.Thread.CurrentThread.Priority = ThreadPriority.Highest;
-                using (var webR = (HttpWebResponse)myReq.GetResponse())
+                try
                 {
-                    using (var stream = new StreamReader(webR.GetResponseStream()))
+                    using (var webR = (HttpWebResponse)myReq.GetResponse())
                     {
-                        String txtReply = stream.ReadToEnd();
-                        asmlDoc.LoadXml(txtReply);
+                        using (var stream = new StreamReader(webR.GetResponseStream()))
+                        {
+                            String txtReply = stream.ReadToEnd();
+                            asmlDoc.LoadXml(txtReply);
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    AlertDialog diag = new AlertDialog.Builder(this).Create();
+                    diag.SetTitle("O R O");
+                    diag.SetMessage(ex.Message);
+                    diag.Show();
+                    return;
                 }
                 XmlNode XNe = null;
                 XmlNode XNe1 = null;

@@ -694,13 +694,24 @@ namespace ZenmeLix
                 req.Method = "GET";
                 req.Proxy = null;
                 XmlDocument xmlResultDoc = new XmlDocument();
-                using (var response = req.GetResponse() as HttpWebResponse)
+                try
                 {
-                    using (var reader = new StreamReader(response.GetResponseStream()))
+                    using (var response = req.GetResponse() as HttpWebResponse)
                     {
-                        string strresult = reader.ReadToEnd();
-                        xmlResultDoc.LoadXml(strresult);
+                        using (var reader = new StreamReader(response.GetResponseStream()))
+                        {
+                            string strresult = reader.ReadToEnd();
+                            xmlResultDoc.LoadXml(strresult);
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    AlertDialog alertz = new AlertDialog.Builder(this).Create();
+                    alertz.SetTitle("O R O");
+                    alertz.SetMessage(ex.Message);
+                    alertz.Show();
+                    return;
                 }
                 XmlNode nodeReq12 = null;
                 XmlNode nodeReq123 = null;

@@ -76,6 +76,17 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
+        public void ASwipeTheServerDoesNotAnswerIsReportedAndTheDesignStays()
+        {
+            Login();
+            OpenDesign("D004");
+            Server.Dispose();
+            string screen = Run("fling left");
+            Assert.Equal("D004", Shown(screen));
+            Assert.Contains("-- dialog", screen);
+        }
+
+        [Fact]
         public void AddToCartShowsTheCountAndTheInCartMark()
         {
             Login();

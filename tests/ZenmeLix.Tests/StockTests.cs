@@ -73,11 +73,16 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
-        public void ADistributorListTheServerDoesNotAnswerIsReported()
+        public void RequestsTheServerDoesNotAnswerAreReported()
         {
-            Login();
+            OpenStock();
             Server.Dispose();
-            string screen = Run("pick left_drawer Stock");
+            string screen = Run("fling left");
+            AssertDesign(screen, "D003", "B2", "2", "43.19");
+            Assert.Contains("-- dialog", screen);
+            Run("back");
+            Run("back");
+            screen = Run("pick left_drawer Stock");
             Assert.Contains("== Stock (Stock) ==", screen);
             Assert.Contains("-- dialog", screen);
         }

@@ -1502,7 +1502,7 @@ namespace ZenmeLix
                         {
                             if (spCustOrder.SelectedItem.ToString().Trim().ToLower() == "stock" && CLogType.Trim().ToLower() == "distributor")
                             {
-                                CIDRs = "";
+                                CIDDs = "";
                             }
                             else
                             {

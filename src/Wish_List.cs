@@ -556,6 +556,10 @@ namespace ZenmeLix
 
             tstring = "&SortName=" + SortName + "&SortType=" + SortType + "&PageNo=" + pos;
 
+            if (dsData.Tables.Count == 0)
+            {
+                return;
+            }
             dv = dsData.Tables[dsData.Tables.Count - 1].DefaultView;
             dv.Sort = dv.Table.Columns[sortname].ColumnName + " " + SortType;
             newdt = dv.ToTable();

@@ -117,6 +117,19 @@ namespace ZenmeLix.Tests
             Assert.Equal("Favourites,Bridal", Rows(screen));
         }
 
+        [Fact]
+        public void ListsTheServerDoesNotSendAreReportedAndTheHeadersSortNothing()
+        {
+            Login();
+            Server.Dispose();
+            string screen = Run("pick left_drawer Wish_List");
+            Assert.Contains("-- dialog", screen);
+            Run("back");
+            screen = Run("tap \"#D\"");
+            Assert.Contains("== Wish_List (Wish_List) ==", screen);
+            Assert.Equal("", Rows(screen));
+        }
+
         void AddPerson(string dob)
         {
             Server.Store.Persons.Add(new Person { PersonId = 9, CID = "RET001", FN = "Vikram", LN = "Shah", Designation = "Sales", ISD = "91", Mobile = "9898989898", Email = "vikram@demo-retail.example", CityId = 2, DOB = dob });

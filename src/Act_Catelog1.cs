@@ -302,7 +302,19 @@ namespace ZenmeLix
                         string WishListID = WishListID_G;
                         ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
 
-                        string strRes = objApi.SaveNewWishListData(WishListID, _designid);
+                        string strRes;
+                        try
+                        {
+                            strRes = objApi.SaveNewWishListData(WishListID, _designid);
+                        }
+                        catch (Exception ex)
+                        {
+                            AlertDialog diagEx = new AlertDialog.Builder(this).Create();
+                            diagEx.SetTitle("O R O");
+                            diagEx.SetMessage(ex.Message);
+                            diagEx.Show();
+                            return;
+                        }
 
                         if (strRes.Trim().Contains("M1457"))
                         {
@@ -461,7 +473,19 @@ namespace ZenmeLix
                         {
                             ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
 
-                            string strRes = objApi.SaveNewWishList(EWWishListName.Text);
+                            string strRes;
+                            try
+                            {
+                                strRes = objApi.SaveNewWishList(EWWishListName.Text);
+                            }
+                            catch (Exception ex)
+                            {
+                                AlertDialog diagEx = new AlertDialog.Builder(this).Create();
+                                diagEx.SetTitle("O R O");
+                                diagEx.SetMessage(ex.Message);
+                                diagEx.Show();
+                                return;
+                            }
                             if (strRes.Trim().Contains("M1457"))
                             {
                                 AlertDialog diag = new AlertDialog.Builder(this).Create();
@@ -708,7 +732,19 @@ namespace ZenmeLix
                                                     string WishListNo = Text1Row.Text;
                                                     WishListID_G = Text1Row.Text;
                                                     ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
-                                                    string strRes = objApi.SaveNewWishListData(WishListNo, _designid);
+                                                    string strRes;
+                                                    try
+                                                    {
+                                                        strRes = objApi.SaveNewWishListData(WishListNo, _designid);
+                                                    }
+                                                    catch (Exception ex)
+                                                    {
+                                                        AlertDialog diagEx = new AlertDialog.Builder(this).Create();
+                                                        diagEx.SetTitle("O R O");
+                                                        diagEx.SetMessage(ex.Message);
+                                                        diagEx.Show();
+                                                        return;
+                                                    }
                                                     if (strRes.Trim().Contains("M1457"))
                                                     {
                                                         AlertDialog diag = new AlertDialog.Builder(this).Create();
@@ -792,7 +828,19 @@ namespace ZenmeLix
                     ab.SetPositiveButton("Yes", (sender2, args) =>
                     {
                         ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
-                        string strRes = objApi.DeleteDesignWishList(WID, _designid);
+                        string strRes;
+                        try
+                        {
+                            strRes = objApi.DeleteDesignWishList(WID, _designid);
+                        }
+                        catch (Exception ex)
+                        {
+                            AlertDialog diagEx = new AlertDialog.Builder(this).Create();
+                            diagEx.SetTitle("O R O");
+                            diagEx.SetMessage(ex.Message);
+                            diagEx.Show();
+                            return;
+                        }
                         if (strRes.Trim().Contains("M1398"))
                         {
                             btnWishList.SetImageResource(Resource.Drawable.wishzylist);
@@ -1522,7 +1570,17 @@ namespace ZenmeLix
                         TextView TK = null;
                         foreach (ClsCatalog1 obj11 in ObjClsCat)
                         {
-                            string strResp = objApi.SaveOrder(CIDDs, CIDRs, obj11.caratid.ToString(), obj11.pieces.ToString(), spCustOrder.SelectedItem.ToString(), obj11.designno.ToString(), "", obj11.Size.ToString(), "", obj11.towt.ToString());
+                            string strResp;
+                            try
+                            {
+                                strResp = objApi.SaveOrder(CIDDs, CIDRs, obj11.caratid.ToString(), obj11.pieces.ToString(), spCustOrder.SelectedItem.ToString(), obj11.designno.ToString(), "", obj11.Size.ToString(), "", obj11.towt.ToString());
+                            }
+                            catch (Exception ex)
+                            {
+                                ab2.SetMessage(ex.Message);
+                                ab2.Show();
+                                break;
+                            }
                             if (strResp != "Error")
                             {
                                 TableRow RCL03 = (TableRow)TDYnamic.GetChildAt(ObjClsCat.IndexOf(obj11));
@@ -2475,12 +2533,19 @@ namespace ZenmeLix
             string strCLogType = "";
             HttpWebRequest myReqc1 = (HttpWebRequest)HttpWebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
             string text1c2 = string.Empty;
-            using (HttpWebResponse httpWebResponse = (HttpWebResponse)myReqc1.GetResponse())
+            try
             {
-                using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
+                using (HttpWebResponse httpWebResponse = (HttpWebResponse)myReqc1.GetResponse())
                 {
-                    text1c2 = streamReader.ReadToEnd();
+                    using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
+                    {
+                        text1c2 = streamReader.ReadToEnd();
+                    }
                 }
+            }
+            catch (WebException)
+            {
+                return strCLogType;
             }
             string info1 = text1c2.ToString();
             if (info1.Trim() != "")

@@ -646,7 +646,19 @@ namespace ZenmeLix
                         {
                             ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
                             
-                            string savedOrder = objApi.SaveOrderStock("RIC011398", obj21.pieces.ToString(), obj21.OrderID, obj21.towt.ToString());
+                            string savedOrder;
+                            try
+                            {
+                                savedOrder = objApi.SaveOrderStock("RIC011398", obj21.pieces.ToString(), obj21.OrderID, obj21.towt.ToString());
+                            }
+                            catch (Exception ex)
+                            {
+                                AlertDialog alertz = new AlertDialog.Builder(this).Create();
+                                alertz.SetTitle("O R O");
+                                alertz.SetMessage(ex.Message);
+                                alertz.Show();
+                                break;
+                            }
                             if (savedOrder != "Error")
                             {
                                 

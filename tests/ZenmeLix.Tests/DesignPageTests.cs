@@ -76,12 +76,19 @@ namespace ZenmeLix.Tests
         }
 
         [Fact]
-        public void ASwipeTheServerDoesNotAnswerIsReportedAndTheDesignStays()
+        public void RequestsTheServerDoesNotAnswerAreReportedAndTheCartAndTheDesignStay()
         {
             Login();
             OpenDesign("D004");
+            Run("tap ptrn1");
+            string screen = Run("tap ptrn4");
+            Run("pick " + Num(screen, @"Spinner selected ""[^""]*"" items\(3\): ""Distributor""") + " Kanchan Wholesale");
             Server.Dispose();
-            string screen = Run("fling left");
+            screen = Run("tap " + Send(screen));
+            Assert.DoesNotContain("Status column is updated with orderID", screen);
+            Assert.Equal(new[] { "1|D004|9|56.92|2-4|22|" }, CartLines(Run("back")));
+            Run("back");
+            screen = Run("fling left");
             Assert.Equal("D004", Shown(screen));
             Assert.Contains("-- dialog", screen);
         }
@@ -130,6 +137,21 @@ namespace ZenmeLix.Tests
             Run("back");
             Assert.Contains("Design already in wishlist", Run("tap ptrn2"));
             Assert.Single(Server.Store.WishLists.Single(w => w.WLName == "Bridal").Designs, 104);
+        }
+
+        [Fact]
+        public void AWishListTheServerDoesNotSaveIsReported()
+        {
+            Login();
+            OpenDesign("D004");
+            Run("tap ptrn2");
+            string screen = Run("tap \"Add to new\"");
+            Run("type " + Field(screen, "WishList Name:") + " Rings");
+            Server.Dispose();
+            screen = Run("tap " + Regex.Match(screen, @"WishList Name:""\n\s+#\d+ EditText.*\n\s+(#\d+) ImageButton").Groups[1].Value);
+            Assert.Contains("-- dialog \"O R O\" --\n   Connection refused", screen.Replace("\r", ""));
+            Assert.DoesNotContain("Wishlist updated", screen);
+            Assert.Contains("ImageButton ptrn2 [@drawable/wishzylist]", screen);
         }
 
         [Fact]

@@ -76,10 +76,16 @@ namespace ZenmeLix.Tests
         public void RequestsTheServerDoesNotAnswerAreReported()
         {
             OpenStock();
+            Run("tap iBSCart");
             Server.Dispose();
             string screen = Run("fling left");
             AssertDesign(screen, "D003", "B2", "2", "43.19");
             Assert.Contains("-- dialog", screen);
+            Run("back");
+            screen = Run("tap " + Continue(Run("tap iBS")));
+            Assert.Contains("-- dialog", screen);
+            Assert.Equal(new[] { "D003|2|43.19|2-4|22|" }, CartLines(Run("back")));
+            Run("back");
             Run("back");
             Run("back");
             screen = Run("pick left_drawer Stock");

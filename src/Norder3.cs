@@ -826,7 +826,7 @@ namespace ZenmeLix
             DateTime dtOrderDate = DateTime.Now;
             DateTime dtOrderDueDate = dtOrderDate.AddDays(3);
 
-            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy") + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy") + "&Actives=0&Wt="+Wt;
+            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt="+Wt;
 
             if (LogCId != "")
             {

@@ -48,13 +48,13 @@ namespace ZenmeLix
 
         #endregion
         private string UserName = string.Empty;
-        private string pwd1 = string.Empty;
-        private string hrequestn = string.Empty;
-        private string hrequestnn = string.Empty;
-        private string hrequestnn1 = string.Empty;
+        private string Password = string.Empty;
+        private string BaseUrl = string.Empty;
+        private string UserNameParam = string.Empty;
+        private string RegistrationCredentials = string.Empty;
         private string CID = string.Empty;
         private string IMEINO = string.Empty;
-        private string isWhiteID = string.Empty;
+        private string IsWhite = string.Empty;
         private string strPageNo = string.Empty;
         private string strRecNo = string.Empty;
         private string strTotRecPPage = string.Empty;
@@ -189,14 +189,14 @@ namespace ZenmeLix
 
             base.OnCreate(bundle);
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
-            hrequestnn1 = Intent.GetStringExtra("hRequest11");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
+            RegistrationCredentials = Intent.GetStringExtra("hRequest11");
             CID = Intent.GetStringExtra("CID");
             IMEINO = Intent.GetStringExtra("IMEINO");
             cartlist = Intent.GetByteArrayExtra("CartList");
-            isWhiteID = Intent.GetStringExtra("IsWhite");
+            IsWhite = Intent.GetStringExtra("IsWhite");
             StrFilter = Intent.GetStringExtra("Filter");
             StrFormat = Intent.GetStringExtra("Format");
             WLID = Intent.GetStringExtra("WLID");
@@ -300,7 +300,7 @@ namespace ZenmeLix
                     {
 
                         string WishListID = WishListID_G;
-                        ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                        ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
 
                         string strRes;
                         try
@@ -471,7 +471,7 @@ namespace ZenmeLix
 
                         IS18.Click += delegate (object sendWishListSave, EventArgs eWishListSave)
                         {
-                            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
 
                             string strRes;
                             try
@@ -647,7 +647,7 @@ namespace ZenmeLix
 
                         ScrollView SV1 = new ScrollView(this);
                         #region xml parser
-                        HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "apishowwishlist.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
+                        HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(BaseUrl + "apishowwishlist.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password));
                         myReq.ContentType = "xml";
                         myReq.Method = "GET";
                         myReq.Proxy = null;
@@ -731,7 +731,7 @@ namespace ZenmeLix
                                                     TextView Text5 = (TextView)RCL01.GetChildAt(3);
                                                     string WishListNo = Text1Row.Text;
                                                     WishListID_G = Text1Row.Text;
-                                                    ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                                                    ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                                                     string strRes;
                                                     try
                                                     {
@@ -827,7 +827,7 @@ namespace ZenmeLix
 
                     ab.SetPositiveButton("Yes", (sender2, args) =>
                     {
-                        ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                        ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                         string strRes;
                         try
                         {
@@ -903,7 +903,7 @@ namespace ZenmeLix
 
                     TableRow.LayoutParams paraTEB = new TableRow.LayoutParams(-2, -2);
 
-                    ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                    ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                     DataSet ds = objApi.GetMasters("MMETAL,MBRAND");
 
                     TableLayout TD31 = new TableLayout(this);
@@ -1296,9 +1296,9 @@ namespace ZenmeLix
 
                     #region Dr. Drop Down Mtr.
 
-                    string paramss = hrequestnn + UserName + "&PASSWORD=" + pwd1;
+                    string paramss = UserNameParam + UserName + "&PASSWORD=" + Password;
                     paramss = paramss.Replace("%26", "&");
-                    var request5 = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + paramss);
+                    var request5 = WebRequest.Create(BaseUrl + "Validate_Dist_Ret.aspx?" + paramss);
                     request5.Method = "GET";
                     if (request5.UseDefaultCredentials)
                     {
@@ -1519,7 +1519,7 @@ namespace ZenmeLix
                         string CIDDs = string.Empty;
                         string CIDRs = string.Empty;
 
-                        ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                        ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
 
                         Distselected = (lstCustDist[lstCustDistValue.FindIndex(a => a.Contains(spDR.SelectedItem.ToString()))]).ToString();
 
@@ -1745,12 +1745,12 @@ namespace ZenmeLix
                 if (WID == null)
                 {
                     // without API call -> Only Design detail
-                    myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=1&PageNo=" + pageNo + qry);
+                    myReq = (HttpWebRequest)WebRequest.Create(BaseUrl + "GetDesignDtls.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&PageLength=1&PageNo=" + pageNo + qry);
                 }
                 else
                 {
                     _isWish = "1";
-                    myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "APIDesignListWishList.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&WLID=" + WID + "&PageNo=" + pageNo + qry);
+                    myReq = (HttpWebRequest)WebRequest.Create(BaseUrl + "APIDesignListWishList.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&WLID=" + WID + "&PageNo=" + pageNo + qry);
                 }
 
                 if (myReq.UseDefaultCredentials) //In case the Web server uses Windows authentication
@@ -1912,7 +1912,7 @@ namespace ZenmeLix
                 int lrrW = w1 - 5;
                 lrrW = lrrW - 5;
 
-                client.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + lrrW + "&WIDTH=" + lrrW + "&DESIGNNO=" + _designno);
+                client.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + lrrW + "&WIDTH=" + lrrW + "&DESIGNNO=" + _designno);
                 TP.RemoveAllViews();
 
                 #region
@@ -2407,8 +2407,8 @@ namespace ZenmeLix
         {
             lstOrderID = new List<string>();
             lstOrderValue = new List<string>();
-            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
-            HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&MASTER=" + strtype);
+            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
+            HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&MASTER=" + strtype);
             myReq.ContentType = "xml";
             myReq.Method = "GET";
             myReq.Proxy = null;
@@ -2531,7 +2531,7 @@ namespace ZenmeLix
         public string GetLoginType()
         {
             string strCLogType = "";
-            HttpWebRequest myReqc1 = (HttpWebRequest)HttpWebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
+            HttpWebRequest myReqc1 = (HttpWebRequest)HttpWebRequest.Create(BaseUrl + "ValidateUser.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password));
             string text1c2 = string.Empty;
             try
             {
@@ -2603,14 +2603,14 @@ namespace ZenmeLix
             {
                 Intent intent = new Intent(this, typeof(NCataloue));
                 intent.PutExtra("UName", UserName);
-                intent.PutExtra("Passwd", pwd1);
-                intent.PutExtra("hRequest", hrequestn);
-                intent.PutExtra("hRequest1", hrequestnn);
-                intent.PutExtra("hRequest11", hrequestnn1);
+                intent.PutExtra("Passwd", Password);
+                intent.PutExtra("hRequest", BaseUrl);
+                intent.PutExtra("hRequest1", UserNameParam);
+                intent.PutExtra("hRequest11", RegistrationCredentials);
                 intent.PutExtra("CID", CID);
                 intent.PutExtra("IMEINO", IMEINO);
                 intent.PutExtra("CartList", cartlist);
-                intent.PutExtra("IsWhite", isWhiteID);
+                intent.PutExtra("IsWhite", IsWhite);
                 intent.PutExtra("PageNo", strPageNo);
                 intent.PutExtra("Format", StrFormat);
                 intent.PutExtra("Filter", StrFilter);
@@ -2620,14 +2620,14 @@ namespace ZenmeLix
             {
                 Intent intent = new Intent(this, typeof(NCatalog2));
                 intent.PutExtra("UName", UserName);
-                intent.PutExtra("Passwd", pwd1);
-                intent.PutExtra("hRequest", hrequestn);
-                intent.PutExtra("hRequest1", hrequestnn);
-                intent.PutExtra("hRequest11", hrequestnn1);
+                intent.PutExtra("Passwd", Password);
+                intent.PutExtra("hRequest", BaseUrl);
+                intent.PutExtra("hRequest1", UserNameParam);
+                intent.PutExtra("hRequest11", RegistrationCredentials);
                 intent.PutExtra("CID", CID);
                 intent.PutExtra("IMEINO", IMEINO);
                 intent.PutExtra("CartList", cartlist);
-                intent.PutExtra("IsWhite", isWhiteID);
+                intent.PutExtra("IsWhite", IsWhite);
                 intent.PutExtra("PageNo", strPageNo);
                 intent.PutExtra("Format", StrFormat);
                 intent.PutExtra("Filter", StrFilter);
@@ -2637,14 +2637,14 @@ namespace ZenmeLix
             {
                 Intent intent = new Intent(this, typeof(NavMainAct));
                 intent.PutExtra("UName", UserName);
-                intent.PutExtra("Passwd", pwd1);
-                intent.PutExtra("hRequest", hrequestn);
-                intent.PutExtra("hRequest1", hrequestnn);
-                intent.PutExtra("hRequest11", hrequestnn1);
+                intent.PutExtra("Passwd", Password);
+                intent.PutExtra("hRequest", BaseUrl);
+                intent.PutExtra("hRequest1", UserNameParam);
+                intent.PutExtra("hRequest11", RegistrationCredentials);
                 intent.PutExtra("CID", CID);
                 intent.PutExtra("IMEINO", IMEINO);
                 intent.PutExtra("CartList", cartlist);
-                intent.PutExtra("IsWhite", isWhiteID);
+                intent.PutExtra("IsWhite", IsWhite);
                 intent.PutExtra("Filter", StrFilter);
                 this.StartActivity(intent);
             }
@@ -2654,7 +2654,7 @@ namespace ZenmeLix
             Spinner spinnerDays = sp;
             List<string> lstCarat = new List<string>();
             List<int> lstSizeId = new List<int>();
-            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             lstCarat = objApi.getOrderTypeVal("msize");
             lstSizeId = objApi.getOrderTypeids("msize");
             ArrayAdapter<string> adapterDays = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, lstCarat);
@@ -2665,7 +2665,7 @@ namespace ZenmeLix
         public void FunCarat(Spinner sp)
         {
             Spinner spinnerDays = sp;
-            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             itemcarat = objApi.getOrderTypeVal("carat");
             itemcaratvaluess = objApi.getOrderTypeids("carat");
 

@@ -28,10 +28,10 @@ namespace ZenmeLix
         EditText txtDOB;
         AutoCompleteTextView txtCity;
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
-        string hrequestnn1 = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
+        string RegistrationCredentials = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string IsWhite = string.Empty;
@@ -45,10 +45,10 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
-            hrequestnn1 = Intent.GetStringExtra("hRequest11");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
+            RegistrationCredentials = Intent.GetStringExtra("hRequest11");
             CID = Intent.GetStringExtra("CID");
             IMEINO = Intent.GetStringExtra("IMEINO");
             IsWhite = Intent.GetStringExtra("IsWhite");
@@ -75,7 +75,7 @@ namespace ZenmeLix
 
 
             txtMbl.LayoutParameters.Width = (int)(dpWidthInPixels - (int)(DropWidth * displayMetrics.Density) - (int)(stasWidth * displayMetrics.Density));
-            ApiValues bsm = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+            ApiValues bsm = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             try
             {
                 DataSet ds = bsm.GetMasters("ISDCODE");
@@ -110,7 +110,7 @@ namespace ZenmeLix
 
 
             //get city
-            WebRequest req = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + Uri.EscapeDataString(UserName ?? "") + "&PASSWORD=" + Uri.EscapeDataString(pwd1 ?? "") + "&MASTER=city");
+            WebRequest req = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + Uri.EscapeDataString(UserName ?? "") + "&PASSWORD=" + Uri.EscapeDataString(Password ?? "") + "&MASTER=city");
             req.ContentType = "xml";
             req.Method = "GET";
             req.Proxy = null;
@@ -211,7 +211,7 @@ namespace ZenmeLix
                         txtDOBna = txtDOB.Text.Trim();
                         txtDOBna = txtDOBna.Trim() != "" ? txtDOBna : "01/Jan/1900";
 
-                        string req4 = hrequestn + "APIClientRegistration.aspx?" + hrequestnn1 + "&CompanyName=" + Uri.EscapeDataString(txtCompname)
+                        string req4 = BaseUrl + "APIClientRegistration.aspx?" + RegistrationCredentials + "&CompanyName=" + Uri.EscapeDataString(txtCompname)
                             + "&MobileNo=" + Uri.EscapeDataString(txtMblno) + "&CType=10&DID=" + diqaery + "&Designation="
                             + Uri.EscapeDataString(txtDesigname) + "&FN=" + Uri.EscapeDataString(txtFNa) + "&LN=" + Uri.EscapeDataString(txtLNa) + "&Email=" + Uri.EscapeDataString(txtEmaila) + "&CityId=" + txtCityna + "&DOB=" + Uri.EscapeDataString(txtDOBna) + "&ISD=" + isdid;
 
@@ -292,7 +292,7 @@ namespace ZenmeLix
                                     string apiMobileNo = isdid + txtMblno;
 
 
-                                    req4 = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEI + "&Mobile=" + Uri.EscapeDataString(apiMobileNo);
+                                    req4 = BaseUrl + "apiRegisterCPerson.aspx?IMEI=" + IMEI + "&Mobile=" + Uri.EscapeDataString(apiMobileNo);
                                     regReq = WebRequest.Create(req4);
                                     regReq.Method = "GET";
                                     if (regReq.UseDefaultCredentials)
@@ -351,10 +351,10 @@ namespace ZenmeLix
                                     {
                                         Intent Smstime = new Intent(this, typeof(phoneVerification));
                                         Smstime.PutExtra("UName", UserName);
-                                        Smstime.PutExtra("Passwd", pwd1);
-                                        Smstime.PutExtra("hRequest", hrequestn);
-                                        Smstime.PutExtra("hRequest1", hrequestnn);
-                                        Smstime.PutExtra("hRequest11", hrequestnn1);
+                                        Smstime.PutExtra("Passwd", Password);
+                                        Smstime.PutExtra("hRequest", BaseUrl);
+                                        Smstime.PutExtra("hRequest1", UserNameParam);
+                                        Smstime.PutExtra("hRequest11", RegistrationCredentials);
                                         Smstime.PutExtra("CID", CID);
                                         Smstime.PutExtra("IMEINO", IMEINO);
                                         Smstime.PutExtra("IsWhite", IsWhite);
@@ -396,7 +396,7 @@ namespace ZenmeLix
         #region validating and creating CS
         public void validateIMEI(string IMEINO)
         {
-            string end1 = hrequestn + "apiimeivalidator.aspx?IMEI=" + IMEINO;
+            string end1 = BaseUrl + "apiimeivalidator.aspx?IMEI=" + IMEINO;
             WebRequest req = WebRequest.Create(end1);
             req.Method = "GET";
             if (req.UseDefaultCredentials)
@@ -436,7 +436,7 @@ namespace ZenmeLix
                                     UserName = xmlN2.ChildNodes[j].InnerText;
                                     break;
                                 case "Password":
-                                    pwd1 = xmlN2.ChildNodes[j].InnerText;
+                                    Password = xmlN2.ChildNodes[j].InnerText;
                                     break;
                                 case "CID":
                                     CID = xmlN2.ChildNodes[j].InnerText;

@@ -11,17 +11,17 @@ namespace ZenmeLix
     {
         string RandVal;
         String UserName = string.Empty;
-        String pwd1 = string.Empty;
-        String hrequestn = string.Empty;
-        String hrequestnn = string.Empty;
+        String Password = string.Empty;
+        String BaseUrl = string.Empty;
+        String UserNameParam = string.Empty;
         Random r = new Random();
 
-        public ApiValues(String uName, String pwd, String hreq1, string hreq2)
+        public ApiValues(String userName, String password, String baseUrl, string userNameParam)
         {
-            this.UserName = uName;
-            this.pwd1 = pwd;
-            this.hrequestn = hreq1;
-            this.hrequestnn = hreq2;
+            this.UserName = userName;
+            this.Password = password;
+            this.BaseUrl = baseUrl;
+            this.UserNameParam = userNameParam;
 
         }
 
@@ -49,7 +49,7 @@ namespace ZenmeLix
                 #region "MasterList"
                 if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat" || type == "ordertype" || type == "mrhcolor" || type == "mencolor" || type == "mmetal" || type =="mbrand")
                 {
-                    WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type);
+                    WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
                     request.ContentType = "xml";
                     request.Method = "GET";
 
@@ -116,7 +116,7 @@ namespace ZenmeLix
                 }
                 if (type.Contains("distributor"))
                 {
-                    var httpWebRequestg1 = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=ordertype");
+                    var httpWebRequestg1 = WebRequest.Create(BaseUrl + "Validate_Dist_Ret.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=ordertype");
                     httpWebRequestg1.ContentType = "xml";
                     httpWebRequestg1.Method = "GET";
                     String outputnew1 = string.Empty;
@@ -186,7 +186,7 @@ namespace ZenmeLix
         {
             List<Int32> msizelist = new List<int>();
             #region "Master List"
-            WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type);
+            WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
             request.ContentType = "xml";
             request.Method = "GET";
 
@@ -262,7 +262,7 @@ namespace ZenmeLix
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }
-            string requrl = hrequestn + "apisavewishlistdesign.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&DesignNo=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
+            string requrl = BaseUrl + "apisavewishlistdesign.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&DesignNo=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";
@@ -352,7 +352,7 @@ namespace ZenmeLix
             {
                 parameter = parameter + "&WLName=" + WLName.Trim();
             }
-            string requrl = hrequestn + "apisavewishlist.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&WLDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&WLName=" + EncodeQueryValue(WLName);
+            string requrl = BaseUrl + "apisavewishlist.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&WLDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&WLName=" + EncodeQueryValue(WLName);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";
@@ -467,7 +467,7 @@ namespace ZenmeLix
                 reqparameters = reqparameters + "&Wt=" + Wt;
             }
 
-            string requrl = hrequestn + "apistockorder.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&DISTCID=" + EncodeQueryValue(DISTCID) + "&Pcs=" + EncodeQueryValue(Pcs) + "&OrderId=" + EncodeQueryValue(OrderId) + "&Wt=" + EncodeQueryValue(Wt);
+            string requrl = BaseUrl + "apistockorder.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&DISTCID=" + EncodeQueryValue(DISTCID) + "&Pcs=" + EncodeQueryValue(Pcs) + "&OrderId=" + EncodeQueryValue(OrderId) + "&Wt=" + EncodeQueryValue(Wt);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";
@@ -527,7 +527,7 @@ namespace ZenmeLix
             DateTime dt = System.DateTime.Now;
             DateTime dt3 = dt.AddDays(3);
 
-            string requrl = hrequestn + "RorderA.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&OrderDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dt3.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND=" + RandVal;
+            string requrl = BaseUrl + "RorderA.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&OrderDate=" + dt.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dt3.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt=" + EncodeQueryValue(Wt) + "&RAND=" + RandVal;
 
             if (RETCID != "")
             {
@@ -620,7 +620,7 @@ namespace ZenmeLix
             List<String> msizelist = new List<string>();
             if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat")
             {
-                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type);
+                WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
                 request.ContentType = "xml";
                 request.Method = "GET";
 
@@ -722,7 +722,7 @@ namespace ZenmeLix
             {
                 setparams = "&SettingId=5037";
             }
-                WebRequest request = WebRequest.Create(hrequestn + "GetMasterDetails_N.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&MASTER=" + type+ setparams);
+                WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails_N.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type+ setparams);
                 request.ContentType = "xml";
                 request.Method = "GET";
                 if (request.UseDefaultCredentials)
@@ -977,7 +977,7 @@ namespace ZenmeLix
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }
-            string requrl = hrequestn + "apideletedesignwishlist.aspx?" + hrequestnn + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(pwd1) + "&DESIGNNO=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
+            string requrl = BaseUrl + "apideletedesignwishlist.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&DESIGNNO=" + EncodeQueryValue(DesignNo) + "&WLID=" + EncodeQueryValue(WLID);
             WebRequest request = WebRequest.Create(requrl);
             request.ContentType = "xml";
             request.Method = "GET";

@@ -203,10 +203,10 @@ namespace ZenmeLix
     public class CPerson : Activity
     {
         private string UserName = string.Empty;
-        private string pwd1 = string.Empty;
-        private string hrequestn = string.Empty;
-        private string hrequestnn = string.Empty;
-        private string hrequestnn1 = string.Empty;
+        private string Password = string.Empty;
+        private string BaseUrl = string.Empty;
+        private string UserNameParam = string.Empty;
+        private string RegistrationCredentials = string.Empty;
         private string CID = string.Empty;
         private string IMEINO = string.Empty;
         private string otpsend = string.Empty;
@@ -215,9 +215,9 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
             CID = Intent.GetStringExtra("CID");
             IMEINO = Intent.GetStringExtra("IMEINO");
             SetContentView(Resource.Layout.Person);
@@ -288,7 +288,7 @@ namespace ZenmeLix
             }
 
 
-            String request10 = hrequestn + "APIShowCpersons.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&CID=" + CID;
+            String request10 = BaseUrl + "APIShowCpersons.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&CID=" + CID;
 
             WebRequest myRequest8 = WebRequest.Create(request10);
             myRequest8.Method = "GET";

@@ -20,9 +20,9 @@ namespace ZenmeLix
     public class ImagePopupcs : Activity, GestureDetector.IOnGestureListener
     {
         public static string UserName = string.Empty;
-        public static string pwd1 = string.Empty;
-        public static string hrequestn = string.Empty;
-        public static string hrequestnn = string.Empty;
+        public static string Password = string.Empty;
+        public static string BaseUrl = string.Empty;
+        public static string UserNameParam = string.Empty;
         public static string Designcode = "";
         public static string OrderID = "";
         public static string rowID = "";
@@ -37,9 +37,9 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
             CID = Intent.GetStringExtra("CID");
             Designcode = Intent.GetStringExtra("Designcode");
             OrderID = Intent.GetStringExtra("OrderID");
@@ -99,7 +99,7 @@ namespace ZenmeLix
             Decimal OUT = Math.Round(myDecimal, 0);
             int W = int.Parse(OUT.ToString()) - 60;
             GestureWeb wv = new GestureWeb(this);
-            wv.LoadUrl(hrequestn+"GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + W + "&WIDTH=" + W +"" + Designcode);
+            wv.LoadUrl(BaseUrl+"GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + W + "&WIDTH=" + W +"" + Designcode);
 
             tbldv001.RemoveAllViews();
             wv.ClearView();
@@ -115,9 +115,9 @@ namespace ZenmeLix
             {
                 Intent newOrder = new Intent(this, typeof(OLPopUp));
                 newOrder.PutExtra("UName", UserName);
-                newOrder.PutExtra("Passwd", pwd1);
-                newOrder.PutExtra("hRequest", hrequestn);
-                newOrder.PutExtra("hRequest1", hrequestnn);
+                newOrder.PutExtra("Passwd", Password);
+                newOrder.PutExtra("hRequest", BaseUrl);
+                newOrder.PutExtra("hRequest1", UserNameParam);
                 newOrder.PutExtra("rowIDback", rowID.ToString());
                 newOrder.PutExtra("backflag", "A");
                 newOrder.PutExtra("IsWhite", IsWhite);
@@ -246,9 +246,9 @@ namespace ZenmeLix
         {
             Intent newOrder = new Intent(this, typeof(OLPopUp));
             newOrder.PutExtra("UName", UserName);
-            newOrder.PutExtra("Passwd", pwd1);
-            newOrder.PutExtra("hRequest", hrequestn);
-             newOrder.PutExtra("hRequest1", hrequestnn);
+            newOrder.PutExtra("Passwd", Password);
+            newOrder.PutExtra("hRequest", BaseUrl);
+             newOrder.PutExtra("hRequest1", UserNameParam);
             newOrder.PutExtra("rowIDback", rowID.ToString());
             newOrder.PutExtra("backflag", "A");
             newOrder.PutExtra("IsWhite", IsWhite);

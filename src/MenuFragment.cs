@@ -28,9 +28,9 @@ namespace ZenmeLix
 		public static string ArgMenuNumber = "menu_number";
 		public static string ArgStringParam = "menu_stringParam";
 		private string UserName = string.Empty;
-		private string pwd1 = string.Empty;
-		private string hrequestn = string.Empty;
-		private string hrequestnn = string.Empty;
+		private string Password = string.Empty;
+		private string BaseUrl = string.Empty;
+		private string UserNameParam = string.Empty;
 		private string CID = string.Empty;
 
 		private string qryStr = string.Empty;
@@ -65,9 +65,9 @@ namespace ZenmeLix
 			var Linearlist = new List<string>();
 			Linearlist = Arguments.GetStringArrayList(ArgStringParam).ToList();
 			UserName = Linearlist[0];
-			pwd1 = Linearlist[1];
-			hrequestn = Linearlist[2];
-			hrequestnn = Linearlist[3];
+			Password = Linearlist[1];
+			BaseUrl = Linearlist[2];
+			UserNameParam = Linearlist[3];
 			CID = Linearlist[4];
 			string Y = Resources.GetStringArray(Resource.Array.planets_array)[menuNumber];
 
@@ -108,8 +108,8 @@ namespace ZenmeLix
 					string loadurlIntro = string.Empty;
 
 
-					loadurlIntro = "http://portal.example/apisupport2/intro.aspx?VURL=" + hrequestn;
-					string urlParamIntro = "VURL1=" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1;
+					loadurlIntro = "http://portal.example/apisupport2/intro.aspx?VURL=" + BaseUrl;
+					string urlParamIntro = "VURL1=" + UserNameParam + this.UserName + "&PASSWORD=" + this.Password;
 					urlParamIntro = urlParamIntro.Replace("&", "%26");
 					urlParamIntro = urlParamIntro + "&" + urlParamIntro;
 
@@ -136,8 +136,8 @@ namespace ZenmeLix
 					string loadurlViewDesign = string.Empty;
 
 
-					loadurlViewDesign = "http://portal.example/apisupport2/viewDesign.aspx?VURL=" + hrequestn;
-					string urlParamViewDesign = "VURL1=" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1;
+					loadurlViewDesign = "http://portal.example/apisupport2/viewDesign.aspx?VURL=" + BaseUrl;
+					string urlParamViewDesign = "VURL1=" + UserNameParam + this.UserName + "&PASSWORD=" + this.Password;
 					urlParamViewDesign = urlParamViewDesign.Replace("&", "%26");
 					urlParamViewDesign = urlParamViewDesign + "&" + urlParamViewDesign;
 
@@ -170,7 +170,7 @@ namespace ZenmeLix
 									DisplayMetrics displaymetrics = Resources.DisplayMetrics;
 									int height = displaymetrics.HeightPixels - 50;
 									int width = displaymetrics.WidthPixels - 3;
-									Bitmap bitmap = getBitmapFromURL(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + Uri.EscapeDataString(txtDno.Text));
+									Bitmap bitmap = getBitmapFromURL(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + Uri.EscapeDataString(txtDno.Text));
 
 									_imageView.SetImageBitmap(bitmap);
 								}
@@ -183,8 +183,8 @@ namespace ZenmeLix
 					string loadurlNorder = string.Empty;
 
 
-					loadurlNorder = "http://portal.example/apisupport2/NOrder.aspx?VURL=" + hrequestn;
-					string urlParamNorder = "VURL1=" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1;
+					loadurlNorder = "http://portal.example/apisupport2/NOrder.aspx?VURL=" + BaseUrl;
+					string urlParamNorder = "VURL1=" + UserNameParam + this.UserName + "&PASSWORD=" + this.Password;
 					urlParamNorder = urlParamNorder.Replace("&", "%26");
 					urlParamNorder = urlParamNorder + "&" + urlParamNorder;
 
@@ -225,7 +225,7 @@ namespace ZenmeLix
 
 					try
 					{
-					apival1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+					apival1 = new ApiValues(this.UserName, this.Password, this.BaseUrl, this.UserNameParam);
 					items = apival1.getOrderTypeVal("ordertype");
 					itemvaluess = apival1.getOrderTypeids("ordertype");
 
@@ -255,7 +255,7 @@ namespace ZenmeLix
 					Distitems = new List<string>();
 					Distitemvaluess = new List<string>();
 					Dist.SetTextColor(Color.Black);
-					WebRequest reqDist = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&MASTER=ordertype");
+					WebRequest reqDist = WebRequest.Create(BaseUrl + "Validate_Dist_Ret.aspx?" + UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&MASTER=ordertype");
 					reqDist.ContentType = "xml";
 					reqDist.Method = "GET";
 					reqDist.Proxy = null;
@@ -341,12 +341,12 @@ namespace ZenmeLix
 								}
 								if (_imageView != null)
 								{
-									Bitmap bitmap = getBitmapFromURL(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + Uri.EscapeDataString(txtDesignNo1.Text));
+									Bitmap bitmap = getBitmapFromURL(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + Uri.EscapeDataString(txtDesignNo1.Text));
 
 									_imageView.SetImageBitmap(bitmap);
 								}
 
-								WebRequest req1 = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&MASTER=ordertype&DESIGNNO=" + Uri.EscapeDataString(txtDesignNo1.Text));
+								WebRequest req1 = WebRequest.Create(BaseUrl + "GetDesignDtls.aspx?" + UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&MASTER=ordertype&DESIGNNO=" + Uri.EscapeDataString(txtDesignNo1.Text));
 								req1.ContentType = "xml";
 								req1.Method = "GET";
 								req1.Proxy = null;
@@ -496,9 +496,9 @@ namespace ZenmeLix
 					WebView wvLs = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurl = string.Empty;
 					string urlParam = string.Empty;
-					urlParam = this.hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1;
+					urlParam = this.UserNameParam + this.UserName + "&PASSWORD=" + this.Password;
 					urlParam = urlParam.Replace("&", "%26");
-					loadurl = "http://portal.example/apisupport2/OrdersSupport.aspx?VURL=" + hrequestn.Replace("&", "%26") + "&VURL1=" + urlParam;
+					loadurl = "http://portal.example/apisupport2/OrdersSupport.aspx?VURL=" + BaseUrl.Replace("&", "%26") + "&VURL1=" + urlParam;
 					wvLs.Settings.JavaScriptEnabled = true;
 					wvLs.Settings.JavaScriptCanOpenWindowsAutomatically = true;
 					wvLs.Settings.DomStorageEnabled = true;
@@ -525,8 +525,8 @@ namespace ZenmeLix
 					string loadurlCl = string.Empty;
 
 
-					loadurlCl = "http://portal.example/apisupport2/catsupport.aspx?VURL=" + hrequestn;
-					string urlParamCl = "VURL1=" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1;
+					loadurlCl = "http://portal.example/apisupport2/catsupport.aspx?VURL=" + BaseUrl;
+					string urlParamCl = "VURL1=" + UserNameParam + this.UserName + "&PASSWORD=" + this.Password;
 					urlParamCl = urlParamCl.Replace("&", "%26");
 					urlParamCl = urlParamCl + "&" + urlParamCl;
 
@@ -554,8 +554,8 @@ namespace ZenmeLix
 					string loadurlCl2 = string.Empty;
 
 
-					loadurlCl2 = "http://portal.example/apisupport2/catsupport2.aspx?VURL=" + hrequestn;
-					string urlParamCl2 = "VURL1=" + hrequestnn + this.UserName + "&PASSWORD=" + this.pwd1;
+					loadurlCl2 = "http://portal.example/apisupport2/catsupport2.aspx?VURL=" + BaseUrl;
+					string urlParamCl2 = "VURL1=" + UserNameParam + this.UserName + "&PASSWORD=" + this.Password;
 					urlParamCl2 = urlParamCl2.Replace("&", "%26");
 					urlParamCl2 = urlParamCl2 + "&" + urlParamCl2;
 
@@ -667,7 +667,7 @@ namespace ZenmeLix
 								srtT = drpsrttype.GetItemAtPosition(drpsrttype.SelectedItemPosition).ToString();
 								qryStr = qryStr + "&SortType=" + srtT;
 							}
-							WebRequest reqSort = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=1" + qryStr);
+							WebRequest reqSort = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=1" + qryStr);
 							reqSort.Proxy = null;
 							reqSort.ContentType = "xml";
 							reqSort.Method = "GET";
@@ -770,7 +770,7 @@ namespace ZenmeLix
 
 											Spinner drpFilSVsize = new Spinner(Activity);
 											drpFilSVsize.Id = 1000027;
-											ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+											ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.Password, this.BaseUrl, this.UserNameParam);
 											try
 											{
 											itemsize = apivalFilSV1.getOrderTypeVal("msize");
@@ -891,7 +891,7 @@ namespace ZenmeLix
 											AlertDialog dialog1 = builder.Create();
 											dialog1.Show();
 										};
-										Bitmap bitmapSort = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistSort.ChildNodes[1].InnerText);
+										Bitmap bitmapSort = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistSort.ChildNodes[1].InnerText);
 										imgSort.SetImageBitmap(bitmapSort);
 										imgSort.Click += (sender2, e2) =>
 										{
@@ -928,7 +928,7 @@ namespace ZenmeLix
 												xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 											}
 
-											Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+											Bitmap bitmap12 = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 											l1.SetImageBitmap(bitmap12);
 											li1.AddView(l1);
 											li.AddView(li1);
@@ -1122,7 +1122,7 @@ namespace ZenmeLix
 									dno = txtfilEditDNo.Text.Trim();
 									qryStr = qryStr + "&DESIGN=" + Uri.EscapeDataString(dno);
 								}
-								WebRequest reqFilter = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=1" + qryStr);
+								WebRequest reqFilter = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=1" + qryStr);
 								reqFilter.Proxy = null;
 								reqFilter.ContentType = "xml";
 								reqFilter.Method = "GET";
@@ -1225,7 +1225,7 @@ namespace ZenmeLix
 
 												Spinner drpFilSVsize = new Spinner(Activity);
 												drpFilSVsize.Id = 1000027;
-												ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+												ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.Password, this.BaseUrl, this.UserNameParam);
 												try
 												{
 												itemsize = apivalFilSV1.getOrderTypeVal("msize");
@@ -1346,7 +1346,7 @@ namespace ZenmeLix
 												AlertDialog dialog1 = builder.Create();
 												dialog1.Show();
 											};
-											Bitmap bitmapFil = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistFilter.ChildNodes[1].InnerText);
+											Bitmap bitmapFil = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistFilter.ChildNodes[1].InnerText);
 											imgFil.SetImageBitmap(bitmapFil);
 											imgFil.Click += (sender2, e2) =>
 											{
@@ -1383,7 +1383,7 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 
-												Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+												Bitmap bitmap12 = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 												l1.SetImageBitmap(bitmap12);
 												li1.AddView(l1);
 												li.AddView(li1);
@@ -1457,7 +1457,7 @@ namespace ZenmeLix
 						if (dd.SelectedItemPosition >= 0)
 						{
 							string pageNo = Lcat1[dd.SelectedItemPosition].ToString();
-							WebRequest reqPage = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=" + pageNo + qryStr);
+							WebRequest reqPage = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=" + pageNo + qryStr);
 							reqPage.Proxy = null;
 							reqPage.ContentType = "xml";
 							reqPage.Method = "GET";
@@ -1563,7 +1563,7 @@ namespace ZenmeLix
 
 												Spinner drpFilSVsize = new Spinner(Activity);
 												drpFilSVsize.Id = 1000027;
-												ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+												ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.Password, this.BaseUrl, this.UserNameParam);
 												try
 												{
 												itemsize = apivalFilSV1.getOrderTypeVal("msize");
@@ -1669,7 +1669,7 @@ namespace ZenmeLix
 												AlertDialog dialog1 = builder.Create();
 												dialog1.Show();
 											};
-											Bitmap bitmapPage = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistPage.ChildNodes[1].InnerText);
+											Bitmap bitmapPage = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=100&WIDTH=100&DESIGNNO=" + xmlDistPage.ChildNodes[1].InnerText);
 											imgPage.SetImageBitmap(bitmapPage);
 											trPage2.AddView(imgPage);
 											imgPage.Click += (sender1, e1) =>
@@ -1706,7 +1706,7 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 
-												Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+												Bitmap bitmap12 = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 												l1.SetImageBitmap(bitmap12);
 												li1.AddView(l1);
 												li.AddView(li1);
@@ -1762,7 +1762,7 @@ namespace ZenmeLix
 						}
 					};
 
-					WebRequest reqSV = WebRequest.Create(this.hrequestn + "GetDesignDtls.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&PageLength=10&PageNo=1");
+					WebRequest reqSV = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=1");
 					reqSV.Proxy = null;
 
 					reqSV.ContentType = "xml";
@@ -1873,7 +1873,7 @@ namespace ZenmeLix
 
 										Spinner drpFilSVsize = new Spinner(Activity);
 										drpFilSVsize.Id = 1000027;
-										ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.pwd1, this.hrequestn, this.hrequestnn);
+										ApiValues apivalFilSV1 = new ApiValues(this.UserName, this.Password, this.BaseUrl, this.UserNameParam);
 										try
 										{
 										itemsize = apivalFilSV1.getOrderTypeVal("msize");
@@ -1983,7 +1983,7 @@ namespace ZenmeLix
 										dialog1.Show();
 									};
 
-									Bitmap bitmap1 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=100" + "&WIDTH=100" + "&DESIGNNO=" + xmlDistSV.ChildNodes[1].InnerText);
+									Bitmap bitmap1 = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=100" + "&WIDTH=100" + "&DESIGNNO=" + xmlDistSV.ChildNodes[1].InnerText);
 									img.SetImageBitmap(bitmap1);
 									img.Click += (sender, e) =>
 										{
@@ -2020,7 +2020,7 @@ namespace ZenmeLix
 												xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 											}
 
-											Bitmap bitmap12 = getBitmapFromURL(this.hrequestn + "GetDesignImage.aspx?" + this.hrequestnn + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.pwd1) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
+											Bitmap bitmap12 = getBitmapFromURL(this.BaseUrl + "GetDesignImage.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&HEIGHT=" + height + "&WIDTH=" + width + "&DESIGNNO=" + xmlDistSV1.ChildNodes[1].InnerText);
 											l1.SetImageBitmap(bitmap12);
 											li1.AddView(l1);
 											li.AddView(li1);

@@ -36,9 +36,9 @@ namespace ZenmeLix
         ScrollView scrlCat;
         public static string UserName = string.Empty;
         public static byte[] cartlist=null;
-        public static string pwd1 = string.Empty;
-        public static string hrequestn = string.Empty;
-        public static string hrequestnn = string.Empty;
+        public static string Password = string.Empty;
+        public static string BaseUrl = string.Empty;
+        public static string UserNameParam = string.Empty;
         public static string CID = string.Empty;
         public static string IsWhite = string.Empty;
         public static string strFilter = string.Empty;
@@ -105,9 +105,9 @@ namespace ZenmeLix
 			}
 			
             UserName = Intent.GetStringExtra ("UName");
-			pwd1 = Intent.GetStringExtra ("Passwd");
-			hrequestn = Intent.GetStringExtra ("hRequest");
-			hrequestnn = Intent.GetStringExtra ("hRequest1");
+			Password = Intent.GetStringExtra ("Passwd");
+			BaseUrl = Intent.GetStringExtra ("hRequest");
+			UserNameParam = Intent.GetStringExtra ("hRequest1");
 			CID = Intent.GetStringExtra ("CID");
             IsWhite = Intent.GetStringExtra("IsWhite");
 
@@ -182,7 +182,7 @@ namespace ZenmeLix
 
                     TableRow.LayoutParams tl5 = new TableRow.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
-                    ApiValues av = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                    ApiValues av = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                     DataSet dt = av.GetMasters("MMETAL,MBRAND");
 
 
@@ -532,9 +532,9 @@ namespace ZenmeLix
                     Intent intent = null;
                     intent = new Intent(this, typeof(NCataloue));
                     intent.PutExtra("UName", UserName);
-                    intent.PutExtra("Passwd", pwd1);
-                    intent.PutExtra("hRequest", hrequestn);
-                    intent.PutExtra("hRequest1", hrequestnn);
+                    intent.PutExtra("Passwd", Password);
+                    intent.PutExtra("hRequest", BaseUrl);
+                    intent.PutExtra("hRequest1", UserNameParam);
                     intent.PutExtra("CID", CID);
                     intent.PutExtra("IMEINO", IMEINO);
                     intent.PutExtra("CartList", cartlist);
@@ -550,7 +550,7 @@ namespace ZenmeLix
             Random rnd = new Random();
             lblPageNo.Text = "";
             string strRand = Convert.ToString(rnd.Next(10, 99999));
-            WebRequest request = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=15&PageNo=" + PagNo + "&Rand=" + strRand + strFilter);
+            WebRequest request = WebRequest.Create(BaseUrl + "GetDesignDtls.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&PageLength=15&PageNo=" + PagNo + "&Rand=" + strRand + strFilter);
             request.Proxy = null;
             request.ContentType = "xml";
             request.Method = "GET";
@@ -658,7 +658,7 @@ namespace ZenmeLix
                             webView.VerticalScrollBarEnabled = false;
                             webView.HorizontalScrollBarEnabled = false;
 
-                            webView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory);
+                            webView.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory);
 
                             mDegn1.AddView(webView);
 							TableRow.LayoutParams lnr = (TableRow.LayoutParams)webView.LayoutParameters;
@@ -701,7 +701,7 @@ namespace ZenmeLix
                             webView1.Id = p;
                             webView1.VerticalScrollBarEnabled = false;
                             webView1.HorizontalScrollBarEnabled = false;
-                            webView1.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory2);
+                            webView1.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory2);
 							
                             mDegn2.AddView(webView1);
 							
@@ -774,7 +774,7 @@ namespace ZenmeLix
                             webView2.Id = p;
                             webView2.VerticalScrollBarEnabled = false;
                             webView2.HorizontalScrollBarEnabled = false;
-                            webView2.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory3);
+                            webView2.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory3);
 
                             mDegn3.AddView(webView2);
 
@@ -831,9 +831,9 @@ namespace ZenmeLix
 
             intent = new Intent(this, typeof(NavMainAct));
             intent.PutExtra("UName", UserName);
-            intent.PutExtra("Passwd", pwd1);
-            intent.PutExtra("hRequest", hrequestn);
-            intent.PutExtra("hRequest1", hrequestnn);
+            intent.PutExtra("Passwd", Password);
+            intent.PutExtra("hRequest", BaseUrl);
+            intent.PutExtra("hRequest1", UserNameParam);
             intent.PutExtra("CID", CID);
             intent.PutExtra("IMEINO", IMEINO);
             intent.PutExtra("CartList", cartlist);
@@ -996,9 +996,9 @@ namespace ZenmeLix
                          Intent intent = new Intent(this.Context, typeof(Act_Catelog1));
 
                          intent.PutExtra("UName", UserName);
-                        intent.PutExtra("Passwd", pwd1);
-                        intent.PutExtra("hRequest", hrequestn);
-                        intent.PutExtra("hRequest1", hrequestnn);
+                        intent.PutExtra("Passwd", Password);
+                        intent.PutExtra("hRequest", BaseUrl);
+                        intent.PutExtra("hRequest1", UserNameParam);
                         intent.PutExtra("CID", CID);
                         intent.PutExtra("IsWhite", IsWhite);
 
@@ -1107,9 +1107,9 @@ namespace ZenmeLix
                         Intent intent = new Intent(this.Context, typeof(Act_Catelog1));
 
                         intent.PutExtra("UName", UserName);
-                        intent.PutExtra("Passwd", pwd1);
-                        intent.PutExtra("hRequest", hrequestn);
-                        intent.PutExtra("hRequest1", hrequestnn);
+                        intent.PutExtra("Passwd", Password);
+                        intent.PutExtra("hRequest", BaseUrl);
+                        intent.PutExtra("hRequest1", UserNameParam);
                         intent.PutExtra("CID", CID);
                         intent.PutExtra("IsWhite", IsWhite);
 

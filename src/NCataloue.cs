@@ -25,9 +25,9 @@ namespace ZenmeLix
         TextView lblPageNo;
         string UserName = string.Empty;
         byte[] cartlist = null;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
         string CID = string.Empty;
         string IsWhite = string.Empty;
         string strFilter = string.Empty;
@@ -61,9 +61,9 @@ namespace ZenmeLix
             base.OnCreate(bundle);
 
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
             CID = Intent.GetStringExtra("CID");
             IsWhite = Intent.GetStringExtra("IsWhite");
             strFilter = Intent.GetStringExtra("Filter") != null ? Intent.GetStringExtra("Filter") : "";
@@ -87,9 +87,9 @@ namespace ZenmeLix
             btnGrid.Click += delegate {
                 Intent intent = new Intent(this, typeof(NCatalog2));
                 intent.PutExtra("UName", UserName);
-                intent.PutExtra("Passwd", pwd1);
-                intent.PutExtra("hRequest", hrequestn);
-                intent.PutExtra("hRequest1", hrequestnn);
+                intent.PutExtra("Passwd", Password);
+                intent.PutExtra("hRequest", BaseUrl);
+                intent.PutExtra("hRequest1", UserNameParam);
                 intent.PutExtra("CID", CID);
                 intent.PutExtra("IMEINO", IMEINO);
                 intent.PutExtra("CartList", cartlist);
@@ -103,7 +103,7 @@ namespace ZenmeLix
         public void GetCatalog(string PagNo)
         {
             lblPageNo.Text = "";
-            WebRequest request = WebRequest.Create(hrequestn + "GetDesignDtls.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=" + pageLength + "&PageNo=" + PagNo + strFilter);
+            WebRequest request = WebRequest.Create(BaseUrl + "GetDesignDtls.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&PageLength=" + pageLength + "&PageNo=" + PagNo + strFilter);
             request.Proxy = null;
             request.ContentType = "xml";
             request.Method = "GET";
@@ -153,7 +153,7 @@ namespace ZenmeLix
                     WebView webView = new WebView(this);
                     webView.VerticalScrollBarEnabled = false;
                     webView.HorizontalScrollBarEnabled = false;
-                    webView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno);
+                    webView.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno);
                     tr.AddView(webView);
                     webView.LayoutParameters.Height = imgWidth;
                     webView.LayoutParameters.Width = imgWidth;
@@ -177,9 +177,9 @@ namespace ZenmeLix
                     tr.Click += delegate {
                         Intent intent = new Intent(this, typeof(Act_Catelog1));
                         intent.PutExtra("UName", UserName);
-                        intent.PutExtra("Passwd", pwd1);
-                        intent.PutExtra("hRequest", hrequestn);
-                        intent.PutExtra("hRequest1", hrequestnn);
+                        intent.PutExtra("Passwd", Password);
+                        intent.PutExtra("hRequest", BaseUrl);
+                        intent.PutExtra("hRequest1", UserNameParam);
                         intent.PutExtra("CID", CID);
                         intent.PutExtra("IMEINO", IMEINO);
                         intent.PutExtra("IsWhite", IsWhite);
@@ -204,9 +204,9 @@ namespace ZenmeLix
         {
             Intent intent = new Intent(this, typeof(NavMainAct));
             intent.PutExtra("UName", UserName);
-            intent.PutExtra("Passwd", pwd1);
-            intent.PutExtra("hRequest", hrequestn);
-            intent.PutExtra("hRequest1", hrequestnn);
+            intent.PutExtra("Passwd", Password);
+            intent.PutExtra("hRequest", BaseUrl);
+            intent.PutExtra("hRequest1", UserNameParam);
             intent.PutExtra("CID", CID);
             intent.PutExtra("IMEINO", IMEINO);
             intent.PutExtra("CartList", cartlist);

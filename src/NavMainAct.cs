@@ -11,10 +11,10 @@ namespace ZenmeLix
     public class NavMainAct : Activity
     {
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
-        string hrequestnn1 = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
+        string RegistrationCredentials = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string IsWhite = string.Empty;
@@ -27,10 +27,10 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = this.Intent.GetStringExtra("UName");
-            pwd1 = this.Intent.GetStringExtra("Passwd");
-            hrequestn = this.Intent.GetStringExtra("hRequest");
-            hrequestnn = this.Intent.GetStringExtra("hRequest1");
-            hrequestnn1 = this.Intent.GetStringExtra("hRequest11");
+            Password = this.Intent.GetStringExtra("Passwd");
+            BaseUrl = this.Intent.GetStringExtra("hRequest");
+            UserNameParam = this.Intent.GetStringExtra("hRequest1");
+            RegistrationCredentials = this.Intent.GetStringExtra("hRequest11");
             CID = this.Intent.GetStringExtra("CID");
             IMEINO = this.Intent.GetStringExtra("IMEINO");
             IsWhite = this.Intent.GetStringExtra("IsWhite");
@@ -86,7 +86,7 @@ namespace ZenmeLix
         {
             Bundle args = new Bundle();
             args.PutInt("menu_number", menuNumber);
-            args.PutStringArrayList("menu_stringParam", new List<string> { UserName, pwd1, hrequestn, hrequestnn, CID });
+            args.PutStringArrayList("menu_stringParam", new List<string> { UserName, Password, BaseUrl, UserNameParam, CID });
             fragment.Arguments = args;
             FragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, fragment).Commit();
         }
@@ -95,10 +95,10 @@ namespace ZenmeLix
         {
             Intent intent = new Intent(this, screen);
             intent.PutExtra("UName", UserName);
-            intent.PutExtra("Passwd", pwd1);
-            intent.PutExtra("hRequest", hrequestn);
-            intent.PutExtra("hRequest1", hrequestnn);
-            intent.PutExtra("hRequest11", hrequestnn1);
+            intent.PutExtra("Passwd", Password);
+            intent.PutExtra("hRequest", BaseUrl);
+            intent.PutExtra("hRequest1", UserNameParam);
+            intent.PutExtra("hRequest11", RegistrationCredentials);
             intent.PutExtra("CID", CID);
             intent.PutExtra("IMEINO", IMEINO);
             intent.PutExtra("IsWhite", IsWhite);

@@ -35,9 +35,9 @@ namespace ZenmeLix
         #region Variables
 
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
         string CID = string.Empty;
 
         public Java.IO.File _file;
@@ -79,9 +79,9 @@ namespace ZenmeLix
             #region GetValues
 
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
             CID = Intent.GetStringExtra("CID");
 
             #endregion
@@ -147,7 +147,7 @@ namespace ZenmeLix
             }
             ////Distributors
 
-            WebRequest request = WebRequest.Create(hrequestn + "Validate_Dist_Ret.aspx?"+hrequestnn+System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&MASTER=ordertype");
+            WebRequest request = WebRequest.Create(BaseUrl + "Validate_Dist_Ret.aspx?"+UserNameParam+System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password) + "&MASTER=ordertype");
 
             request.ContentType = "xml";
             request.Method = "GET";
@@ -635,7 +635,7 @@ namespace ZenmeLix
                 Distselected = "";
 
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(hrequestn + "ValidateUser.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1));
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + "ValidateUser.aspx?" + UserNameParam + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password));
 
                 String resultData = string.Empty;
 
@@ -826,7 +826,7 @@ namespace ZenmeLix
             DateTime dtOrderDate = DateTime.Now;
             DateTime dtOrderDueDate = dtOrderDate.AddDays(3);
 
-            string hrequest = hrequestn + "RorderA.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt="+Wt;
+            string hrequest = BaseUrl + "RorderA.aspx?" + UserNameParam + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password) + "&OrderDate=" + dtOrderDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&DueDate=" + dtOrderDueDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&Actives=0&Wt="+Wt;
 
             if (LogCId != "")
             {

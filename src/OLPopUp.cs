@@ -21,14 +21,14 @@ namespace ZenmeLix
     public class OLPopUp : Activity, GestureDetector.IOnGestureListener
     {
         private GestureDetector _gestureDetector;
-        private string hrequestnn1 = string.Empty;
+        private string RegistrationCredentials = string.Empty;
 
         private string RID = string.Empty;
         static string UserName = string.Empty;
-        static string pwd1 = string.Empty;
-        static string hrequestn = string.Empty;
-        static string hrequestnn = string.Empty;
-        static string isWhiteID = string.Empty;
+        static string Password = string.Empty;
+        static string BaseUrl = string.Empty;
+        static string UserNameParam = string.Empty;
+        static string IsWhite = string.Empty;
 
         private string RIDBack = string.Empty;
 
@@ -71,12 +71,12 @@ namespace ZenmeLix
             OrderList OLList = new OrderList();
 
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
 
             RID = Intent.GetStringExtra("RowId");
-            isWhiteID = Intent.GetStringExtra("IsWhite");
+            IsWhite = Intent.GetStringExtra("IsWhite");
             RIDBack = Intent.GetStringExtra("rowIDback");
 
             backflag = Intent.GetStringExtra("backflag");
@@ -381,9 +381,9 @@ namespace ZenmeLix
 
                     Intent intent = new Intent(this, typeof(OrderList));
                     intent.PutExtra("UName", UserName);
-                    intent.PutExtra("Passwd", pwd1);
-                    intent.PutExtra("hRequest", hrequestn);
-                    intent.PutExtra("hRequest1", hrequestnn);
+                    intent.PutExtra("Passwd", Password);
+                    intent.PutExtra("hRequest", BaseUrl);
+                    intent.PutExtra("hRequest1", UserNameParam);
                     intent.PutExtra("backFlag", "Y");
                     intent.PutExtra("CartList", list);
                     intent.PutExtra("list", cartlist);
@@ -756,7 +756,7 @@ namespace ZenmeLix
                 WebSettings webSettings = mWebView.Settings;
                 webSettings.UseWideViewPort = true;
 
-                mWebView.LoadUrl(hrequestn + "GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + width1 + "&WIDTH=" + width1 +  Designcode);
+                mWebView.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + width1 + "&WIDTH=" + width1 +  Designcode);
 
                 wvflag = 1;
 
@@ -819,7 +819,7 @@ namespace ZenmeLix
                     {
                         OrderID = OID.ToString();
 
-                        WebRequest request = WebRequest.Create(hrequestn + "apiorderperson.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&OrderId=" + OrderID.ToString());
+                        WebRequest request = WebRequest.Create(BaseUrl + "apiorderperson.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&OrderId=" + OrderID.ToString());
 
 
                  
@@ -884,15 +884,15 @@ namespace ZenmeLix
 
             Intent intent = new Intent(this, typeof(OrderList));
             intent.PutExtra("UName", UserName);
-            intent.PutExtra("Passwd", pwd1);
-            intent.PutExtra("hRequest", hrequestn);
-            intent.PutExtra("hRequest1", hrequestnn);
+            intent.PutExtra("Passwd", Password);
+            intent.PutExtra("hRequest", BaseUrl);
+            intent.PutExtra("hRequest1", UserNameParam);
             intent.PutExtra("backFlag", "Y");
             intent.PutExtra("CartList", list);
             intent.PutExtra("list", cartlist);
             intent.PutExtra("RowId", RowId.ToString());
             intent.PutExtra("strcurrpage", strPageNo);
-            intent.PutExtra("IsWhite", isWhiteID);
+            intent.PutExtra("IsWhite", IsWhite);
 
             this.Finish();
             this.StartActivity(intent);
@@ -1048,14 +1048,14 @@ namespace ZenmeLix
             {
                 Intent intent = new Intent(contxt, typeof(ImagePopupcs));
                 intent.PutExtra("UName", UserName);
-                intent.PutExtra("Passwd", pwd1);
-                intent.PutExtra("hRequest", hrequestn);
-                intent.PutExtra("hRequest1", hrequestnn);
-                intent.PutExtra("hRequest1", hrequestnn);
+                intent.PutExtra("Passwd", Password);
+                intent.PutExtra("hRequest", BaseUrl);
+                intent.PutExtra("hRequest1", UserNameParam);
+                intent.PutExtra("hRequest1", UserNameParam);
                 intent.PutExtra("Designcode", Designcode);
                 intent.PutExtra("OrderID", orderid);
                 intent.PutExtra("rowIDback", RowId.ToString());
-                intent.PutExtra("IsWhite", isWhiteID);
+                intent.PutExtra("IsWhite", IsWhite);
 
 
 

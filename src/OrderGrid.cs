@@ -31,9 +31,9 @@ namespace ZenmeLix
         public static String ArgStringParam = "menu_stringParam";
 
         String UserName = string.Empty;
-        String pwd1 = string.Empty;
-        String hrequestn = string.Empty;
-        String hrequestnn = string.Empty;
+        String Password = string.Empty;
+        String BaseUrl = string.Empty;
+        String UserNameParam = string.Empty;
         String CID = string.Empty;
 
         private const int DATE_DIALOG_ID = 0;
@@ -68,9 +68,9 @@ namespace ZenmeLix
 
             lstVal = Arguments.GetStringArrayList(ArgStringParam).ToList();
             UserName = lstVal[0];
-            pwd1 = lstVal[1];
-            hrequestn = lstVal[2];
-            hrequestnn = lstVal[3];
+            Password = lstVal[1];
+            BaseUrl = lstVal[2];
+            UserNameParam = lstVal[3];
             CID = lstVal[4];
 
             string columnName = (Resources.GetStringArray(Resource.Array.menu_array))[i];

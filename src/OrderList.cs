@@ -16,9 +16,9 @@ namespace ZenmeLix
     public class OrderList : Activity
     {
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
         static string CID = string.Empty;
         static string IMEINO = string.Empty;
         static string IsWhite = string.Empty;
@@ -31,9 +31,9 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = this.Intent.GetStringExtra("UName");
-            pwd1 = this.Intent.GetStringExtra("Passwd");
-            hrequestn = this.Intent.GetStringExtra("hRequest");
-            hrequestnn = this.Intent.GetStringExtra("hRequest1");
+            Password = this.Intent.GetStringExtra("Passwd");
+            BaseUrl = this.Intent.GetStringExtra("hRequest");
+            UserNameParam = this.Intent.GetStringExtra("hRequest1");
             backFlag = this.Intent.GetStringExtra("backFlag");
             CartList = this.Intent.GetByteArrayExtra("CartList");
             list = this.Intent.GetByteArrayExtra("list");
@@ -60,7 +60,7 @@ namespace ZenmeLix
 
         private DataTable GetOrders()
         {
-            WebRequest req = WebRequest.Create(hrequestn + "apiorderlist.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1));
+            WebRequest req = WebRequest.Create(BaseUrl + "apiorderlist.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password));
             req.Method = "GET";
             if ((req).UseDefaultCredentials == true)
             {
@@ -128,9 +128,9 @@ namespace ZenmeLix
 
                     Intent intent = new Intent(this, typeof(OLPopUp));
                     intent.PutExtra("UName", UserName);
-                    intent.PutExtra("Passwd", pwd1);
-                    intent.PutExtra("hRequest", hrequestn);
-                    intent.PutExtra("hRequest1", hrequestnn);
+                    intent.PutExtra("Passwd", Password);
+                    intent.PutExtra("hRequest", BaseUrl);
+                    intent.PutExtra("hRequest1", UserNameParam);
                     intent.PutExtra("IsWhite", IsWhite);
                     intent.PutExtra("CartList", CartList);
                     intent.PutExtra("list", list);
@@ -157,9 +157,9 @@ namespace ZenmeLix
         {
             Intent intent = new Intent(this, typeof(NavMainAct));
             intent.PutExtra("UName", UserName);
-            intent.PutExtra("Passwd", pwd1);
-            intent.PutExtra("hRequest", hrequestn);
-            intent.PutExtra("hRequest1", hrequestnn);
+            intent.PutExtra("Passwd", Password);
+            intent.PutExtra("hRequest", BaseUrl);
+            intent.PutExtra("hRequest1", UserNameParam);
             intent.PutExtra("CID", CID);
             intent.PutExtra("IMEINO", IMEINO);
             intent.PutExtra("CartList", CartList);

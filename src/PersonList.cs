@@ -26,10 +26,10 @@ namespace ZenmeLix
     public class PersonList : Activity
     {
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
-        string hrequestnn1 = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
+        string RegistrationCredentials = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
@@ -40,9 +40,9 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = this.Intent.GetStringExtra("UName");
-            pwd1 = this.Intent.GetStringExtra("Passwd");
-            hrequestn = this.Intent.GetStringExtra("hRequest");
-            hrequestnn = this.Intent.GetStringExtra("hRequest1");
+            Password = this.Intent.GetStringExtra("Passwd");
+            BaseUrl = this.Intent.GetStringExtra("hRequest");
+            UserNameParam = this.Intent.GetStringExtra("hRequest1");
             CID = this.Intent.GetStringExtra("CID");
             IMEINO = this.Intent.GetStringExtra("IMEINO");
             CName = this.Intent.GetStringExtra("CName");
@@ -51,7 +51,7 @@ namespace ZenmeLix
             var holder = FindViewById<TableLayout>(Resource.Id.RealPlaceHolder);
             var PTitle = FindViewById<TextView>(Resource.Id.txtName);
             PTitle.Text = CName;
-            string hRequest = hrequestn + "APIShowCpersons.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&" + "PASSWORD=" + Uri.EscapeDataString(pwd1) + "&CID=" + CID;
+            string hRequest = BaseUrl + "APIShowCpersons.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&" + "PASSWORD=" + Uri.EscapeDataString(Password) + "&CID=" + CID;
             WebRequest req = WebRequest.Create(hRequest);
             req.Method = "GET";
             if ((req).UseDefaultCredentials == true)

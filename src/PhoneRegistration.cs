@@ -20,10 +20,10 @@ namespace ZenmeLix
     public class PhoneRegistration : Activity
     {
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
-        string hrequestnn1 = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
+        string RegistrationCredentials = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
@@ -34,10 +34,10 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = this.Intent.GetStringExtra("UName");
-            pwd1 = this.Intent.GetStringExtra("Passwd");
-            hrequestn = this.Intent.GetStringExtra("hRequest");
-            hrequestnn = this.Intent.GetStringExtra("hRequest1");
-            hrequestnn1 = this.Intent.GetStringExtra("hRequest11");
+            Password = this.Intent.GetStringExtra("Passwd");
+            BaseUrl = this.Intent.GetStringExtra("hRequest");
+            UserNameParam = this.Intent.GetStringExtra("hRequest1");
+            RegistrationCredentials = this.Intent.GetStringExtra("hRequest11");
             CID = this.Intent.GetStringExtra("CID");
             IMEINO = this.Intent.GetStringExtra("IMEINO");
             IsWhite = this.Intent.GetStringExtra("IsWhite");
@@ -67,7 +67,7 @@ namespace ZenmeLix
                 if (txtMob.Text != "")
                 {
                     otpsend = string.Empty;
-                    string hRequest = hrequestn + "apiRegisterCPerson.aspx?IMEI=" + IMEINO + "&Mobile=" + Uri.EscapeDataString(txtMob.Text.ToString());
+                    string hRequest = BaseUrl + "apiRegisterCPerson.aspx?IMEI=" + IMEINO + "&Mobile=" + Uri.EscapeDataString(txtMob.Text.ToString());
                     WebRequest req = WebRequest.Create(hRequest);
                     req.Method = "GET";
                     if ((req).UseDefaultCredentials == true)
@@ -131,10 +131,10 @@ namespace ZenmeLix
                     {
                         Intent intentVer = new Intent(this, typeof(phoneVerification));
                         intentVer.PutExtra("UName", UserName);
-                        intentVer.PutExtra("Passwd", pwd1);
-                        intentVer.PutExtra("hRequest", hrequestn);
-                        intentVer.PutExtra("hRequest1", hrequestnn);
-                        intentVer.PutExtra("hRequest11", hrequestnn1);
+                        intentVer.PutExtra("Passwd", Password);
+                        intentVer.PutExtra("hRequest", BaseUrl);
+                        intentVer.PutExtra("hRequest1", UserNameParam);
+                        intentVer.PutExtra("hRequest11", RegistrationCredentials);
                         intentVer.PutExtra("CID", CID);
                         intentVer.PutExtra("IMEINO", IMEINO);
                         intentVer.PutExtra("IsWhite", IsWhite);
@@ -169,10 +169,10 @@ namespace ZenmeLix
             {
                 Intent intentVer = new Intent(this, typeof(AddPerson));
                 intentVer.PutExtra("UName", UserName);
-                intentVer.PutExtra("Passwd", pwd1);
-                intentVer.PutExtra("hRequest", hrequestn);
-                intentVer.PutExtra("hRequest1", hrequestnn);
-                intentVer.PutExtra("hRequest11", hrequestnn1);
+                intentVer.PutExtra("Passwd", Password);
+                intentVer.PutExtra("hRequest", BaseUrl);
+                intentVer.PutExtra("hRequest1", UserNameParam);
+                intentVer.PutExtra("hRequest11", RegistrationCredentials);
                 intentVer.PutExtra("CID", CID);
                 intentVer.PutExtra("IMEINO", IMEINO);
                 intentVer.PutExtra("IsWhite", IsWhite);

@@ -25,13 +25,13 @@ namespace ZenmeLix
     {
         
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
-        string hrequestnn1 = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
+        string RegistrationCredentials = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
-        string isWhiteID = string.Empty;
+        string IsWhite = string.Empty;
         string Distselected = "";
         string _isWish = string.Empty;
         string _designid=string.Empty;
@@ -159,13 +159,13 @@ namespace ZenmeLix
                 ObjClsCat = (List<ClsCatalog2>)binaryFormatter.Deserialize(memStream);
             }
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
-            hrequestnn1 = Intent.GetStringExtra("hRequest11");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
+            RegistrationCredentials = Intent.GetStringExtra("hRequest11");
             CID = Intent.GetStringExtra("CID");
             IMEINO = Intent.GetStringExtra("IMEINO");
-            isWhiteID = Intent.GetStringExtra("IsWhite");
+            IsWhite = Intent.GetStringExtra("IsWhite");
             SetContentView(Resource.Layout.Stock);
             _g1 = new GestureDetector(this);
             Spinner spDist = FindViewById<Spinner>(Resource.Id.spDist);
@@ -186,14 +186,14 @@ namespace ZenmeLix
                         builder.Show().Cancel();
                         Intent intent = new Intent(this, typeof(NavMainAct));
                         intent.PutExtra("UName", UserName);
-                        intent.PutExtra("Passwd", pwd1);
-                        intent.PutExtra("hRequest", hrequestn);
-                        intent.PutExtra("hRequest1", hrequestnn);
-                        intent.PutExtra("hRequest11", hrequestnn1);
+                        intent.PutExtra("Passwd", Password);
+                        intent.PutExtra("hRequest", BaseUrl);
+                        intent.PutExtra("hRequest1", UserNameParam);
+                        intent.PutExtra("hRequest11", RegistrationCredentials);
                         intent.PutExtra("CID", CID);
                         intent.PutExtra("IMEINO", IMEINO);
                         intent.PutExtra("Stock", stock);
-                        intent.PutExtra("IsWhite", isWhiteID);
+                        intent.PutExtra("IsWhite", IsWhite);
                         StartActivity(intent);
                     });
                     builder.SetCancelable(true);
@@ -644,7 +644,7 @@ namespace ZenmeLix
                        
                         foreach (var obj21 in ObjClsCat)
                         {
-                            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+                            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                             
                             string savedOrder;
                             try
@@ -699,7 +699,7 @@ namespace ZenmeLix
             if (pageNo <= MaxPageNo)
             {
                 WebRequest req = null;
-                req = HttpWebRequest.Create(hrequestn + "apistockdisplay.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&PageLength=1" +
+                req = HttpWebRequest.Create(BaseUrl + "apistockdisplay.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&PageLength=1" +
                 "&PageNo=" + pageNo + "&CID=" + qry);
                 req.Proxy = null;
                 req.ContentType = "xml";
@@ -798,7 +798,7 @@ namespace ZenmeLix
                                     int wtp345 = 0;
                                     decimal d = Math.Round(wtp12, 0);
                                     wtp345 = int.Parse(d.ToString());
-                                    wvG1.LoadUrl(hrequestn+"GetDesignImage.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&HEIGHT=" + wtp345 + "&WIDTH=" + wtp345 + "&DESIGNNO=" +_designno );
+                                    wvG1.LoadUrl(BaseUrl+"GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + wtp345 + "&WIDTH=" + wtp345 + "&DESIGNNO=" +_designno );
 
                                     tablerow123.RemoveAllViews();
                                     wvG1.ClearView();
@@ -821,9 +821,9 @@ namespace ZenmeLix
         public void FunDisctributor(Spinner sp)
         {
             Spinner spItemDie = sp;
-            string URLonly = hrequestnn + UserName + "&PASSWORD=" + pwd1;
+            string URLonly = UserNameParam + UserName + "&PASSWORD=" + Password;
             URLonly = URLonly.Replace("%26", "&");
-            WebRequest req = HttpWebRequest.Create(hrequestn + "apidistributorlist.aspx?" + URLonly);
+            WebRequest req = HttpWebRequest.Create(BaseUrl + "apidistributorlist.aspx?" + URLonly);
             req.Method = "GET";
             if (req.UseDefaultCredentials)
             {
@@ -892,7 +892,7 @@ namespace ZenmeLix
             Spinner spItemDie = sp;
             List<string> lstItems = new List<string>();
             List<int> lstItemsID = new List<int>();
-            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             lstItems = objApi.getOrderTypeVal("msize");
             lstItemsID = objApi.getOrderTypeids("msize");
             ArrayAdapter<string> adapter = new ArrayAdapter<string>(BaseContext, Resource.Layout.myspinner_item1, lstItems);
@@ -916,7 +916,7 @@ namespace ZenmeLix
             Spinner spItemDie = sp;
             List<string> lstItems = new List<string>();
             List<int> lstItemsID = new List<int>();
-            ApiValues objApi = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             lstItems = objApi.getOrderTypeVal("carat");
             lstItemsID = objApi.getOrderTypeids("carat");
             spItemDie.ItemSelected += onItemSelected;
@@ -981,10 +981,10 @@ namespace ZenmeLix
 
         public void getMasterDtls(string strtype)
         {
-            ApiValues objAvalues = new ApiValues(UserName, pwd1, hrequestn, hrequestnn);
+            ApiValues objAvalues = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             
             WebRequest req = null;
-            req = HttpWebRequest.Create(hrequestn + "GetMasterDetails.aspx?" + hrequestnn + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(pwd1) + "&MASTER=" + strtype);
+            req = HttpWebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&MASTER=" + strtype);
             req.ContentType = "xml";
             req.Method = "GET";
             req.Proxy = null;
@@ -1161,14 +1161,14 @@ namespace ZenmeLix
 
             Intent intent = new Intent(this, typeof(NavMainAct));
             intent.PutExtra("UName", UserName);
-            intent.PutExtra("Passwd", pwd1);
-            intent.PutExtra("hRequest", hrequestn);
-            intent.PutExtra("hRequest1", hrequestnn);
-            intent.PutExtra("hRequest11", hrequestnn1);
+            intent.PutExtra("Passwd", Password);
+            intent.PutExtra("hRequest", BaseUrl);
+            intent.PutExtra("hRequest1", UserNameParam);
+            intent.PutExtra("hRequest11", RegistrationCredentials);
             intent.PutExtra("CID", CID);
             intent.PutExtra("IMEINO", IMEINO);
             intent.PutExtra("Stock", stock);
-            intent.PutExtra("IsWhite", isWhiteID);
+            intent.PutExtra("IsWhite", IsWhite);
             StartActivity(intent);
         }
     }

@@ -26,9 +26,9 @@ namespace ZenmeLix
     public class Wish_List : Activity
     {
         private string UserName = string.Empty;
-        private string pwd1 = string.Empty;
-        private string hrequestn = string.Empty;
-        private string hrequestnn = string.Empty;
+        private string Password = string.Empty;
+        private string BaseUrl = string.Empty;
+        private string UserNameParam = string.Empty;
         private string CID = string.Empty;
         private string IMEINO = string.Empty;
         private XmlDocument xmld = new XmlDocument();
@@ -66,9 +66,9 @@ namespace ZenmeLix
             List<String> strVal = new List<String>();
 
             UserName = Intent.GetStringExtra("UName");
-            pwd1 = Intent.GetStringExtra("Passwd");
-            hrequestn = Intent.GetStringExtra("hRequest");
-            hrequestnn = Intent.GetStringExtra("hRequest1");
+            Password = Intent.GetStringExtra("Passwd");
+            BaseUrl = Intent.GetStringExtra("hRequest");
+            UserNameParam = Intent.GetStringExtra("hRequest1");
             CID = Intent.GetStringExtra("CID");
             IsWhite = Intent.GetStringExtra("IsWhite");
             IMEINO= Intent.GetStringExtra("IMEINO");
@@ -235,7 +235,7 @@ namespace ZenmeLix
                 tempStr = "apideletewishlist.aspx?";
             }
 
-            var httpWebRequest = WebRequest.Create(hrequestn + tempStr + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + sstring);
+            var httpWebRequest = WebRequest.Create(BaseUrl + tempStr + UserNameParam + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password) + sstring);
             httpWebRequest.ContentType = "xml";
             httpWebRequest.Method = "GET";
             httpWebRequest.Proxy = null;
@@ -376,7 +376,7 @@ namespace ZenmeLix
                         TableRow tr011t03 = new TableRow(this);
                         tr011t03.SetBackgroundColor(Color.Rgb(255, 255, 255));
                         ImageView img011 = new ImageView(this);
-                        Bitmap bitmap = getBitmapFromURL((hrequestn + "GetDesignImage.aspx?" + hrequestnn + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(pwd1) + "&HEIGHT=300&WIDTH=300&WLID=" + testid));
+                        Bitmap bitmap = getBitmapFromURL((BaseUrl + "GetDesignImage.aspx?" + UserNameParam + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password) + "&HEIGHT=300&WIDTH=300&WLID=" + testid));
 
                         img011.SetImageBitmap(bitmap);
                         tr011t03.AddView(img011);
@@ -464,9 +464,9 @@ namespace ZenmeLix
 
                                         Intent BuyerIntent = new Intent(this, typeof(Act_Catelog1));
                                         BuyerIntent.PutExtra("UName", UserName);
-                                        BuyerIntent.PutExtra("Passwd", pwd1);
-                                        BuyerIntent.PutExtra("hRequest", hrequestn);
-                                        BuyerIntent.PutExtra("hRequest1", hrequestnn);
+                                        BuyerIntent.PutExtra("Passwd", Password);
+                                        BuyerIntent.PutExtra("hRequest", BaseUrl);
+                                        BuyerIntent.PutExtra("hRequest1", UserNameParam);
                                         BuyerIntent.PutExtra("WLID", testid.ToString());
                                         BuyerIntent.PutExtra("CID", CID);
                                         BuyerIntent.PutExtra("IMEINO", IMEINO);
@@ -650,9 +650,9 @@ namespace ZenmeLix
 
                     Intent BuyerIntent = new Intent(this, typeof(Act_Catelog1));
                     BuyerIntent.PutExtra("UName", UserName);
-                    BuyerIntent.PutExtra("Passwd", pwd1);
-                    BuyerIntent.PutExtra("hRequest", hrequestn);
-                    BuyerIntent.PutExtra("hRequest1", hrequestnn);
+                    BuyerIntent.PutExtra("Passwd", Password);
+                    BuyerIntent.PutExtra("hRequest", BaseUrl);
+                    BuyerIntent.PutExtra("hRequest1", UserNameParam);
                     BuyerIntent.PutExtra("WLID", testid.ToString());
                     BuyerIntent.PutExtra("CID", CID);
                     BuyerIntent.PutExtra("IMEINO", IMEINO);

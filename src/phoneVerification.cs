@@ -20,10 +20,10 @@ namespace ZenmeLix
     public class phoneVerification : Activity
     {
         string UserName = string.Empty;
-        string pwd1 = string.Empty;
-        string hrequestn = string.Empty;
-        string hrequestnn = string.Empty;
-        string hrequestnn1 = string.Empty;
+        string Password = string.Empty;
+        string BaseUrl = string.Empty;
+        string UserNameParam = string.Empty;
+        string RegistrationCredentials = string.Empty;
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
@@ -34,10 +34,10 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             UserName = this.Intent.GetStringExtra("UName");
-            pwd1 = this.Intent.GetStringExtra("Passwd");
-            hrequestn = this.Intent.GetStringExtra("hRequest");
-            hrequestnn = this.Intent.GetStringExtra("hRequest1");
-            hrequestnn1 = this.Intent.GetStringExtra("hRequest11");
+            Password = this.Intent.GetStringExtra("Passwd");
+            BaseUrl = this.Intent.GetStringExtra("hRequest");
+            UserNameParam = this.Intent.GetStringExtra("hRequest1");
+            RegistrationCredentials = this.Intent.GetStringExtra("hRequest11");
             CID = this.Intent.GetStringExtra("CID");
             IMEINO = this.Intent.GetStringExtra("IMEINO");
             IsWhite = this.Intent.GetStringExtra("IsWhite");
@@ -60,7 +60,7 @@ namespace ZenmeLix
                 if (txtver.Text != "")
                 {
                     retval = string.Empty;
-                    string hRequest = hrequestn + "apiimeivalidator.aspx?IMEI=" + IMEINO + "&OTPNO=" + Uri.EscapeDataString(txtver.Text.ToString());
+                    string hRequest = BaseUrl + "apiimeivalidator.aspx?IMEI=" + IMEINO + "&OTPNO=" + Uri.EscapeDataString(txtver.Text.ToString());
                     WebRequest req = WebRequest.Create(hRequest);
                     req.Method = "GET";
                     if ((req).UseDefaultCredentials == true)
@@ -105,7 +105,7 @@ namespace ZenmeLix
                                         UserName = checknode.ChildNodes[icount].InnerText.ToString();
                                         break;
                                     case "Password":
-                                        pwd1 = checknode.ChildNodes[icount].InnerText.ToString();
+                                        Password = checknode.ChildNodes[icount].InnerText.ToString();
                                         break;
                                     case "CID":
                                         CID = checknode.ChildNodes[icount].InnerText.ToString();
@@ -156,10 +156,10 @@ namespace ZenmeLix
                         {
                             Intent intentVPH = new Intent(this, typeof(phoneVerification));
                             intentVPH.PutExtra("UName", UserName);
-                            intentVPH.PutExtra("Passwd", pwd1);
-                            intentVPH.PutExtra("hRequest", hrequestn);
-                            intentVPH.PutExtra("hRequest1", hrequestnn);
-                            intentVPH.PutExtra("hRequest11", hrequestnn1);
+                            intentVPH.PutExtra("Passwd", Password);
+                            intentVPH.PutExtra("hRequest", BaseUrl);
+                            intentVPH.PutExtra("hRequest1", UserNameParam);
+                            intentVPH.PutExtra("hRequest11", RegistrationCredentials);
                             intentVPH.PutExtra("CID", CID);
                             intentVPH.PutExtra("IMEINO", IMEINO);
                             intentVPH.PutExtra("IsWhite", IsWhite);
@@ -169,9 +169,9 @@ namespace ZenmeLix
                         {
                             Intent intentComSH = new Intent(this, typeof(NavMainAct));
                             intentComSH.PutExtra("UName", UserName);
-                            intentComSH.PutExtra("Passwd", pwd1);
-                            intentComSH.PutExtra("hRequest", hrequestn);
-                            intentComSH.PutExtra("hRequest1", hrequestnn);
+                            intentComSH.PutExtra("Passwd", Password);
+                            intentComSH.PutExtra("hRequest", BaseUrl);
+                            intentComSH.PutExtra("hRequest1", UserNameParam);
                             intentComSH.PutExtra("CID", CID);
                             intentComSH.PutExtra("IMEINO", IMEINO);
                             intentComSH.PutExtra("IsWhite", IsWhite);
@@ -190,10 +190,10 @@ namespace ZenmeLix
             {
                 Intent intentVer = new Intent(this, typeof(PhoneRegistration));
                 intentVer.PutExtra("UName", UserName);
-                intentVer.PutExtra("Passwd", pwd1);
-                intentVer.PutExtra("hRequest", hrequestn);
-                intentVer.PutExtra("hRequest1", hrequestnn);
-                intentVer.PutExtra("hRequest11", hrequestnn1);
+                intentVer.PutExtra("Passwd", Password);
+                intentVer.PutExtra("hRequest", BaseUrl);
+                intentVer.PutExtra("hRequest1", UserNameParam);
+                intentVer.PutExtra("hRequest11", RegistrationCredentials);
                 intentVer.PutExtra("CID", CID);
                 intentVer.PutExtra("IMEINO", IMEINO);
                 intentVer.PutExtra("IsWhite", IsWhite);

@@ -976,16 +976,16 @@ namespace ZenmeLix
                     WLDtFrm.SetTextSize(ComplexUnitType.Sp, 12);
 
                     TTW11WLFrm.AddView(WLDtFrm);
-                    EditText eTFrmDate = new EditText(this);
-                    eTFrmDate.SetWidth(PcsW);
-                    eTFrmDate.SetTextSize(ComplexUnitType.Sp, 12);
+                    EditText eTFrmWt = new EditText(this);
+                    eTFrmWt.SetWidth(PcsW);
+                    eTFrmWt.SetTextSize(ComplexUnitType.Sp, 12);
                     int lentxtFrm = 3;
 
-                    eTFrmDate.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(lentxtFrm) });
+                    eTFrmWt.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(lentxtFrm) });
 
-                    eTFrmDate.SetTextColor(Color.Black);
-                    eTFrmDate.InputType = Android.Text.InputTypes.ClassNumber;
-                    TTW11WLFrm.AddView(eTFrmDate);
+                    eTFrmWt.SetTextColor(Color.Black);
+                    eTFrmWt.InputType = Android.Text.InputTypes.ClassNumber;
+                    TTW11WLFrm.AddView(eTFrmWt);
 
                     TT1WLFrmDate.AddView(TTW11WLFrm);
 
@@ -1005,14 +1005,14 @@ namespace ZenmeLix
                     WLDtTo.Text = " To Wt";
                     WLDtTo.SetTextSize(ComplexUnitType.Sp, 12);
                     TTW11WLTo.AddView(WLDtTo);
-                    EditText eTToDate = new EditText(this);
-                    eTToDate.SetTextColor(Color.Black);
+                    EditText eTToWt = new EditText(this);
+                    eTToWt.SetTextColor(Color.Black);
                     int lentxtTo = 3;
 
-                    eTToDate.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(lentxtTo) });
-                    eTToDate.SetWidth(PcsW);
-                    eTToDate.SetTextSize(ComplexUnitType.Sp, 12);
-                    TTW11WLTo.AddView(eTToDate);
+                    eTToWt.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(lentxtTo) });
+                    eTToWt.SetWidth(PcsW);
+                    eTToWt.SetTextSize(ComplexUnitType.Sp, 12);
+                    TTW11WLTo.AddView(eTToWt);
 
                     TT1WLToDate.AddView(TTW11WLTo);
 
@@ -1156,15 +1156,15 @@ namespace ZenmeLix
 
                     TRE0013.SetGravity(GravityFlags.Center);
 
+                    ImageButton IBFilter = new ImageButton(this);
+                    IBFilter.SetImageResource(Resource.Drawable.back1);
+                    IBFilter.SetBackgroundColor(Color.Transparent);
+                    TRE0013.AddView(IBFilter);
+
                     ImageButton IBReset = new ImageButton(this);
-                    IBReset.SetImageResource(Resource.Drawable.back1);
+                    IBReset.SetImageResource(Resource.Drawable.back2);
                     IBReset.SetBackgroundColor(Color.Transparent);
                     TRE0013.AddView(IBReset);
-
-                    ImageButton IBtnEnable = new ImageButton(this);
-                    IBtnEnable.SetImageResource(Resource.Drawable.back2);
-                    IBtnEnable.SetBackgroundColor(Color.Transparent);
-                    TRE0013.AddView(IBtnEnable);
 
                     TEBTableLayout.AddView(TRE0013);
 
@@ -1178,11 +1178,11 @@ namespace ZenmeLix
                     AlertDialog alert2 = ab.Create();
                     alert2.Show();
 
-                    IBtnEnable.Click += delegate (object sendssss, EventArgs ess)
+                    IBReset.Click += delegate (object sendReset, EventArgs eReset)
                     {
                         eTDesignNo.Text = "";
-                        eTFrmDate.Text = "";
-                        eTToDate.Text = "";
+                        eTFrmWt.Text = "";
+                        eTToWt.Text = "";
                         EtPieces.Text = "";
                         EtPriceCode.Text = "";
                         spMetal.SetSelection(0);
@@ -1198,7 +1198,7 @@ namespace ZenmeLix
                         btnFilterss.SetImageResource(Resource.Drawable.Filter1);
                     };
                     //Filter
-                    IBReset.Click += delegate (object sendSC, EventArgs eSC)
+                    IBFilter.Click += delegate (object sendSC, EventArgs eSC)
                     {
                         pageNo = 1;
                         MaxPageNo = pageNo;
@@ -1215,13 +1215,13 @@ namespace ZenmeLix
                         {
                             FilterD = "&DESIGN=" + eTDesignNo.Text.Trim();
                         }
-                        if (eTFrmDate.Text.Trim().ToString() != "")
+                        if (eTFrmWt.Text.Trim().ToString() != "")
                         {
-                            FilterFWt = "&FMWT=" + eTFrmDate.Text.Trim();
+                            FilterFWt = "&FMWT=" + eTFrmWt.Text.Trim();
                         }
-                        if (eTToDate.Text.Trim().ToString() != "")
+                        if (eTToWt.Text.Trim().ToString() != "")
                         {
-                            FilterTWt = "&TOWT=" + eTToDate.Text.Trim();
+                            FilterTWt = "&TOWT=" + eTToWt.Text.Trim();
                         }
                         if (EtPieces.Text.Trim().ToString() != "")
                         {
@@ -2476,20 +2476,18 @@ namespace ZenmeLix
 
         public void FunMetal(Spinner sp, DataSet ds)
         {
-            Spinner spinnerDays = sp;
             FillMList(ds, "MMETAL", MetalNames, MetalIds);
-            ArrayAdapter<string> adapterDays1 = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, MetalNames);
-            spinnerDays.Adapter = adapterDays1;
-            spinnerDays.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
+            ArrayAdapter<string> adapterMetal = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, MetalNames);
+            sp.Adapter = adapterMetal;
+            sp.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
 
         }
         public void FunBrand(Spinner sp, DataSet ds)
         {
-            Spinner spinnerDays = sp;
             FillMList(ds, "MBRAND", BrandNames, BrandIds);
-            ArrayAdapter<string> adapterDays1 = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, BrandNames);
-            spinnerDays.Adapter = adapterDays1;
-            spinnerDays.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
+            ArrayAdapter<string> adapterBrand = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, BrandNames);
+            sp.Adapter = adapterBrand;
+            sp.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
 
         }
         public void FillMList(DataSet ds, string Type, List<string> itemnames, List<string> itemIds)
@@ -2651,29 +2649,27 @@ namespace ZenmeLix
         }
         public void FunSize(Spinner sp)
         {
-            Spinner spinnerDays = sp;
-            List<string> lstCarat = new List<string>();
+            List<string> lstSize = new List<string>();
             List<int> lstSizeId = new List<int>();
             ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
-            lstCarat = objApi.getOrderTypeVal("msize");
+            lstSize = objApi.getOrderTypeVal("msize");
             lstSizeId = objApi.getOrderTypeids("msize");
-            ArrayAdapter<string> adapterDays = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, lstCarat);
-            spinnerDays.Adapter = adapterDays;
-            spinnerDays.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
+            ArrayAdapter<string> adapterSize = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, lstSize);
+            sp.Adapter = adapterSize;
+            sp.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
         }
 
         public void FunCarat(Spinner sp)
         {
-            Spinner spinnerDays = sp;
             ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             itemcarat = objApi.getOrderTypeVal("carat");
             itemcaratvaluess = objApi.getOrderTypeids("carat");
 
 
-            spinnerDays.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
-            ArrayAdapter<string> adapterDays = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, itemcarat);
-            spinnerDays.Adapter = adapterDays;
-            spinnerDays.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
+            sp.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
+            ArrayAdapter<string> adapterCarat = new ArrayAdapter<string>(this.BaseContext, Resource.Layout.OutSalesTR, itemcarat);
+            sp.Adapter = adapterCarat;
+            sp.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
         }
     }
 }

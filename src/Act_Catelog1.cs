@@ -1568,12 +1568,12 @@ namespace ZenmeLix
                         }
 
                         TextView TK = null;
-                        foreach (ClsCatalog1 obj11 in ObjClsCat)
+                        foreach (ClsCatalog1 cartItem in ObjClsCat)
                         {
                             string strResp;
                             try
                             {
-                                strResp = objApi.SaveOrder(CIDDs, CIDRs, obj11.caratid.ToString(), obj11.pieces.ToString(), spCustOrder.SelectedItem.ToString(), obj11.designno.ToString(), "", obj11.Size.ToString(), "", obj11.towt.ToString());
+                                strResp = objApi.SaveOrder(CIDDs, CIDRs, cartItem.caratid.ToString(), cartItem.pieces.ToString(), spCustOrder.SelectedItem.ToString(), cartItem.designno.ToString(), "", cartItem.Size.ToString(), "", cartItem.towt.ToString());
                             }
                             catch (Exception ex)
                             {
@@ -1583,11 +1583,11 @@ namespace ZenmeLix
                             }
                             if (strResp != "Error")
                             {
-                                TableRow RCL03 = (TableRow)TDYnamic.GetChildAt(ObjClsCat.IndexOf(obj11));
+                                TableRow RCL03 = (TableRow)TDYnamic.GetChildAt(ObjClsCat.IndexOf(cartItem));
                                 TK = (TextView)RCL03.GetChildAt(6);
                                 TK.Text = strResp;
                                 TK.SetTextColor(Color.Green);
-                                Obj2ClsCat2.Add(obj11);
+                                Obj2ClsCat2.Add(cartItem);
                             }
                         }
                         if (TK != null)
@@ -1605,9 +1605,9 @@ namespace ZenmeLix
                             diags.Show();
                         }
 
-                        foreach (ClsCatalog1 obj11 in Obj2ClsCat2)
+                        foreach (ClsCatalog1 cartItem in Obj2ClsCat2)
                         {
-                            ObjClsCat.Remove(obj11);
+                            ObjClsCat.Remove(cartItem);
                             UpCartChk();
                         }
                     };
@@ -1761,7 +1761,7 @@ namespace ZenmeLix
                 myReq.ContentType = "xml";
                 myReq.Method = "GET";
                 myReq.Proxy = null;
-                XmlDocument asmlDoc = new XmlDocument();
+                XmlDocument xmlDoc = new XmlDocument();
 
                 System.Threading.Thread.CurrentThread.Priority = ThreadPriority.Highest;
                 try
@@ -1771,7 +1771,7 @@ namespace ZenmeLix
                         using (var stream = new StreamReader(webR.GetResponseStream()))
                         {
                             String txtReply = stream.ReadToEnd();
-                            asmlDoc.LoadXml(txtReply);
+                            xmlDoc.LoadXml(txtReply);
                         }
                     }
                 }
@@ -1785,13 +1785,13 @@ namespace ZenmeLix
                 }
                 XmlNode XNe = null;
                 XmlNode XNe1 = null;
-                if (asmlDoc.HasChildNodes)
+                if (xmlDoc.HasChildNodes)
                 {
-                    for (int i = 0; i < ((asmlDoc.ChildNodes.Count > 10) ? 10 : asmlDoc.ChildNodes.Count); i++)
+                    for (int i = 0; i < ((xmlDoc.ChildNodes.Count > 10) ? 10 : xmlDoc.ChildNodes.Count); i++)
                     {
-                        if (asmlDoc.ChildNodes[i].Name == "clogin")
+                        if (xmlDoc.ChildNodes[i].Name == "clogin")
                         {
-                            XNe = asmlDoc.ChildNodes[i];
+                            XNe = xmlDoc.ChildNodes[i];
                             for (int j = 0; j < ((XNe.ChildNodes.Count > 100) ? 100 : XNe.ChildNodes.Count); j++)
                             {
                                 if (XNe.ChildNodes[j].Name == "Designdetails" || XNe.ChildNodes[j].Name == "Design")
@@ -1935,9 +1935,9 @@ namespace ZenmeLix
         {
             if (ObjClsCat.Count > 0)
             {
-                foreach (ClsCatalog1 obj1 in ObjClsCat)
+                foreach (ClsCatalog1 cartItem in ObjClsCat)
                 {
-                    if (obj1.designno == _designno)
+                    if (cartItem.designno == _designno)
                     {
                         btnImgChk01 = FindViewById<ImageButton>(Resource.Id.btnImgChk);
                         btnImgChk01.Visibility = ViewStates.Visible;
@@ -2094,9 +2094,9 @@ namespace ZenmeLix
                 para.Gravity = GravityFlags.CenterVertical;
 
                 EventHandler clickHandler = null;
-                clickHandler = delegate (object sendImgDel000, EventArgs eImgDel)
+                clickHandler = delegate (object sendImgDel, EventArgs eImgDel)
                 {
-                    ImageButton IBASDel = (ImageButton)sendImgDel000;
+                    ImageButton IBASDel = (ImageButton)sendImgDel;
                     LinearLayout LL1 = (LinearLayout)IBASDel.Parent;
                     TableRow TRDel = (TableRow)LL1.Parent;
 
@@ -2107,11 +2107,11 @@ namespace ZenmeLix
                     {
 
 
-                        foreach (ClsCatalog1 obj1x in ObjClsCat)
+                        foreach (ClsCatalog1 cartItem in ObjClsCat)
                         {
-                            if (obj1x.id == IBASDel.Id)
+                            if (cartItem.id == IBASDel.Id)
                             {
-                                ObjClsCat.Remove(obj1x);
+                                ObjClsCat.Remove(cartItem);
                                 txCnt = FindViewById<TextView>(Resource.Id.ratti);
                                 txCnt.Text = "(" + ObjClsCat.Count + ")";
 
@@ -2123,11 +2123,11 @@ namespace ZenmeLix
                                 break;
                             }
                         }
-                        foreach (ClsCatalog1 obj1x in ObjClsCat)
+                        foreach (ClsCatalog1 cartItem in ObjClsCat)
                         {
 
-                            cntWt = cntWt + obj1x.towt;
-                            cntPcs = cntPcs + obj1x.pieces;
+                            cntWt = cntWt + cartItem.towt;
+                            cntPcs = cntPcs + cartItem.pieces;
 
                         }
                         TLWt1.Text = "Wt" + ":" + cntWt;
@@ -2148,10 +2148,10 @@ namespace ZenmeLix
                     TableRow RABV = (TableRow)senderRCL;
                     int count = 0;
                     bool flagFC = false;
-                    foreach (ClsCatalog1 obj1 in ObjClsCat)
+                    foreach (ClsCatalog1 cartItem in ObjClsCat)
                     {
                         TableLayout TDChange = new TableLayout(this);
-                        if (obj1.id == RABV.Id)
+                        if (cartItem.id == RABV.Id)
                         {
 
                             flagFC = true;
@@ -2187,7 +2187,7 @@ namespace ZenmeLix
 
                             LinearLayout LPcs = new LinearLayout(this);
                             et01 = new EditText(this);
-                            et01.Text = obj1.pieces.ToString();
+                            et01.Text = cartItem.pieces.ToString();
                             et01.SetWidth((int)(widthF1 * .20));
                             et01.SetHeight((int)(heightF1 * .05));
                             et01.TextSize = 12;
@@ -2216,7 +2216,7 @@ namespace ZenmeLix
                             LinearLayout LWt = new LinearLayout(this);
                             l1.SetBackgroundColor(Color.Transparent);
                             et02 = new EditText(this);
-                            et02.Text = obj1.towt.ToString();
+                            et02.Text = cartItem.towt.ToString();
                             et02.SetWidth((int)(widthF1 * .22));
                             et02.SetHeight((int)(heightF1 * .05));
                             et02.TextSize = 12;
@@ -2251,7 +2251,7 @@ namespace ZenmeLix
                             LSize.SetBackgroundColor(Color.Transparent);
                             sp01 = new Spinner(this);
                             FunSize(sp01);
-                            sp01.SetSelection(obj1.sizeID);
+                            sp01.SetSelection(cartItem.sizeID);
                             LSize.AddView(sp01);
                             TRSizeKt.AddView(LSize);
 
@@ -2277,7 +2277,7 @@ namespace ZenmeLix
                             LKt.SetBackgroundColor(Color.Transparent);
                             sp02 = new Spinner(this);
                             FunCarat(sp02);
-                            sp02.SetSelection(obj1.caratID);
+                            sp02.SetSelection(cartItem.caratID);
                             strSelCarat = sp02.SelectedItem.ToString();
                             LKt.AddView(sp02);
                             TRSizeKt.AddView(LKt);
@@ -2530,14 +2530,14 @@ namespace ZenmeLix
         {
             string strCLogType = "";
             HttpWebRequest myReqc1 = (HttpWebRequest)HttpWebRequest.Create(BaseUrl + "ValidateUser.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password));
-            string text1c2 = string.Empty;
+            string strResponse = string.Empty;
             try
             {
                 using (HttpWebResponse httpWebResponse = (HttpWebResponse)myReqc1.GetResponse())
                 {
                     using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
                     {
-                        text1c2 = streamReader.ReadToEnd();
+                        strResponse = streamReader.ReadToEnd();
                     }
                 }
             }
@@ -2545,7 +2545,7 @@ namespace ZenmeLix
             {
                 return strCLogType;
             }
-            string info1 = text1c2.ToString();
+            string info1 = strResponse.ToString();
             if (info1.Trim() != "")
             {
                 XmlDocument xdd = new XmlDocument();

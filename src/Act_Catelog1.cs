@@ -220,8 +220,7 @@ namespace ZenmeLix
             }
 
             ab = new AlertDialog.Builder(this);
-            int layout = Resource.Layout.FragCatlog1;
-            SetContentView(layout);
+            SetContentView(Resource.Layout.FragCatlog1);
 
             btnFilterss = FindViewById<ImageButton>(Resource.Id.ptrn3);
             btnFilterss.SetImageResource(Resource.Drawable.Filter1);
@@ -361,7 +360,7 @@ namespace ZenmeLix
                     TVBtnAddiToNew.Text = "Add to new";
                     TVBtnAddiToNew.SetMinimumHeight(0);
                     TVBtnAddiToNew.SetTextSize(ComplexUnitType.Sp, 13);
-                    TableRow.LayoutParams ParaIlDR = new TableRow.LayoutParams(-1, -2);
+                    TableRow.LayoutParams ParaIlDR = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                     TVBtnAddiToNew.LayoutParameters = ParaIlDR;
                     TVBtnAddiToNew.SetTextColor(Color.Black);
                     TVBtnAddiToNew.SetBackgroundColor(Color.Transparent);
@@ -551,7 +550,6 @@ namespace ZenmeLix
                     TVBtnAddiToExist.Text = "Add to Exist";
 
                     TVBtnAddiToExist.Gravity = GravityFlags.CenterVertical;
-                    TableRow.LayoutParams ParaIlDR2 = new TableRow.LayoutParams(-1, -2);
                     TVBtnAddiToExist.LayoutParameters = ParaIlDR;
                     TVBtnAddiToExist.SetMinimumHeight(0);
                     TVBtnAddiToExist.SetTextSize(ComplexUnitType.Sp, 13);
@@ -672,7 +670,6 @@ namespace ZenmeLix
                                         {
                                             for (int iii = 0; iii < ((xmld.ChildNodes[i].ChildNodes.Count > 100) ? 100 : xmld.ChildNodes[i].ChildNodes.Count); iii++)
                                             {
-                                                int j = (xmld.ChildNodes[i].ChildNodes.Count > 100) ? 100 : xmld.ChildNodes[i].ChildNodes.Count;
                                                 TableRow RCL = new TableRow(this);
                                                 RCL.Id = iii;
                                                 RCL.SetBackgroundColor(Color.Rgb(71, 41, 37));
@@ -861,7 +858,7 @@ namespace ZenmeLix
                     });
                     ab.SetNegativeButton("No", (sender2, args) =>
                     {
-                        ((AlertDialog)ab.Show()).Cancel();
+                        ab.Show().Cancel();
                     });
                     ab.SetCancelable(true);
 
@@ -889,19 +886,14 @@ namespace ZenmeLix
                     LFilterMainLayout.SetBackgroundResource(Resource.Drawable.b6new);
                     ab = new AlertDialog.Builder(this);
 
-                    TableRow.LayoutParams paraL32 = new TableRow.LayoutParams(-1, -2);
-                    paraL32.Span = 3;
-
-                    TableRow.LayoutParams paraT34 = new TableRow.LayoutParams(-1, -2);
+                    TableRow.LayoutParams paraT34 = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                     paraT34.Width = HalfW - 5;
 
-                    TableRow.LayoutParams paraT35 = new TableRow.LayoutParams(-1, -2);
+                    TableRow.LayoutParams paraT35 = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                     paraT35.Width = HalfW + 5;
 
-                    TableRow.LayoutParams paraT36 = new TableRow.LayoutParams(-1, -2);
+                    TableRow.LayoutParams paraT36 = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                     paraT36.Width = PcsW;
-
-                    TableRow.LayoutParams paraTEB = new TableRow.LayoutParams(-2, -2);
 
                     ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                     DataSet ds = objApi.GetMasters("MMETAL,MBRAND");
@@ -1211,23 +1203,23 @@ namespace ZenmeLix
                         FIlterMetal = "";
                         FIlterBrand = "";
 
-                        if (eTDesignNo.Text.Trim().ToString() != "")
+                        if (eTDesignNo.Text.Trim() != "")
                         {
                             FilterD = "&DESIGN=" + eTDesignNo.Text.Trim();
                         }
-                        if (eTFrmWt.Text.Trim().ToString() != "")
+                        if (eTFrmWt.Text.Trim() != "")
                         {
                             FilterFWt = "&FMWT=" + eTFrmWt.Text.Trim();
                         }
-                        if (eTToWt.Text.Trim().ToString() != "")
+                        if (eTToWt.Text.Trim() != "")
                         {
                             FilterTWt = "&TOWT=" + eTToWt.Text.Trim();
                         }
-                        if (EtPieces.Text.Trim().ToString() != "")
+                        if (EtPieces.Text.Trim() != "")
                         {
                             FilterPcs = "&PCS=" + EtPieces.Text.Trim();
                         }
-                        if (EtPriceCode.Text.Trim().ToString() != "")
+                        if (EtPriceCode.Text.Trim() != "")
                         {
                             FilterPC = "&PC=" + EtPriceCode.Text.Trim();
                         }
@@ -1353,14 +1345,14 @@ namespace ZenmeLix
                                 xd22 = xd21.ChildNodes[k1];
                                 for (int l1 = 0; l1 < xd22.ChildNodes.Count; l1++)
                                 {
-                                    string tmpL = xd22.ChildNodes[l1].Name.ToString();
+                                    string tmpL = xd22.ChildNodes[l1].Name;
                                     switch (tmpL)
                                     {
                                         case "cid":
-                                            lstCustDist.Add(xd22.ChildNodes[l1].InnerText.ToString());
+                                            lstCustDist.Add(xd22.ChildNodes[l1].InnerText);
                                             break;
                                         case "company":
-                                            lstCustDistValue.Add(xd22.ChildNodes[l1].InnerText.ToString());
+                                            lstCustDistValue.Add(xd22.ChildNodes[l1].InnerText);
                                             break;
                                     }
                                 }
@@ -1521,7 +1513,7 @@ namespace ZenmeLix
 
                         ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
 
-                        Distselected = (lstCustDist[lstCustDistValue.FindIndex(a => a.Contains(spDR.SelectedItem.ToString()))]).ToString();
+                        Distselected = lstCustDist[lstCustDistValue.FindIndex(a => a.Contains(spDR.SelectedItem.ToString()))];
 
                         CLogType = GetLoginType();
                         if (CLogType.Trim() != "")
@@ -1597,7 +1589,7 @@ namespace ZenmeLix
                             build.SetMessage("Status column is updated with orderID");
                             build.SetPositiveButton("OK", (sender2, args) =>
                             {
-                                ((AlertDialog)build.Show()).Cancel();
+                                build.Show().Cancel();
                             });
                             ab2.SetCancelable(false);
                             AlertDialog diags = build.Create();
@@ -1801,39 +1793,39 @@ namespace ZenmeLix
                                     {
                                         if (XNe1.ChildNodes[k].Name == "designid")
                                         {
-                                            _designid = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _designid = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "designno")
                                         {
-                                            _designno = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _designno = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "pieces")
                                         {
-                                            _pieces = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _pieces = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "towt")
                                         {
-                                            _towt = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _towt = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "width")
                                         {
-                                            _width = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _width = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "pricecode")
                                         {
-                                            _pricecode = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _pricecode = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "caratid")
                                         {
-                                            _caratid = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _caratid = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "MetalId")
                                         {
-                                            _MetalId = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _MetalId = XNe1.ChildNodes[k].InnerText;
                                         }
                                         if (XNe1.ChildNodes[k].Name == "isWish")
                                         {
-                                            _isWish = XNe1.ChildNodes[k].InnerText.ToString();
+                                            _isWish = XNe1.ChildNodes[k].InnerText;
                                         }
                                         else if (WID != null)
                                         {
@@ -1842,7 +1834,7 @@ namespace ZenmeLix
 
                                         if (XNe1.ChildNodes[k].Name == "NoOfPages" || XNe1.ChildNodes[k].Name == "TotPage")
                                         {
-                                            MaxPageNo = System.Convert.ToInt32(XNe1.ChildNodes[k].InnerText.ToString());
+                                            MaxPageNo = System.Convert.ToInt32(XNe1.ChildNodes[k].InnerText);
                                         }
                                     }
                                 }
@@ -1866,10 +1858,6 @@ namespace ZenmeLix
 
                 DisplayMetrics metricsF1 = Resources.DisplayMetrics;
                 int widthF1 = metricsF1.WidthPixels;
-                int heightF1 = metricsF1.HeightPixels;
-
-                TextView TD2 = FindViewById<TextView>(Resource.Id.wt);
-                TextView TD3 = FindViewById<TextView>(Resource.Id.wish);
 
                 TextView TR1 = FindViewById<TextView>(Resource.Id.pcs);
                 TR1.Text = _designno;
@@ -1895,14 +1883,6 @@ namespace ZenmeLix
                 }
 
 
-                TableRow TP1 = FindViewById<TableRow>(Resource.Id.Kar);
-
-                int height = TP1.Top;
-
-                var display = WindowManager.DefaultDisplay;
-                var xx = display.Width;
-                var yy = display.Height;
-
                 var client = new GestureWeb(this);
                 TableRow TP = FindViewById<TableRow>(Resource.Id.Kar);
                 float dpWidth = widthF1 / metricsF1.Density;
@@ -1917,7 +1897,6 @@ namespace ZenmeLix
 
                 #region
                 client.ClearView();
-                var cwh = client.ContentHeight;
 
 
                 TP.AddView(client);
@@ -1958,8 +1937,6 @@ namespace ZenmeLix
 
                 txCnt = FindViewById<TextView>(Resource.Id.ratti);
                 txCnt.Text = "(" + System.Convert.ToString(ObjClsCat.Count) + ")";
-                int f = ObjClsCat.Count;
-                f.ToString();
                 txCnt.Text = "(" + ObjClsCat.Count.ToString() + ")";
                 txCnt.Visibility = ViewStates.Gone;
                 btnImgChk01 = FindViewById<ImageButton>(Resource.Id.btnImgChk);
@@ -2033,7 +2010,7 @@ namespace ZenmeLix
                 TWt.Gravity = GravityFlags.CenterVertical;
                 TWt.SetBackgroundColor(Color.White);
                 TWt.Text = OB.towt.ToString();
-                cntWt = cntWt + float.Parse(TWt.Text.ToString());
+                cntWt = cntWt + float.Parse(TWt.Text);
 
                 RCartList02.AddView(TWt);
                 TextView TSize = new TextView(this);
@@ -2407,7 +2384,6 @@ namespace ZenmeLix
         {
             lstOrderID = new List<string>();
             lstOrderValue = new List<string>();
-            ApiValues objApi = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&MASTER=" + strtype);
             myReq.ContentType = "xml";
             myReq.Method = "GET";
@@ -2433,7 +2409,7 @@ namespace ZenmeLix
                         XNeXCD = xmldXCD.ChildNodes[i];
                         for (int j = 0; j < XNeXCD.ChildNodes.Count; j++)
                         {
-                            if ((XNeXCD.ChildNodes[j].LocalName.ToString() == "ordertype" || XNeXCD.ChildNodes[j].LocalName.ToString() == "mordertype" || XNeXCD.ChildNodes[j].LocalName.ToString() == "OrderType"))
+                            if ((XNeXCD.ChildNodes[j].LocalName == "ordertype" || XNeXCD.ChildNodes[j].LocalName == "mordertype" || XNeXCD.ChildNodes[j].LocalName == "OrderType"))
                             {
                                 if (lstOrderID.Count == 0)
                                 {
@@ -2444,10 +2420,9 @@ namespace ZenmeLix
                                 XNeXCD1 = XNeXCD.ChildNodes[j];
                                 if (XNeXCD1 != null)
                                 {
-                                    int zz = XNeXCD1.ChildNodes.Count;
-                                    if (XNeXCD1.ChildNodes[1].InnerText.ToString() != "" && XNeXCD1.ChildNodes[1].InnerText.ToString().Trim() != "2+2")
+                                    if (XNeXCD1.ChildNodes[1].InnerText != "" && XNeXCD1.ChildNodes[1].InnerText.Trim() != "2+2")
                                     {
-                                        lstOrderID.Add(XNeXCD1.ChildNodes[1].InnerText.ToString());
+                                        lstOrderID.Add(XNeXCD1.ChildNodes[1].InnerText);
                                     }
                                 }
                             }
@@ -2545,7 +2520,7 @@ namespace ZenmeLix
             {
                 return strCLogType;
             }
-            string info1 = strResponse.ToString();
+            string info1 = strResponse;
             if (info1.Trim() != "")
             {
                 XmlDocument xdd = new XmlDocument();
@@ -2553,9 +2528,6 @@ namespace ZenmeLix
 
                 XmlNodeList CategorySNode1 = null;
                 CategorySNode1 = xdd.SelectNodes("clogin/profile");
-                string isRetc = string.Empty;
-                string BarOrder = string.Empty;
-                string StrPl = string.Empty;
                 if (CategorySNode1 != null && CategorySNode1.Count > 0)
                 {
                     string strCID = ((XmlElement)CategorySNode1.Item(0)["cid"]).InnerText.Trim();

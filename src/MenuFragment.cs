@@ -57,19 +57,19 @@ namespace ZenmeLix
 
 		public static ProgressBar progressbar;
 
-		public override View OnCreateView(LayoutInflater p0, ViewGroup p1, Bundle p2)
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			var rootView = p0.Inflate(Resource.Layout.linearLayout2, p1, false);
+			var rootView = inflater.Inflate(Resource.Layout.linearLayout2, container, false);
 
 			int menuNumber = Arguments.GetInt(ArgMenuNumber);
-			var Linearlist = new List<string>();
-			Linearlist = Arguments.GetStringArrayList(ArgStringParam).ToList();
-			UserName = Linearlist[0];
-			Password = Linearlist[1];
-			BaseUrl = Linearlist[2];
-			UserNameParam = Linearlist[3];
-			CID = Linearlist[4];
-			string Y = Resources.GetStringArray(Resource.Array.planets_array)[menuNumber];
+			var stringParams = new List<string>();
+			stringParams = Arguments.GetStringArrayList(ArgStringParam).ToList();
+			UserName = stringParams[0];
+			Password = stringParams[1];
+			BaseUrl = stringParams[2];
+			UserNameParam = stringParams[3];
+			CID = stringParams[4];
+			string menuName = Resources.GetStringArray(Resource.Array.planets_array)[menuNumber];
 
 
 
@@ -93,17 +93,17 @@ namespace ZenmeLix
 			Spinner dd = null;
 			List<string> Lcat1 = null;
 
-			switch (Y)
+			switch (menuName)
 			{
 				case "Introold":
-					rootView = p0.Inflate(Resource.Layout.LinearLayout1, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.LinearLayout1, container, false);
 					TextView txtHome = rootView.FindViewById<TextView>(Resource.Id.txtLblHome);
 					txtHome.Text = Html.FromHtml("<HL/><p>Welcome to Lumora world <Br> This App is especially build for Gold ..<br>.. <br>.. <br> thank you .</p>").ToString();
 					txtHome.SetTextColor(Android.Graphics.Color.Black);
 					txtHome.Enabled = false;
 					break;
 				case "Intro":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvIntro = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurlIntro = string.Empty;
 
@@ -131,7 +131,7 @@ namespace ZenmeLix
 					break;
 
 				case "ViewDesign":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvViewDesign = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurlViewDesign = string.Empty;
 
@@ -157,7 +157,7 @@ namespace ZenmeLix
 					wvViewDesign.LoadUrl(loadurlViewDesign + urlParamViewDesign);
 					break;
 				case "ViewDesign01":
-					rootView = p0.Inflate(Resource.Layout.linearLayout2, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.linearLayout2, container, false);
 					txtDno = rootView.FindViewById<TextView>(Resource.Id.txtDesign1);
 					txtDno.SetCursorVisible(true);
 					_imageView = rootView.FindViewById<ImageView>(Resource.Id.imageView2);
@@ -178,7 +178,7 @@ namespace ZenmeLix
 							};
 					break;
 				case "NewOrder01":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvNorder = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurlNorder = string.Empty;
 
@@ -208,7 +208,7 @@ namespace ZenmeLix
 					break;
 				case "NewOrder":
 					DateTime myDate = DateTime.Now;
-					rootView = p0.Inflate(Resource.Layout.linearLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.linearLayout, container, false);
 					TextView txtFrom = rootView.FindViewById<TextView>(Resource.Id.lblFromDate);
 					txtFrom.Text = myDate.ToString("yyyy-MMM-dd");
 					Button btnfromDate = rootView.FindViewById<Button>(Resource.Id.btnFromDate);
@@ -492,7 +492,7 @@ namespace ZenmeLix
 					break;
 
 				case "ViewOrder":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvLs = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurl = string.Empty;
 					string urlParam = string.Empty;
@@ -518,7 +518,7 @@ namespace ZenmeLix
 				case "ClientList":
 					break;
 				case "Catalog":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvCl = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					wvCl.Settings.CacheMode = Android.Webkit.CacheModes.NoCache;
 					wvCl.Settings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
@@ -547,7 +547,7 @@ namespace ZenmeLix
 					break;
 
 				case "Catalog2":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvCl2 = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					wvCl2.Settings.CacheMode = Android.Webkit.CacheModes.NoCache;
 					wvCl2.Settings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
@@ -577,7 +577,7 @@ namespace ZenmeLix
 
 				case "Catalog01":
 					totalPages = 0;
-					rootView = p0.Inflate(Resource.Layout.catalog, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.catalog, container, false);
 
 					tbcat = rootView.FindViewById<TableLayout>(Resource.Id.tblayoutcat);
 
@@ -733,7 +733,6 @@ namespace ZenmeLix
 												xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 											}
 											AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-											LayoutInflater inflater = Activity.LayoutInflater;
 
 											TableLayout li = new TableLayout(Activity);
 											TableRow li1 = new TableRow(Activity);
@@ -896,7 +895,6 @@ namespace ZenmeLix
 										imgSort.Click += (sender2, e2) =>
 										{
 											AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-											LayoutInflater inflater = Activity.LayoutInflater;
 
 											ScrollView snc = new ScrollView(Activity);
 											TableLayout li = new TableLayout(Activity);
@@ -1188,7 +1186,6 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												TableLayout li = new TableLayout(Activity);
 												TableRow li1 = new TableRow(Activity);
@@ -1351,7 +1348,6 @@ namespace ZenmeLix
 											imgFil.Click += (sender2, e2) =>
 											{
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												ScrollView snc = new ScrollView(Activity);
 												TableLayout li = new TableLayout(Activity);
@@ -1526,7 +1522,6 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												TableLayout li = new TableLayout(Activity);
 												TableRow li1 = new TableRow(Activity);
@@ -1675,7 +1670,6 @@ namespace ZenmeLix
 											imgPage.Click += (sender1, e1) =>
 											{
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												TableLayout li = new TableLayout(Activity);
 												TableRow li1 = new TableRow(Activity);
@@ -1836,7 +1830,6 @@ namespace ZenmeLix
 											xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 										}
 										AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-										LayoutInflater inflater = Activity.LayoutInflater;
 
 										TableLayout li = new TableLayout(Activity);
 										TableRow li1 = new TableRow(Activity);
@@ -1988,7 +1981,6 @@ namespace ZenmeLix
 									img.Click += (sender, e) =>
 										{
 											AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-											LayoutInflater inflater = Activity.LayoutInflater;
 
 											ScrollView snc = new ScrollView(Activity);
 											TableLayout li = new TableLayout(Activity);

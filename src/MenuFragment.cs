@@ -90,8 +90,8 @@ namespace ZenmeLix
 			TextView txtDesignNo1 = null;
 			int totalPages = 0;
 			TableLayout tbcat = null;
-			Spinner dd = null;
-			List<string> Lcat1 = null;
+			Spinner drpPage = null;
+			List<string> pageNumbers = null;
 
 			switch (menuName)
 			{
@@ -358,9 +358,9 @@ namespace ZenmeLix
 								{
 									using (StreamReader reader1 = new StreamReader(res1.GetResponseStream()))
 									{
-										string json1 = reader1.ReadToEnd();
+										string strResponse = reader1.ReadToEnd();
 										xmld1.XmlResolver = null;
-										xmld1.LoadXml(json1);
+										xmld1.LoadXml(strResponse);
 									}
 								}
 								}
@@ -458,22 +458,22 @@ namespace ZenmeLix
 								}
 
 								string carat;
-								int car = itemcaratvaluess[drpcar.SelectedItemPosition];
-								carat = car.ToString();
+								int caratId = itemcaratvaluess[drpcar.SelectedItemPosition];
+								carat = caratId.ToString();
 
 								string Sizevalue;
-								int carsize = itemsizevaluess[drpOrdsize.SelectedItemPosition];
-								Sizevalue = carsize.ToString();
+								int sizeId = itemsizevaluess[drpOrdsize.SelectedItemPosition];
+								Sizevalue = sizeId.ToString();
 
 								int ovalue = itemvaluess[drpOrdType.SelectedItemPosition];
 								string ordValue;
 								ordValue = ovalue.ToString();
 								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)].ToString();
 
-								string AlUrl;
+								string strResponse;
 								try
 								{
-								AlUrl = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
+								strResponse = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
 								}
 								catch (Exception ex)
 								{
@@ -484,7 +484,7 @@ namespace ZenmeLix
 
 								AlertDialog dialogAl = new AlertDialog.Builder(Activity).Create();
 								dialogAl.SetTitle("L U M O R A");
-								dialogAl.SetMessage(AlUrl);
+								dialogAl.SetMessage(strResponse);
 								dialogAl.Show();
 							};
 					}
@@ -581,8 +581,8 @@ namespace ZenmeLix
 
 					tbcat = rootView.FindViewById<TableLayout>(Resource.Id.tblayoutcat);
 
-					dd = rootView.FindViewById<Spinner>(Resource.Id.drpcatpage);
-					Lcat1 = new List<String>();
+					drpPage = rootView.FindViewById<Spinner>(Resource.Id.drpcatpage);
+					pageNumbers = new List<String>();
 					Button btncatlg = rootView.FindViewById<Button>(Resource.Id.btnSubmit00);
 					btncatlg.Click += (sender, e) =>
 					{
@@ -868,10 +868,10 @@ namespace ZenmeLix
 													DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 												string Carat = itemCarat[carsel].ToString();
 												string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-												string x1;
+												string strResponse;
 												try
 												{
-												x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+												strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 												}
 												catch (Exception ex)
 												{
@@ -880,7 +880,7 @@ namespace ZenmeLix
 													return;
 												}
 
-												dialogext.SetMessage(x1);
+												dialogext.SetMessage(strResponse);
 												dialogext.Show();
 											};
 											li6.AddView(btnFilSVord);
@@ -979,13 +979,13 @@ namespace ZenmeLix
 										tbcat.AddView(dRowSort);
 										if (s2 == 0)
 										{
-											Lcat1.Clear();
+											pageNumbers.Clear();
 											for (int pgSort = 0; pgSort < totalPages; pgSort++)
 											{
-												Lcat1.Add((pgSort + 1).ToString());
+												pageNumbers.Add((pgSort + 1).ToString());
 											}
-											var adapterPagesSort = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
-											dd.Adapter = adapterPagesSort;
+											var adapterPagesSort = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, pageNumbers);
+											drpPage.Adapter = adapterPagesSort;
 										}
 									}
 								}
@@ -1321,10 +1321,10 @@ namespace ZenmeLix
 														DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 													string Carat = itemCarat[carsel].ToString();
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-													string x1;
+													string strResponse;
 													try
 													{
-													x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 													}
 													catch (Exception ex)
 													{
@@ -1333,7 +1333,7 @@ namespace ZenmeLix
 														return;
 													}
 
-													dialogext.SetMessage(x1);
+													dialogext.SetMessage(strResponse);
 													dialogext.Show();
 												};
 												li6.AddView(btnFilSVord);
@@ -1432,13 +1432,13 @@ namespace ZenmeLix
 											tbcat.AddView(dRowFil);
 											if (f2 == 0)
 											{
-												Lcat1.Clear();
+												pageNumbers.Clear();
 												for (int pgFil = 0; pgFil < totalPages; pgFil++)
 												{
-													Lcat1.Add((pgFil + 1).ToString());
+													pageNumbers.Add((pgFil + 1).ToString());
 												}
-												var adapterPagesFil = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
-												dd.Adapter = adapterPagesFil;
+												var adapterPagesFil = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, pageNumbers);
+												drpPage.Adapter = adapterPagesFil;
 											}
 										}
 									}
@@ -1448,11 +1448,11 @@ namespace ZenmeLix
 							trApplyFilter.AddView(btnApplyFilter);
 							tbcat.AddView(trApplyFilter);
 						};
-					dd.ItemSelected += (sender, e) =>
+					drpPage.ItemSelected += (sender, e) =>
 					{
-						if (dd.SelectedItemPosition >= 0)
+						if (drpPage.SelectedItemPosition >= 0)
 						{
-							string pageNo = Lcat1[dd.SelectedItemPosition].ToString();
+							string pageNo = pageNumbers[drpPage.SelectedItemPosition].ToString();
 							WebRequest reqPage = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=" + pageNo + qryStr);
 							reqPage.Proxy = null;
 							reqPage.ContentType = "xml";
@@ -1642,10 +1642,10 @@ namespace ZenmeLix
 													string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 													string Carat = itemCarat[carsel].ToString();
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-													string x1;
+													string strResponse;
 													try
 													{
-													x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 													}
 													catch (Exception ex)
 													{
@@ -1654,7 +1654,7 @@ namespace ZenmeLix
 														return;
 													}
 
-													dialogext.SetMessage(x1);
+													dialogext.SetMessage(strResponse);
 													dialogext.Show();
 												};
 												li6.AddView(btnFilSVord);
@@ -1953,10 +1953,10 @@ namespace ZenmeLix
 											string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
 											string Carat = itemCarat[carsel].ToString();
 											string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-											string x1;
+											string strResponse;
 											try
 											{
-											x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+											strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 											}
 											catch (Exception ex)
 											{
@@ -1965,7 +1965,7 @@ namespace ZenmeLix
 												return;
 											}
 
-											dialogext.SetMessage(x1);
+											dialogext.SetMessage(strResponse);
 											dialogext.Show();
 										};
 										li6.AddView(btnFilSVord);
@@ -2039,10 +2039,10 @@ namespace ZenmeLix
 									{
 										for (int pageIdx = 0; pageIdx < totalPages; pageIdx++)
 										{
-											Lcat1.Add((pageIdx + 1).ToString());
+											pageNumbers.Add((pageIdx + 1).ToString());
 										}
-										var adapterp = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
-										dd.Adapter = adapterp;
+										var adapterp = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, pageNumbers);
+										drpPage.Adapter = adapterp;
 									}
 									tr3.AddView(txt1);
 									tr6.AddView(tr3);
@@ -2092,8 +2092,8 @@ namespace ZenmeLix
 
 		public void OnDateSet(DatePicker view, int year, int monthOfYear, int dayOfMonth)
 		{
-			DateTime datx = new DateTime(year, monthOfYear + 1, dayOfMonth);
-			View.FindViewById<TextView>(Resource.Id.lblFromDate).Text = datx.ToString("yyyy-MMM-dd");
+			DateTime date = new DateTime(year, monthOfYear + 1, dayOfMonth);
+			View.FindViewById<TextView>(Resource.Id.lblFromDate).Text = date.ToString("yyyy-MMM-dd");
 		}
 		public class HelloWebViewClient : WebViewClient
 		{

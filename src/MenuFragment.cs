@@ -292,18 +292,18 @@ namespace ZenmeLix
 
 								for (int childcount = 0; childcount < xmlnode.ChildNodes.Count; childcount++)
 								{
-									if (xmlnode.ChildNodes[childcount].LocalName.ToString() == "distributor")
+									if (xmlnode.ChildNodes[childcount].LocalName == "distributor")
 									{
 										xmlDist = xmlnode.ChildNodes[childcount];
 										if (xmlDist != null)
 										{
-											if (xmlDist.ChildNodes[1].InnerText.ToString() != "" && xmlDist.ChildNodes[0].InnerText.ToString() != "")
+											if (xmlDist.ChildNodes[1].InnerText != "" && xmlDist.ChildNodes[0].InnerText != "")
 											{
-												Distitems.Add(xmlDist.ChildNodes[1].InnerText.ToString());
+												Distitems.Add(xmlDist.ChildNodes[1].InnerText);
 											}
-											if (xmlDist.ChildNodes[1].InnerText.ToString() != "" && xmlDist.ChildNodes[0].InnerText.ToString() != "")
+											if (xmlDist.ChildNodes[1].InnerText != "" && xmlDist.ChildNodes[0].InnerText != "")
 											{
-												Distitemvaluess.Add(xmlDist.ChildNodes[0].InnerText.ToString());
+												Distitemvaluess.Add(xmlDist.ChildNodes[0].InnerText);
 											}
 										}
 									}
@@ -331,7 +331,7 @@ namespace ZenmeLix
 					if (btnDispImage != null)
 						btnDispImage.Click += (sender, e) =>
 							{
-								if (txtDesignNo1.Text.ToString().Trim() == "")
+								if (txtDesignNo1.Text.Trim() == "")
 								{
 									AlertDialog dialog1 = new AlertDialog.Builder(Activity).Create();
 									dialog1.SetTitle("L U M O R A");
@@ -385,7 +385,7 @@ namespace ZenmeLix
 
 											for (int childcount = 0; childcount < xmlnode1.ChildNodes.Count; childcount++)
 											{
-												switch (xmlnode1.ChildNodes[childcount].LocalName.ToString())
+												switch (xmlnode1.ChildNodes[childcount].LocalName)
 												{
 													case "designid":
 														xmlDist1 = xmlnode1.ChildNodes[childcount];
@@ -468,12 +468,12 @@ namespace ZenmeLix
 								int ovalue = itemvaluess[drpOrdType.SelectedItemPosition];
 								string ordValue;
 								ordValue = ovalue.ToString();
-								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)].ToString();
+								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)];
 
 								string strResponse;
 								try
 								{
-								strResponse = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
+								strResponse = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text, "", Sizevalue, "", "0");
 								}
 								catch (Exception ex)
 								{
@@ -811,8 +811,7 @@ namespace ZenmeLix
 											List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 											List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-											int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-											int car12 = itemCarat12.Find(x => x == carsel);
+											int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 											if (CID.ToLower() != "torrevia")
 											{
@@ -865,8 +864,8 @@ namespace ZenmeLix
 												if (CID.ToLower() == "torrevia")
 													DST = CID;
 												else
-													DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-												string Carat = itemCarat[carsel].ToString();
+													DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+												string Carat = itemCarat[carsel];
 												string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
 												string strResponse;
 												try
@@ -1095,7 +1094,7 @@ namespace ZenmeLix
 							{
 								qryStr = "";
 								pcs = fromWt = toWt = year = dno = "";
-								if (txtFilEditPcs.Text.Trim().ToString() != "")
+								if (txtFilEditPcs.Text.Trim() != "")
 								{
 									pcs = txtFilEditPcs.Text.Trim();
 									qryStr = qryStr + "&PCS=" + pcs;
@@ -1264,8 +1263,7 @@ namespace ZenmeLix
 												List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 												List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-												int car12 = itemCarat12.Find(x => x == carsel);
+												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 												if (CID.ToLower() != "torrevia")
 												{
@@ -1318,8 +1316,8 @@ namespace ZenmeLix
 													if (CID.ToLower() == "torrevia")
 														DST = CID;
 													else
-														DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-													string Carat = itemCarat[carsel].ToString();
+														DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+													string Carat = itemCarat[carsel];
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
 													string strResponse;
 													try
@@ -1452,7 +1450,7 @@ namespace ZenmeLix
 					{
 						if (drpPage.SelectedItemPosition >= 0)
 						{
-							string pageNo = pageNumbers[drpPage.SelectedItemPosition].ToString();
+							string pageNo = pageNumbers[drpPage.SelectedItemPosition];
 							WebRequest reqPage = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=" + pageNo + qryStr);
 							reqPage.Proxy = null;
 							reqPage.ContentType = "xml";
@@ -1592,8 +1590,7 @@ namespace ZenmeLix
 												List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 												List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-												int car12 = itemCarat12.Find(x => x == carsel);
+												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 												var Distadaptertmpl = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Distitems);
 												txtFilSVDist.Adapter = Distadaptertmpl;
@@ -1639,8 +1636,8 @@ namespace ZenmeLix
 														return;
 													}
 
-													string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-													string Carat = itemCarat[carsel].ToString();
+													string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+													string Carat = itemCarat[carsel];
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
 													string strResponse;
 													try
@@ -1901,8 +1898,7 @@ namespace ZenmeLix
 										List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 										List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-										int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-										int car12 = itemCarat12.Find(x => x == carsel);
+										int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 										var Distadaptertmpl = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Distitems);
 										txtFilSVDist.Adapter = Distadaptertmpl;
@@ -1950,8 +1946,8 @@ namespace ZenmeLix
 												return;
 											}
 
-											string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-											string Carat = itemCarat[carsel].ToString();
+											string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+											string Carat = itemCarat[carsel];
 											string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
 											string strResponse;
 											try
@@ -2117,12 +2113,10 @@ namespace ZenmeLix
 			{
 				System.Net.WebClient wc = new System.Net.WebClient();
 				byte[] bytes = wc.DownloadData(src);
-				Bitmap x2 = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);
-				return x2;
+				return BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);
 			}
-			catch (IOException e)
+			catch (IOException)
 			{
-				string x1 = e.Message.ToString();
 				return null;
 			}
 			catch (WebException)

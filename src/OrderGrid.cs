@@ -63,7 +63,7 @@ namespace ZenmeLix
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             View view = inflater.Inflate(Resource.Layout.Gains_fragment, container, false);
-            int i = Arguments.GetInt(ArgMenuNumber);
+            int menuNumber = Arguments.GetInt(ArgMenuNumber);
             List<String> lstVal = new List<string>();
 
             lstVal = Arguments.GetStringArrayList(ArgStringParam).ToList();
@@ -73,12 +73,12 @@ namespace ZenmeLix
             UserNameParam = lstVal[3];
             CID = lstVal[4];
 
-            string columnName = (Resources.GetStringArray(Resource.Array.menu_array))[i];
+            string menuName = (Resources.GetStringArray(Resource.Array.menu_array))[menuNumber];
 
             System.Net.ServicePointManager.DefaultConnectionLimit = 10;
 
 
-            switch (columnName)
+            switch (menuName)
             {
                 case "Intro":
                     View rootView = inflater.Inflate(Resource.Layout.Home_fragment, container, false);
@@ -150,10 +150,7 @@ namespace ZenmeLix
                     {
                         _imageView.SetImageBitmap(bitmap);
 
-                        AlertDialog alertDialog;
-                        AlertDialog alertDialogBuild = new AlertDialog.Builder(Activity).Create();
-
-                        alertDialog = alertDialogBuild;
+                        AlertDialog alertDialog = new AlertDialog.Builder(Activity).Create();
 
                         alertDialog.SetTitle("G A I N S");
                         alertDialog.SetMessage("setBitmap.");

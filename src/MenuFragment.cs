@@ -57,19 +57,19 @@ namespace ZenmeLix
 
 		public static ProgressBar progressbar;
 
-		public override View OnCreateView(LayoutInflater p0, ViewGroup p1, Bundle p2)
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			var rootView = p0.Inflate(Resource.Layout.linearLayout2, p1, false);
+			var rootView = inflater.Inflate(Resource.Layout.linearLayout2, container, false);
 
 			int menuNumber = Arguments.GetInt(ArgMenuNumber);
-			var Linearlist = new List<string>();
-			Linearlist = Arguments.GetStringArrayList(ArgStringParam).ToList();
-			UserName = Linearlist[0];
-			Password = Linearlist[1];
-			BaseUrl = Linearlist[2];
-			UserNameParam = Linearlist[3];
-			CID = Linearlist[4];
-			string Y = Resources.GetStringArray(Resource.Array.planets_array)[menuNumber];
+			var stringParams = new List<string>();
+			stringParams = Arguments.GetStringArrayList(ArgStringParam).ToList();
+			UserName = stringParams[0];
+			Password = stringParams[1];
+			BaseUrl = stringParams[2];
+			UserNameParam = stringParams[3];
+			CID = stringParams[4];
+			string menuName = Resources.GetStringArray(Resource.Array.planets_array)[menuNumber];
 
 
 
@@ -90,20 +90,20 @@ namespace ZenmeLix
 			TextView txtDesignNo1 = null;
 			int totalPages = 0;
 			TableLayout tbcat = null;
-			Spinner dd = null;
-			List<string> Lcat1 = null;
+			Spinner drpPage = null;
+			List<string> pageNumbers = null;
 
-			switch (Y)
+			switch (menuName)
 			{
 				case "Introold":
-					rootView = p0.Inflate(Resource.Layout.LinearLayout1, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.LinearLayout1, container, false);
 					TextView txtHome = rootView.FindViewById<TextView>(Resource.Id.txtLblHome);
 					txtHome.Text = Html.FromHtml("<HL/><p>Welcome to Lumora world <Br> This App is especially build for Gold ..<br>.. <br>.. <br> thank you .</p>").ToString();
 					txtHome.SetTextColor(Android.Graphics.Color.Black);
 					txtHome.Enabled = false;
 					break;
 				case "Intro":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvIntro = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurlIntro = string.Empty;
 
@@ -131,7 +131,7 @@ namespace ZenmeLix
 					break;
 
 				case "ViewDesign":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvViewDesign = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurlViewDesign = string.Empty;
 
@@ -157,7 +157,7 @@ namespace ZenmeLix
 					wvViewDesign.LoadUrl(loadurlViewDesign + urlParamViewDesign);
 					break;
 				case "ViewDesign01":
-					rootView = p0.Inflate(Resource.Layout.linearLayout2, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.linearLayout2, container, false);
 					txtDno = rootView.FindViewById<TextView>(Resource.Id.txtDesign1);
 					txtDno.SetCursorVisible(true);
 					_imageView = rootView.FindViewById<ImageView>(Resource.Id.imageView2);
@@ -178,7 +178,7 @@ namespace ZenmeLix
 							};
 					break;
 				case "NewOrder01":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvNorder = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurlNorder = string.Empty;
 
@@ -208,7 +208,7 @@ namespace ZenmeLix
 					break;
 				case "NewOrder":
 					DateTime myDate = DateTime.Now;
-					rootView = p0.Inflate(Resource.Layout.linearLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.linearLayout, container, false);
 					TextView txtFrom = rootView.FindViewById<TextView>(Resource.Id.lblFromDate);
 					txtFrom.Text = myDate.ToString("yyyy-MMM-dd");
 					Button btnfromDate = rootView.FindViewById<Button>(Resource.Id.btnFromDate);
@@ -292,18 +292,18 @@ namespace ZenmeLix
 
 								for (int childcount = 0; childcount < xmlnode.ChildNodes.Count; childcount++)
 								{
-									if (xmlnode.ChildNodes[childcount].LocalName.ToString() == "distributor")
+									if (xmlnode.ChildNodes[childcount].LocalName == "distributor")
 									{
 										xmlDist = xmlnode.ChildNodes[childcount];
 										if (xmlDist != null)
 										{
-											if (xmlDist.ChildNodes[1].InnerText.ToString() != "" && xmlDist.ChildNodes[0].InnerText.ToString() != "")
+											if (xmlDist.ChildNodes[1].InnerText != "" && xmlDist.ChildNodes[0].InnerText != "")
 											{
-												Distitems.Add(xmlDist.ChildNodes[1].InnerText.ToString());
+												Distitems.Add(xmlDist.ChildNodes[1].InnerText);
 											}
-											if (xmlDist.ChildNodes[1].InnerText.ToString() != "" && xmlDist.ChildNodes[0].InnerText.ToString() != "")
+											if (xmlDist.ChildNodes[1].InnerText != "" && xmlDist.ChildNodes[0].InnerText != "")
 											{
-												Distitemvaluess.Add(xmlDist.ChildNodes[0].InnerText.ToString());
+												Distitemvaluess.Add(xmlDist.ChildNodes[0].InnerText);
 											}
 										}
 									}
@@ -331,7 +331,7 @@ namespace ZenmeLix
 					if (btnDispImage != null)
 						btnDispImage.Click += (sender, e) =>
 							{
-								if (txtDesignNo1.Text.ToString().Trim() == "")
+								if (txtDesignNo1.Text.Trim() == "")
 								{
 									AlertDialog dialog1 = new AlertDialog.Builder(Activity).Create();
 									dialog1.SetTitle("L U M O R A");
@@ -358,9 +358,9 @@ namespace ZenmeLix
 								{
 									using (StreamReader reader1 = new StreamReader(res1.GetResponseStream()))
 									{
-										string json1 = reader1.ReadToEnd();
+										string strResponse = reader1.ReadToEnd();
 										xmld1.XmlResolver = null;
-										xmld1.LoadXml(json1);
+										xmld1.LoadXml(strResponse);
 									}
 								}
 								}
@@ -385,7 +385,7 @@ namespace ZenmeLix
 
 											for (int childcount = 0; childcount < xmlnode1.ChildNodes.Count; childcount++)
 											{
-												switch (xmlnode1.ChildNodes[childcount].LocalName.ToString())
+												switch (xmlnode1.ChildNodes[childcount].LocalName)
 												{
 													case "designid":
 														xmlDist1 = xmlnode1.ChildNodes[childcount];
@@ -458,22 +458,22 @@ namespace ZenmeLix
 								}
 
 								string carat;
-								int car = itemcaratvaluess[drpcar.SelectedItemPosition];
-								carat = car.ToString();
+								int caratId = itemcaratvaluess[drpcar.SelectedItemPosition];
+								carat = caratId.ToString();
 
 								string Sizevalue;
-								int carsize = itemsizevaluess[drpOrdsize.SelectedItemPosition];
-								Sizevalue = carsize.ToString();
+								int sizeId = itemsizevaluess[drpOrdsize.SelectedItemPosition];
+								Sizevalue = sizeId.ToString();
 
 								int ovalue = itemvaluess[drpOrdType.SelectedItemPosition];
 								string ordValue;
 								ordValue = ovalue.ToString();
-								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)].ToString();
+								string distvalue = Distitemvaluess[Distitems.FindIndex(x => x == Dist.Text)];
 
-								string AlUrl;
+								string strResponse;
 								try
 								{
-								AlUrl = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text.ToString(), "", Sizevalue, "", "0");
+								strResponse = apival1.SaveOrder("", distvalue, carat, rootView.FindViewById<TextView>(Resource.Id.txtGoldPieces).Text, drpOrdType.SelectedItem.ToString(), txtDesignNo1.Text, "", Sizevalue, "", "0");
 								}
 								catch (Exception ex)
 								{
@@ -484,7 +484,7 @@ namespace ZenmeLix
 
 								AlertDialog dialogAl = new AlertDialog.Builder(Activity).Create();
 								dialogAl.SetTitle("L U M O R A");
-								dialogAl.SetMessage(AlUrl);
+								dialogAl.SetMessage(strResponse);
 								dialogAl.Show();
 							};
 					}
@@ -492,7 +492,7 @@ namespace ZenmeLix
 					break;
 
 				case "ViewOrder":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvLs = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					string loadurl = string.Empty;
 					string urlParam = string.Empty;
@@ -518,7 +518,7 @@ namespace ZenmeLix
 				case "ClientList":
 					break;
 				case "Catalog":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvCl = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					wvCl.Settings.CacheMode = Android.Webkit.CacheModes.NoCache;
 					wvCl.Settings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
@@ -547,7 +547,7 @@ namespace ZenmeLix
 					break;
 
 				case "Catalog2":
-					rootView = p0.Inflate(Resource.Layout.FrammeLayout, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.FrammeLayout, container, false);
 					WebView wvCl2 = rootView.FindViewById<WebView>(Resource.Id.webView1);
 					wvCl2.Settings.CacheMode = Android.Webkit.CacheModes.NoCache;
 					wvCl2.Settings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
@@ -577,12 +577,12 @@ namespace ZenmeLix
 
 				case "Catalog01":
 					totalPages = 0;
-					rootView = p0.Inflate(Resource.Layout.catalog, p1, false);
+					rootView = inflater.Inflate(Resource.Layout.catalog, container, false);
 
 					tbcat = rootView.FindViewById<TableLayout>(Resource.Id.tblayoutcat);
 
-					dd = rootView.FindViewById<Spinner>(Resource.Id.drpcatpage);
-					Lcat1 = new List<String>();
+					drpPage = rootView.FindViewById<Spinner>(Resource.Id.drpcatpage);
+					pageNumbers = new List<String>();
 					Button btncatlg = rootView.FindViewById<Button>(Resource.Id.btnSubmit00);
 					btncatlg.Click += (sender, e) =>
 					{
@@ -733,7 +733,6 @@ namespace ZenmeLix
 												xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 											}
 											AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-											LayoutInflater inflater = Activity.LayoutInflater;
 
 											TableLayout li = new TableLayout(Activity);
 											TableRow li1 = new TableRow(Activity);
@@ -812,8 +811,7 @@ namespace ZenmeLix
 											List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 											List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-											int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-											int car12 = itemCarat12.Find(x => x == carsel);
+											int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 											if (CID.ToLower() != "torrevia")
 											{
@@ -866,13 +864,13 @@ namespace ZenmeLix
 												if (CID.ToLower() == "torrevia")
 													DST = CID;
 												else
-													DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-												string Carat = itemCarat[carsel].ToString();
+													DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+												string Carat = itemCarat[carsel];
 												string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-												string x1;
+												string strResponse;
 												try
 												{
-												x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+												strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 												}
 												catch (Exception ex)
 												{
@@ -881,7 +879,7 @@ namespace ZenmeLix
 													return;
 												}
 
-												dialogext.SetMessage(x1);
+												dialogext.SetMessage(strResponse);
 												dialogext.Show();
 											};
 											li6.AddView(btnFilSVord);
@@ -896,7 +894,6 @@ namespace ZenmeLix
 										imgSort.Click += (sender2, e2) =>
 										{
 											AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-											LayoutInflater inflater = Activity.LayoutInflater;
 
 											ScrollView snc = new ScrollView(Activity);
 											TableLayout li = new TableLayout(Activity);
@@ -981,13 +978,13 @@ namespace ZenmeLix
 										tbcat.AddView(dRowSort);
 										if (s2 == 0)
 										{
-											Lcat1.Clear();
+											pageNumbers.Clear();
 											for (int pgSort = 0; pgSort < totalPages; pgSort++)
 											{
-												Lcat1.Add((pgSort + 1).ToString());
+												pageNumbers.Add((pgSort + 1).ToString());
 											}
-											var adapterPagesSort = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
-											dd.Adapter = adapterPagesSort;
+											var adapterPagesSort = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, pageNumbers);
+											drpPage.Adapter = adapterPagesSort;
 										}
 									}
 								}
@@ -1097,7 +1094,7 @@ namespace ZenmeLix
 							{
 								qryStr = "";
 								pcs = fromWt = toWt = year = dno = "";
-								if (txtFilEditPcs.Text.Trim().ToString() != "")
+								if (txtFilEditPcs.Text.Trim() != "")
 								{
 									pcs = txtFilEditPcs.Text.Trim();
 									qryStr = qryStr + "&PCS=" + pcs;
@@ -1188,7 +1185,6 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												TableLayout li = new TableLayout(Activity);
 												TableRow li1 = new TableRow(Activity);
@@ -1267,8 +1263,7 @@ namespace ZenmeLix
 												List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 												List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-												int car12 = itemCarat12.Find(x => x == carsel);
+												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 												if (CID.ToLower() != "torrevia")
 												{
@@ -1321,13 +1316,13 @@ namespace ZenmeLix
 													if (CID.ToLower() == "torrevia")
 														DST = CID;
 													else
-														DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-													string Carat = itemCarat[carsel].ToString();
+														DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+													string Carat = itemCarat[carsel];
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-													string x1;
+													string strResponse;
 													try
 													{
-													x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 													}
 													catch (Exception ex)
 													{
@@ -1336,7 +1331,7 @@ namespace ZenmeLix
 														return;
 													}
 
-													dialogext.SetMessage(x1);
+													dialogext.SetMessage(strResponse);
 													dialogext.Show();
 												};
 												li6.AddView(btnFilSVord);
@@ -1351,7 +1346,6 @@ namespace ZenmeLix
 											imgFil.Click += (sender2, e2) =>
 											{
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												ScrollView snc = new ScrollView(Activity);
 												TableLayout li = new TableLayout(Activity);
@@ -1436,13 +1430,13 @@ namespace ZenmeLix
 											tbcat.AddView(dRowFil);
 											if (f2 == 0)
 											{
-												Lcat1.Clear();
+												pageNumbers.Clear();
 												for (int pgFil = 0; pgFil < totalPages; pgFil++)
 												{
-													Lcat1.Add((pgFil + 1).ToString());
+													pageNumbers.Add((pgFil + 1).ToString());
 												}
-												var adapterPagesFil = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
-												dd.Adapter = adapterPagesFil;
+												var adapterPagesFil = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, pageNumbers);
+												drpPage.Adapter = adapterPagesFil;
 											}
 										}
 									}
@@ -1452,11 +1446,11 @@ namespace ZenmeLix
 							trApplyFilter.AddView(btnApplyFilter);
 							tbcat.AddView(trApplyFilter);
 						};
-					dd.ItemSelected += (sender, e) =>
+					drpPage.ItemSelected += (sender, e) =>
 					{
-						if (dd.SelectedItemPosition >= 0)
+						if (drpPage.SelectedItemPosition >= 0)
 						{
-							string pageNo = Lcat1[dd.SelectedItemPosition].ToString();
+							string pageNo = pageNumbers[drpPage.SelectedItemPosition];
 							WebRequest reqPage = WebRequest.Create(this.BaseUrl + "GetDesignDtls.aspx?" + this.UserNameParam + Uri.EscapeDataString(this.UserName) + "&PASSWORD=" + Uri.EscapeDataString(this.Password) + "&PageLength=10&PageNo=" + pageNo + qryStr);
 							reqPage.Proxy = null;
 							reqPage.ContentType = "xml";
@@ -1526,7 +1520,6 @@ namespace ZenmeLix
 													xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 												}
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												TableLayout li = new TableLayout(Activity);
 												TableRow li1 = new TableRow(Activity);
@@ -1597,8 +1590,7 @@ namespace ZenmeLix
 												List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 												List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-												int car12 = itemCarat12.Find(x => x == carsel);
+												int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 												var Distadaptertmpl = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Distitems);
 												txtFilSVDist.Adapter = Distadaptertmpl;
@@ -1644,13 +1636,13 @@ namespace ZenmeLix
 														return;
 													}
 
-													string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-													string Carat = itemCarat[carsel].ToString();
+													string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+													string Carat = itemCarat[carsel];
 													string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-													string x1;
+													string strResponse;
 													try
 													{
-													x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+													strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 													}
 													catch (Exception ex)
 													{
@@ -1659,7 +1651,7 @@ namespace ZenmeLix
 														return;
 													}
 
-													dialogext.SetMessage(x1);
+													dialogext.SetMessage(strResponse);
 													dialogext.Show();
 												};
 												li6.AddView(btnFilSVord);
@@ -1675,7 +1667,6 @@ namespace ZenmeLix
 											imgPage.Click += (sender1, e1) =>
 											{
 												AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-												LayoutInflater inflater = Activity.LayoutInflater;
 
 												TableLayout li = new TableLayout(Activity);
 												TableRow li1 = new TableRow(Activity);
@@ -1836,7 +1827,6 @@ namespace ZenmeLix
 											xmlDistSV1 = xmld1.ChildNodes[1].ChildNodes[i1];
 										}
 										AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-										LayoutInflater inflater = Activity.LayoutInflater;
 
 										TableLayout li = new TableLayout(Activity);
 										TableRow li1 = new TableRow(Activity);
@@ -1908,8 +1898,7 @@ namespace ZenmeLix
 										List<string> itemCarat1 = apivalFilSV1.getOrderTypeVal("carat");
 										List<int> itemCarat12 = apivalFilSV1.getOrderTypeids("carat");
 
-										int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText.ToString());
-										int car12 = itemCarat12.Find(x => x == carsel);
+										int carsel = int.Parse(xmlDistSV1.ChildNodes[6].InnerText);
 
 										var Distadaptertmpl = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Distitems);
 										txtFilSVDist.Adapter = Distadaptertmpl;
@@ -1957,13 +1946,13 @@ namespace ZenmeLix
 												return;
 											}
 
-											string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))].ToString();
-											string Carat = itemCarat[carsel].ToString();
+											string DST = Distitemvaluess[(Distitems.FindIndex(x => x == txtFilSVDist.Text))];
+											string Carat = itemCarat[carsel];
 											string Size = drpFilSVsize.GetItemAtPosition(drpFilSVsize.SelectedItemPosition).ToString();
-											string x1;
+											string strResponse;
 											try
 											{
-											x1 = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
+											strResponse = apivalFilSV1.SaveOrder("", DST, Carat, txtFilSVPcs.Text, "", txtFilSVDno.Text, "", Size, "", "0");
 											}
 											catch (Exception ex)
 											{
@@ -1972,7 +1961,7 @@ namespace ZenmeLix
 												return;
 											}
 
-											dialogext.SetMessage(x1);
+											dialogext.SetMessage(strResponse);
 											dialogext.Show();
 										};
 										li6.AddView(btnFilSVord);
@@ -1988,7 +1977,6 @@ namespace ZenmeLix
 									img.Click += (sender, e) =>
 										{
 											AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-											LayoutInflater inflater = Activity.LayoutInflater;
 
 											ScrollView snc = new ScrollView(Activity);
 											TableLayout li = new TableLayout(Activity);
@@ -2047,10 +2035,10 @@ namespace ZenmeLix
 									{
 										for (int pageIdx = 0; pageIdx < totalPages; pageIdx++)
 										{
-											Lcat1.Add((pageIdx + 1).ToString());
+											pageNumbers.Add((pageIdx + 1).ToString());
 										}
-										var adapterp = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, Lcat1);
-										dd.Adapter = adapterp;
+										var adapterp = new ArrayAdapter<String>(Activity.BaseContext, Android.Resource.Layout.SimpleSpinnerItem, pageNumbers);
+										drpPage.Adapter = adapterp;
 									}
 									tr3.AddView(txt1);
 									tr6.AddView(tr3);
@@ -2100,8 +2088,8 @@ namespace ZenmeLix
 
 		public void OnDateSet(DatePicker view, int year, int monthOfYear, int dayOfMonth)
 		{
-			DateTime datx = new DateTime(year, monthOfYear + 1, dayOfMonth);
-			View.FindViewById<TextView>(Resource.Id.lblFromDate).Text = datx.ToString("yyyy-MMM-dd");
+			DateTime date = new DateTime(year, monthOfYear + 1, dayOfMonth);
+			View.FindViewById<TextView>(Resource.Id.lblFromDate).Text = date.ToString("yyyy-MMM-dd");
 		}
 		public class HelloWebViewClient : WebViewClient
 		{
@@ -2125,12 +2113,10 @@ namespace ZenmeLix
 			{
 				System.Net.WebClient wc = new System.Net.WebClient();
 				byte[] bytes = wc.DownloadData(src);
-				Bitmap x2 = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);
-				return x2;
+				return BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);
 			}
-			catch (IOException e)
+			catch (IOException)
 			{
-				string x1 = e.Message.ToString();
 				return null;
 			}
 			catch (WebException)

@@ -325,41 +325,41 @@ namespace ZenmeLix
 
                             Bitmap OB = BitmapFactory.DecodeFile(_file.CanonicalPath);
 
-                            int bh = OB.Width;
-                            int bw = OB.Height;
+                            int bw = OB.Width;
+                            int bh = OB.Height;
 
                             float heightscalefactor = 0;
                             float widthscalefactor = 0;
-                            heightscalefactor = bw;
-                            widthscalefactor = bh;
+                            heightscalefactor = bh;
+                            widthscalefactor = bw;
 
                             float heightconverter = heightscalefactor / widthscalefactor;
                             float widthconverter = widthscalefactor / heightscalefactor;
 
-                            int h = width;
-                            int w = height;
+                            int w = width;
+                            int h = height;
 
 
-                            heightscalefactor = w;
-                            widthscalefactor = h;
+                            heightscalefactor = h;
+                            widthscalefactor = w;
 
                             if (height > width)
                             {
-                                if (bw > bh)
+                                if (bh > bw)
                                 {
                                     widthscalefactor = width;
                                     heightscalefactor = (int)(widthscalefactor * heightconverter);
                                 }
-                                else // bh>bw
+                                else // bw>bh
                                 {
-                                    heightscalefactor = bw;
+                                    heightscalefactor = bh;
                                     widthscalefactor = (int)(heightscalefactor * widthconverter);
 
                                 }
                             }
                             else if (height < width)
                             {
-                                if (bw < bh)
+                                if (bh < bw)
                                 {
                                     heightscalefactor = height;
                                     widthscalefactor = (int)(heightscalefactor * widthconverter);
@@ -408,41 +408,41 @@ namespace ZenmeLix
 
                         // method to take care of the heightframe increasing in height than the displayframe
 
-                        int bh = OB.Width;
-                        int bw = OB.Height;
+                        int bw = OB.Width;
+                        int bh = OB.Height;
 
                         float heightscalefactor = 0;
                         float widthscalefactor = 0;
-                        heightscalefactor = bw;
-                        widthscalefactor = bh;
+                        heightscalefactor = bh;
+                        widthscalefactor = bw;
 
                         float heightconverter = heightscalefactor / widthscalefactor;
                         float widthconverter = widthscalefactor / heightscalefactor;
 
-                        int h = width;
-                        int w = height;
+                        int w = width;
+                        int h = height;
 
 
-                        heightscalefactor = w;
-                        widthscalefactor = h;
+                        heightscalefactor = h;
+                        widthscalefactor = w;
 
                         if (height > width)
                         {
-                            if (bw > bh)
+                            if (bh > bw)
                             {
                                 widthscalefactor = width;
                                 heightscalefactor = (int)(widthscalefactor * heightconverter);
                             }
-                            else // bh>bw
+                            else // bw>bh
                             {
-                                heightscalefactor = bw;
+                                heightscalefactor = bh;
                                 widthscalefactor = (int)(heightscalefactor * widthconverter);
 
                             }
                         }
                         else if (height < width)
                         {
-                            if (bw < bh)
+                            if (bh < bw)
                             {
                                 heightscalefactor = height;
                                 widthscalefactor = (int)(heightscalefactor * widthconverter);

@@ -701,14 +701,14 @@ namespace ZenmeLix
 
                     string Refcode = "2-5";
 
-                    var CaratTxt = FindViewById<EditText>(Resource.Id.remarks);
+                    var Remarks = FindViewById<EditText>(Resource.Id.remarks);
                     var Pcs = FindViewById<EditText>(Resource.Id.piece);
-                    var OTEXT = FindViewById<EditText>(Resource.Id.weight);
-                    var DesignCode = FindViewById<EditText>(Resource.Id.carat);
+                    var Weight = FindViewById<EditText>(Resource.Id.weight);
+                    var Carat = FindViewById<EditText>(Resource.Id.carat);
 
                     string Pcsvalue = string.Empty;
                     string Wtvalue = string.Empty;
-                    string Wt = string.Empty;
+                    string Caratvalue = string.Empty;
 
                     if (Pcs.Text == "")
                     {
@@ -729,16 +729,16 @@ namespace ZenmeLix
                         }
                     }
 
-                    if (OTEXT.Text == "")
+                    if (Weight.Text == "")
                     {
                         Wtvalue = "1";
                     }
                     else
                     {
                         int val = 0;
-                        if (int.TryParse(OTEXT.Text, out val))
+                        if (int.TryParse(Weight.Text, out val))
                         {
-                            Wtvalue = OTEXT.Text;
+                            Wtvalue = Weight.Text;
                         }
                         else
                         {
@@ -748,20 +748,20 @@ namespace ZenmeLix
                         }
                     }
 
-                    if(DesignCode.Text == "18" || DesignCode.Text == "22" || DesignCode.Text == "23" || DesignCode.Text == "24")
+                    if(Carat.Text == "18" || Carat.Text == "22" || Carat.Text == "23" || Carat.Text == "24")
                     {
-                        Wt = DesignCode.Text;
+                        Caratvalue = Carat.Text;
                     }
                     else
                     {
                         als.SetMessage("Karat must be either 18,22,23 or 24.");
                         als.Show();
-                        DesignCode.Text = "22";
+                        Carat.Text = "22";
                         return;
                     }
 
-                    string ChkComments = CaratTxt.Text.Trim();
-                    string resulttxt = SaveOrder(LogCId, Distselected, Wt, Pcsvalue, "Stock", "", ChkComments, Refcode, Refcode, Wtvalue);
+                    string ChkComments = Remarks.Text.Trim();
+                    string resulttxt = SaveOrder(LogCId, Distselected, Caratvalue, Pcsvalue, "Stock", "", ChkComments, Refcode, Refcode, Wtvalue);
                     Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(new ContextThemeWrapper(this,Resource.Style.MyAlertDialogTheme));
                     builder.SetPositiveButton("OK", (sender1, e) =>
                     {
@@ -772,7 +772,7 @@ namespace ZenmeLix
                     alsSaved.SetTitle("O R O");
                     alsSaved.SetMessage(resulttxt);
                     alsSaved.Show();
-                    Pcs.Text = ""; OTEXT.Text = "";
+                    Pcs.Text = ""; Weight.Text = "";
                 }
                 else
                 {
@@ -805,8 +805,8 @@ namespace ZenmeLix
 
 
                 var Pcs = FindViewById<EditText>(Resource.Id.piece);
-                var OTEXT = FindViewById<EditText>(Resource.Id.weight);
-                Pcs.Text = ""; OTEXT.Text = "";
+                var Weight = FindViewById<EditText>(Resource.Id.weight);
+                Pcs.Text = ""; Weight.Text = "";
 
                 Dist.Text = "";
 
@@ -1005,8 +1005,8 @@ namespace ZenmeLix
             title.Text = "";
 
             var Pcs = FindViewById<EditText>(Resource.Id.piece);
-            var OTEXT = FindViewById<EditText>(Resource.Id.weight);
-            Pcs.Text = ""; OTEXT.Text = "";
+            var Weight = FindViewById<EditText>(Resource.Id.weight);
+            Pcs.Text = ""; Weight.Text = "";
 
             Dist.Text = "";
 

@@ -90,8 +90,6 @@ namespace ZenmeLix
 
             als = new Android.App.AlertDialog.Builder(this).Create();
             als.SetTitle("ORO");
-            Android.Graphics.Color Backgroundaa = new Android.Graphics.Color(81, 87, 86);
-            Android.Graphics.Color aaColor = new Android.Graphics.Color(244, 235, 211);
 
             TableRow Takepic = FindViewById<TableRow>(Resource.Id.imagewprp);
             TableRow Selectpic = FindViewById<TableRow>(Resource.Id.chooseimage);
@@ -372,7 +370,6 @@ namespace ZenmeLix
                                 }
                             }
 
-                            var title = FindViewById<EditText>(Resource.Id.remarks);
 
                             int x = (int)widthscalefactor;
                             int y = (int)heightscalefactor;
@@ -393,7 +390,6 @@ namespace ZenmeLix
                     try
                     {
                         Android.Net.Uri imageUri = data.Data;
-                        var title = FindViewById<EditText>(Resource.Id.remarks);
                         string[] filePathColumn = { MediaStore.Images.Media.InterfaceConsts.Data };
                         ICursor cursor =
                             ContentResolver.Query(imageUri, filePathColumn, null, null, null);
@@ -661,7 +657,6 @@ namespace ZenmeLix
                     XmlNodeList Xmlnode = null;
                     Xmlnode = Xmldoc.SelectNodes("clogin/profile");
 
-                    string xPath = string.Empty;
                     if (Xmlnode != null)
                     {
                         LogCId = Xmlnode.Item(0)["cid"].InnerText.Trim();
@@ -793,7 +788,7 @@ namespace ZenmeLix
 
         public void Dismiss(object sender, EventArgs eventArgs)
         {
-            if (Valid == true)
+            if (Valid)
             {
                 var imageView = FindViewById<ImageView>(Resource.Id.imageView1);
                 imageView.SetImageBitmap(null);
@@ -957,9 +952,9 @@ namespace ZenmeLix
                                             NodeFromXML = NodeFromXMLAttr.ChildNodes[k];
                                             if (NodeFromXML.Name == "Success")
                                             {
-                                                string aname = ((XmlNode)(NodeFromXML.Attributes["OrderId"])).Value.ToString();
-                                                string bname = ((XmlNode)(NodeFromXML.Attributes["CheckCode"])).Value.ToString();
-                                                resultMessage = Html.FromHtml("<p> Order Created Successfully</p><p>OrderId :" + aname + "</p><p> Checkcode : " + bname + "</p>").ToString();
+                                                string orderId = NodeFromXML.Attributes["OrderId"].Value;
+                                                string checkCode = NodeFromXML.Attributes["CheckCode"].Value;
+                                                resultMessage = Html.FromHtml("<p> Order Created Successfully</p><p>OrderId :" + orderId + "</p><p> Checkcode : " + checkCode + "</p>").ToString();
                                             }
                                         }
                                     }

@@ -61,7 +61,7 @@ namespace ZenmeLix
                             XmlDocument xdoc = new XmlDocument();
                             xdoc.XmlResolver = null;
                             xdoc.LoadXml(output);
-                            XmlNode msizenode = null;
+                            XmlNode cloginNode = null;
                             XmlNode orderNode = null;
                             if (xdoc.HasChildNodes)
                             {
@@ -71,22 +71,22 @@ namespace ZenmeLix
                                     if (xdoc.ChildNodes[i].Name == "clogin")
                                     {
                                         orderTypelist.Add("");
-                                        msizenode = xdoc.ChildNodes[i];
-                                        for (int k = 0; k < msizenode.ChildNodes.Count; k++)
+                                        cloginNode = xdoc.ChildNodes[i];
+                                        for (int k = 0; k < cloginNode.ChildNodes.Count; k++)
                                         {
-                                            if ((msizenode.ChildNodes[k].LocalName).ToString() =="mordertype" || (msizenode.ChildNodes[k].LocalName).ToString() == "ordertype" || (msizenode.ChildNodes[k].LocalName).ToString()== "mcarat" || (msizenode.ChildNodes[k].LocalName).ToString() == "carat"|| (msizenode.ChildNodes[k].LocalName).ToString() == "msize" || (msizenode.ChildNodes[k].LocalName).ToString() == "mrhcolor" || (msizenode.ChildNodes[k].LocalName).ToString() == "mencolor" || (msizenode.ChildNodes[k].LocalName).ToString() == "mmetal"|| (msizenode.ChildNodes[k].LocalName.ToLower()).ToString() =="mbrand")
+                                            if (cloginNode.ChildNodes[k].LocalName =="mordertype" || cloginNode.ChildNodes[k].LocalName == "ordertype" || cloginNode.ChildNodes[k].LocalName== "mcarat" || cloginNode.ChildNodes[k].LocalName == "carat"|| cloginNode.ChildNodes[k].LocalName == "msize" || cloginNode.ChildNodes[k].LocalName == "mrhcolor" || cloginNode.ChildNodes[k].LocalName == "mencolor" || cloginNode.ChildNodes[k].LocalName == "mmetal"|| cloginNode.ChildNodes[k].LocalName.ToLower() =="mbrand")
                                             {
-                                                orderNode = msizenode.ChildNodes[k];
+                                                orderNode = cloginNode.ChildNodes[k];
                                                 if (orderNode != null)
                                                 {
-                                                    if ((orderNode.ChildNodes[1].InnerText).ToString() != "")
+                                                    if (orderNode.ChildNodes[1].InnerText != "")
                                                     {
-                                                        if ((msizenode.ChildNodes[k].LocalName).ToString() == "mmetal")
+                                                        if (cloginNode.ChildNodes[k].LocalName == "mmetal")
                                                         {
 
-                                                            if ((orderNode.ChildNodes[1].InnerText).ToString().Trim().ToLower() == "gold" || (orderNode.ChildNodes[1].InnerText).ToString().Trim().ToLower() == "platinum")
+                                                            if (orderNode.ChildNodes[1].InnerText.Trim().ToLower() == "gold" || orderNode.ChildNodes[1].InnerText.Trim().ToLower() == "platinum")
                                                             {
-                                                                orderTypelist.Add((orderNode.ChildNodes[1].InnerText).ToString());
+                                                                orderTypelist.Add(orderNode.ChildNodes[1].InnerText);
                                                             }
 
 
@@ -94,7 +94,7 @@ namespace ZenmeLix
                                                         else
                                                         {
                                                             
-                                                            orderTypelist.Add((orderNode.ChildNodes[1].InnerText).ToString());
+                                                            orderTypelist.Add(orderNode.ChildNodes[1].InnerText);
                                                         }
 
                                                     }
@@ -184,7 +184,7 @@ namespace ZenmeLix
         #region "Get master Ids"
         public List<int> getOrderTypeids(String type)
         {
-            List<Int32> msizelist = new List<int>();
+            List<Int32> masterIdList = new List<int>();
             #region "Master List"
             WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
             request.ContentType = "xml";
@@ -198,7 +198,7 @@ namespace ZenmeLix
                     XmlDocument xdoc = new XmlDocument();
                     xdoc.XmlResolver = null;
                     xdoc.LoadXml(output);
-                    XmlNode msizenode = null;
+                    XmlNode cloginNode = null;
                     XmlNode orderNode = null;
 
                     if (xdoc.HasChildNodes)
@@ -208,20 +208,20 @@ namespace ZenmeLix
                         {
                             if (xdoc.ChildNodes[i].Name == "clogin")
                             {
-                                msizelist.Add(0);
-                                msizenode = xdoc.ChildNodes[i];
+                                masterIdList.Add(0);
+                                cloginNode = xdoc.ChildNodes[i];
 
-                                for (int j = 0; j < msizenode.ChildNodes.Count; j++)
+                                for (int j = 0; j < cloginNode.ChildNodes.Count; j++)
                                 {
-                                    if ((msizenode.ChildNodes[j].LocalName).ToString() == "mordertype" || (msizenode.ChildNodes[j].LocalName).ToString() == "ordertype"|| (msizenode.ChildNodes[j].LocalName).ToString() =="mcarat" || (msizenode.ChildNodes[j].LocalName).ToString() == "msize" || (msizenode.ChildNodes[j].LocalName).ToString() == "mrhcolor" || (msizenode.ChildNodes[j].LocalName).ToString() == "mencolor" || (msizenode.ChildNodes[j].LocalName.ToLower()).ToString() == "mmetal"         ||( (msizenode.ChildNodes[j].LocalName).ToString()).ToString().ToLower()=="mbrand")
+                                    if (cloginNode.ChildNodes[j].LocalName == "mordertype" || cloginNode.ChildNodes[j].LocalName == "ordertype"|| cloginNode.ChildNodes[j].LocalName =="mcarat" || cloginNode.ChildNodes[j].LocalName == "msize" || cloginNode.ChildNodes[j].LocalName == "mrhcolor" || cloginNode.ChildNodes[j].LocalName == "mencolor" || cloginNode.ChildNodes[j].LocalName.ToLower() == "mmetal"         ||cloginNode.ChildNodes[j].LocalName.ToLower()=="mbrand")
                                     {
 
-                                        orderNode = msizenode.ChildNodes[j];
+                                        orderNode = cloginNode.ChildNodes[j];
                                         if (orderNode != null)
                                         {
-                                            if ((orderNode.ChildNodes[0].InnerText).ToString() != "")
+                                            if (orderNode.ChildNodes[0].InnerText != "")
                                             {
-                                                msizelist.Add(int.Parse((orderNode.ChildNodes[0].InnerText).ToString()));
+                                                masterIdList.Add(int.Parse(orderNode.ChildNodes[0].InnerText));
                                             }
                                         }
                                     }
@@ -233,7 +233,7 @@ namespace ZenmeLix
                 }
             }
             #endregion
-            return msizelist;
+            return masterIdList;
         }
 
 
@@ -617,7 +617,7 @@ namespace ZenmeLix
         #region "Get Certificat stamps"
         public List<string> getCStamp(String type)
         {
-            List<String> msizelist = new List<string>();
+            List<String> stampList = new List<string>();
             if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat")
             {
                 WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
@@ -632,7 +632,7 @@ namespace ZenmeLix
                         XmlDocument xdoc = new XmlDocument();
                         xdoc.XmlResolver = null;
                         xdoc.LoadXml(output);
-                        XmlNode msizenode = null;
+                        XmlNode cloginNode = null;
                         XmlNode orderNode = null;
                         if (xdoc.HasChildNodes)
                         {
@@ -641,18 +641,18 @@ namespace ZenmeLix
                             {
                                 if (xdoc.ChildNodes[i].Name == "clogin")
                                 {
-                                    msizelist.Add("--Select--");
-                                    msizenode = xdoc.ChildNodes[i];
-                                    for (int k = 0; k < msizenode.ChildNodes.Count; k++)
+                                    stampList.Add("--Select--");
+                                    cloginNode = xdoc.ChildNodes[i];
+                                    for (int k = 0; k < cloginNode.ChildNodes.Count; k++)
                                     {
-                                        if ((msizenode.ChildNodes[k].LocalName).ToString() == "mcarat" || (msizenode.ChildNodes[k].LocalName).ToString() == "carat")
+                                        if (cloginNode.ChildNodes[k].LocalName == "mcarat" || cloginNode.ChildNodes[k].LocalName == "carat")
                                         {
-                                            orderNode = msizenode.ChildNodes[k];
+                                            orderNode = cloginNode.ChildNodes[k];
                                             if (orderNode != null)
                                             {
-                                                if ((orderNode.ChildNodes[3].InnerText).ToString() != "")
+                                                if (orderNode.ChildNodes[3].InnerText != "")
                                                 {
-                                                    msizelist.Add((orderNode.ChildNodes[3].InnerText).ToString());
+                                                    stampList.Add(orderNode.ChildNodes[3].InnerText);
                                                 }
                                             }
                                         }
@@ -664,7 +664,7 @@ namespace ZenmeLix
                 }
             }
 
-            return msizelist;
+            return stampList;
         }
         #endregion
 

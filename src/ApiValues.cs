@@ -249,7 +249,6 @@ namespace ZenmeLix
         /// <returns>The value that returned from the URL</returns>
         public String SaveNewWishListData(string WLID, string DesignNo)
         {
-            DateTime dt = System.DateTime.Now;
             string result = string.Empty;
 
             string parameter = "";
@@ -443,8 +442,6 @@ namespace ZenmeLix
         public String SaveOrderStock(string DISTCID, string Pcs, string OrderId, string Wt)
         {
             string result = string.Empty;
-            DateTime dt = System.DateTime.Now;
-            DateTime dt3 = dt.AddDays(3);
             string reqparameters = string.Empty; ;
 
             if (DISTCID != "")
@@ -833,12 +830,12 @@ namespace ZenmeLix
                                         dsLists.Tables.Add(dtElist);
 
                                     }
-                                    XmlNodeList ordertypeode12 = null;
-                                    ordertypeode12 = xdoc.SelectNodes("clogin/OrderType/mordertype");
-                                    if (ordertypeode12 != null && ordertypeode12.Count > 0)
+                                    XmlNodeList ordertypenode = null;
+                                    ordertypenode = xdoc.SelectNodes("clogin/OrderType/mordertype");
+                                    if (ordertypenode != null && ordertypenode.Count > 0)
                                     {
                                         DataRow dr4;
-                                        foreach (XmlNode node in ordertypeode12)
+                                        foreach (XmlNode node in ordertypenode)
                                         {
                                             if ((node["ordertype"].InnerText.Trim()) != "2+2")
                                             {
@@ -853,16 +850,16 @@ namespace ZenmeLix
                                         dsLists.Tables.Add(dtOlist);
 
                                     }
-                                    XmlNodeList mbrandode2 = null;
-                                    mbrandode2 = xdoc.SelectNodes("clogin/Brand/MBrand");
-                                    if (mbrandode2 != null && mbrandode2.Count > 0)
+                                    XmlNodeList mbrandnode = null;
+                                    mbrandnode = xdoc.SelectNodes("clogin/Brand/MBrand");
+                                    if (mbrandnode != null && mbrandnode.Count > 0)
                                     {
                                         DataRow drBrand;
                                         drBrand = dtBlist.NewRow();
                                         drBrand["id"] = "0";
                                         drBrand["BrandName"] = "";
                                         dtBlist.Rows.Add(drBrand);
-                                        foreach (XmlNode node1 in mbrandode2)
+                                        foreach (XmlNode node1 in mbrandnode)
                                         {
                                             drBrand = dtBlist.NewRow();
                                             drBrand["id"] = ((node1["id"]).InnerText.Trim() != "" ? (node1["id"]).InnerText.Trim() : "0");
@@ -873,16 +870,16 @@ namespace ZenmeLix
                                         dtBlist.TableName = "Brand";
                                         dsLists.Tables.Add(dtBlist);
                                     }
-                                    XmlNodeList metalode2 = null;
-                                    metalode2 = xdoc.SelectNodes("clogin/Metal/mmetal");
-                                    if (metalode2 != null && metalode2.Count > 0)
+                                    XmlNodeList metalnode = null;
+                                    metalnode = xdoc.SelectNodes("clogin/Metal/mmetal");
+                                    if (metalnode != null && metalnode.Count > 0)
                                     {
                                         DataRow drM;
                                         drM = dtMlist.NewRow();
                                         drM["id"] = "0";
                                         drM["metalname"] = "";
                                         dtMlist.Rows.Add(drM);
-                                        foreach (XmlNode node in metalode2)
+                                        foreach (XmlNode node in metalnode)
                                         {
                                             drM = dtMlist.NewRow();
                                             drM["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");

@@ -140,7 +140,7 @@ namespace ZenmeLix
                                         xnode11 = xdocnew1.ChildNodes[i1].ChildNodes[0];
                                         for (int j1 = 0; j1 < xnode11.ChildNodes.Count; j1++)
                                         {
-                                            if ((xnode11.ChildNodes[j1].LocalName).ToString() == "distributor")
+                                            if (xnode11.ChildNodes[j1].LocalName == "distributor")
                                             {
                                                 xnode12 = xnode11.ChildNodes[j1];
                                                 if (xnode12 != null)
@@ -148,16 +148,16 @@ namespace ZenmeLix
 
                                                     if (type == "distributorList")
                                                     {
-                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "" && (xnode12.ChildNodes[0].InnerText).ToString() != "")
+                                                        if (xnode12.ChildNodes[1].InnerText != "" && xnode12.ChildNodes[0].InnerText != "")
                                                         {
-                                                            orderTypelist.Add((xnode12.ChildNodes[1].InnerText).ToString());
+                                                            orderTypelist.Add(xnode12.ChildNodes[1].InnerText);
                                                         }
                                                     }
                                                     if (type == "distributorIds")
                                                     {
-                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "" && (xnode12.ChildNodes[0].InnerText).ToString() != "")
+                                                        if (xnode12.ChildNodes[1].InnerText != "" && xnode12.ChildNodes[0].InnerText != "")
                                                         {
-                                                            orderTypelist.Add((xnode12.ChildNodes[0].InnerText).ToString());
+                                                            orderTypelist.Add(xnode12.ChildNodes[0].InnerText);
                                                         }
                                                     }
                                                 }
@@ -257,7 +257,7 @@ namespace ZenmeLix
                 parameter = parameter + "&WLID=" + WLID.Trim();
             }
            
-            if (((DesignNo.Trim()).ToString()) != "")
+            if (DesignNo.Trim() != "")
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }
@@ -347,7 +347,7 @@ namespace ZenmeLix
             string result = string.Empty;
 
             string parameter = "";
-            if (((WLName.Trim()).ToString()) != "")
+            if (WLName.Trim() != "")
             {
                 parameter = parameter + "&WLName=" + WLName.Trim();
             }
@@ -970,7 +970,7 @@ namespace ZenmeLix
                 parameter = parameter + "&WLID=" + WLID.Trim();
             }
 
-            if (((DesignNo.Trim()).ToString()) != "")
+            if (DesignNo.Trim() != "")
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }

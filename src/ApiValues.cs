@@ -61,7 +61,7 @@ namespace ZenmeLix
                             XmlDocument xdoc = new XmlDocument();
                             xdoc.XmlResolver = null;
                             xdoc.LoadXml(output);
-                            XmlNode msizenode = null;
+                            XmlNode cloginNode = null;
                             XmlNode orderNode = null;
                             if (xdoc.HasChildNodes)
                             {
@@ -71,22 +71,22 @@ namespace ZenmeLix
                                     if (xdoc.ChildNodes[i].Name == "clogin")
                                     {
                                         orderTypelist.Add("");
-                                        msizenode = xdoc.ChildNodes[i];
-                                        for (int k = 0; k < msizenode.ChildNodes.Count; k++)
+                                        cloginNode = xdoc.ChildNodes[i];
+                                        for (int k = 0; k < cloginNode.ChildNodes.Count; k++)
                                         {
-                                            if ((msizenode.ChildNodes[k].LocalName).ToString() =="mordertype" || (msizenode.ChildNodes[k].LocalName).ToString() == "ordertype" || (msizenode.ChildNodes[k].LocalName).ToString()== "mcarat" || (msizenode.ChildNodes[k].LocalName).ToString() == "carat"|| (msizenode.ChildNodes[k].LocalName).ToString() == "msize" || (msizenode.ChildNodes[k].LocalName).ToString() == "mrhcolor" || (msizenode.ChildNodes[k].LocalName).ToString() == "mencolor" || (msizenode.ChildNodes[k].LocalName).ToString() == "mmetal"|| (msizenode.ChildNodes[k].LocalName.ToLower()).ToString() =="mbrand")
+                                            if (cloginNode.ChildNodes[k].LocalName =="mordertype" || cloginNode.ChildNodes[k].LocalName == "ordertype" || cloginNode.ChildNodes[k].LocalName== "mcarat" || cloginNode.ChildNodes[k].LocalName == "carat"|| cloginNode.ChildNodes[k].LocalName == "msize" || cloginNode.ChildNodes[k].LocalName == "mrhcolor" || cloginNode.ChildNodes[k].LocalName == "mencolor" || cloginNode.ChildNodes[k].LocalName == "mmetal"|| cloginNode.ChildNodes[k].LocalName.ToLower() =="mbrand")
                                             {
-                                                orderNode = msizenode.ChildNodes[k];
+                                                orderNode = cloginNode.ChildNodes[k];
                                                 if (orderNode != null)
                                                 {
-                                                    if ((orderNode.ChildNodes[1].InnerText).ToString() != "")
+                                                    if (orderNode.ChildNodes[1].InnerText != "")
                                                     {
-                                                        if ((msizenode.ChildNodes[k].LocalName).ToString() == "mmetal")
+                                                        if (cloginNode.ChildNodes[k].LocalName == "mmetal")
                                                         {
 
-                                                            if ((orderNode.ChildNodes[1].InnerText).ToString().Trim().ToLower() == "gold" || (orderNode.ChildNodes[1].InnerText).ToString().Trim().ToLower() == "platinum")
+                                                            if (orderNode.ChildNodes[1].InnerText.Trim().ToLower() == "gold" || orderNode.ChildNodes[1].InnerText.Trim().ToLower() == "platinum")
                                                             {
-                                                                orderTypelist.Add((orderNode.ChildNodes[1].InnerText).ToString());
+                                                                orderTypelist.Add(orderNode.ChildNodes[1].InnerText);
                                                             }
 
 
@@ -94,7 +94,7 @@ namespace ZenmeLix
                                                         else
                                                         {
                                                             
-                                                            orderTypelist.Add((orderNode.ChildNodes[1].InnerText).ToString());
+                                                            orderTypelist.Add(orderNode.ChildNodes[1].InnerText);
                                                         }
 
                                                     }
@@ -140,7 +140,7 @@ namespace ZenmeLix
                                         xnode11 = xdocnew1.ChildNodes[i1].ChildNodes[0];
                                         for (int j1 = 0; j1 < xnode11.ChildNodes.Count; j1++)
                                         {
-                                            if ((xnode11.ChildNodes[j1].LocalName).ToString() == "distributor")
+                                            if (xnode11.ChildNodes[j1].LocalName == "distributor")
                                             {
                                                 xnode12 = xnode11.ChildNodes[j1];
                                                 if (xnode12 != null)
@@ -148,16 +148,16 @@ namespace ZenmeLix
 
                                                     if (type == "distributorList")
                                                     {
-                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "" && (xnode12.ChildNodes[0].InnerText).ToString() != "")
+                                                        if (xnode12.ChildNodes[1].InnerText != "" && xnode12.ChildNodes[0].InnerText != "")
                                                         {
-                                                            orderTypelist.Add((xnode12.ChildNodes[1].InnerText).ToString());
+                                                            orderTypelist.Add(xnode12.ChildNodes[1].InnerText);
                                                         }
                                                     }
                                                     if (type == "distributorIds")
                                                     {
-                                                        if ((xnode12.ChildNodes[1].InnerText).ToString() != "" && (xnode12.ChildNodes[0].InnerText).ToString() != "")
+                                                        if (xnode12.ChildNodes[1].InnerText != "" && xnode12.ChildNodes[0].InnerText != "")
                                                         {
-                                                            orderTypelist.Add((xnode12.ChildNodes[0].InnerText).ToString());
+                                                            orderTypelist.Add(xnode12.ChildNodes[0].InnerText);
                                                         }
                                                     }
                                                 }
@@ -184,7 +184,7 @@ namespace ZenmeLix
         #region "Get master Ids"
         public List<int> getOrderTypeids(String type)
         {
-            List<Int32> msizelist = new List<int>();
+            List<Int32> masterIdList = new List<int>();
             #region "Master List"
             WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
             request.ContentType = "xml";
@@ -198,7 +198,7 @@ namespace ZenmeLix
                     XmlDocument xdoc = new XmlDocument();
                     xdoc.XmlResolver = null;
                     xdoc.LoadXml(output);
-                    XmlNode msizenode = null;
+                    XmlNode cloginNode = null;
                     XmlNode orderNode = null;
 
                     if (xdoc.HasChildNodes)
@@ -208,20 +208,20 @@ namespace ZenmeLix
                         {
                             if (xdoc.ChildNodes[i].Name == "clogin")
                             {
-                                msizelist.Add(0);
-                                msizenode = xdoc.ChildNodes[i];
+                                masterIdList.Add(0);
+                                cloginNode = xdoc.ChildNodes[i];
 
-                                for (int j = 0; j < msizenode.ChildNodes.Count; j++)
+                                for (int j = 0; j < cloginNode.ChildNodes.Count; j++)
                                 {
-                                    if ((msizenode.ChildNodes[j].LocalName).ToString() == "mordertype" || (msizenode.ChildNodes[j].LocalName).ToString() == "ordertype"|| (msizenode.ChildNodes[j].LocalName).ToString() =="mcarat" || (msizenode.ChildNodes[j].LocalName).ToString() == "msize" || (msizenode.ChildNodes[j].LocalName).ToString() == "mrhcolor" || (msizenode.ChildNodes[j].LocalName).ToString() == "mencolor" || (msizenode.ChildNodes[j].LocalName.ToLower()).ToString() == "mmetal"         ||( (msizenode.ChildNodes[j].LocalName).ToString()).ToString().ToLower()=="mbrand")
+                                    if (cloginNode.ChildNodes[j].LocalName == "mordertype" || cloginNode.ChildNodes[j].LocalName == "ordertype"|| cloginNode.ChildNodes[j].LocalName =="mcarat" || cloginNode.ChildNodes[j].LocalName == "msize" || cloginNode.ChildNodes[j].LocalName == "mrhcolor" || cloginNode.ChildNodes[j].LocalName == "mencolor" || cloginNode.ChildNodes[j].LocalName.ToLower() == "mmetal"         ||cloginNode.ChildNodes[j].LocalName.ToLower()=="mbrand")
                                     {
 
-                                        orderNode = msizenode.ChildNodes[j];
+                                        orderNode = cloginNode.ChildNodes[j];
                                         if (orderNode != null)
                                         {
-                                            if ((orderNode.ChildNodes[0].InnerText).ToString() != "")
+                                            if (orderNode.ChildNodes[0].InnerText != "")
                                             {
-                                                msizelist.Add(int.Parse((orderNode.ChildNodes[0].InnerText).ToString()));
+                                                masterIdList.Add(int.Parse(orderNode.ChildNodes[0].InnerText));
                                             }
                                         }
                                     }
@@ -233,7 +233,7 @@ namespace ZenmeLix
                 }
             }
             #endregion
-            return msizelist;
+            return masterIdList;
         }
 
 
@@ -249,7 +249,6 @@ namespace ZenmeLix
         /// <returns>The value that returned from the URL</returns>
         public String SaveNewWishListData(string WLID, string DesignNo)
         {
-            DateTime dt = System.DateTime.Now;
             string result = string.Empty;
 
             string parameter = "";
@@ -258,7 +257,7 @@ namespace ZenmeLix
                 parameter = parameter + "&WLID=" + WLID.Trim();
             }
            
-            if (((DesignNo.Trim()).ToString()) != "")
+            if (DesignNo.Trim() != "")
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }
@@ -348,7 +347,7 @@ namespace ZenmeLix
             string result = string.Empty;
 
             string parameter = "";
-            if (((WLName.Trim()).ToString()) != "")
+            if (WLName.Trim() != "")
             {
                 parameter = parameter + "&WLName=" + WLName.Trim();
             }
@@ -443,8 +442,6 @@ namespace ZenmeLix
         public String SaveOrderStock(string DISTCID, string Pcs, string OrderId, string Wt)
         {
             string result = string.Empty;
-            DateTime dt = System.DateTime.Now;
-            DateTime dt3 = dt.AddDays(3);
             string reqparameters = string.Empty; ;
 
             if (DISTCID != "")
@@ -617,7 +614,7 @@ namespace ZenmeLix
         #region "Get Certificat stamps"
         public List<string> getCStamp(String type)
         {
-            List<String> msizelist = new List<string>();
+            List<String> stampList = new List<string>();
             if (type == "mordertype" || type == "mcarat" || type == "msize" || type == "carat")
             {
                 WebRequest request = WebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + EncodeQueryValue(UserName) + "&PASSWORD=" + EncodeQueryValue(Password) + "&MASTER=" + type);
@@ -632,7 +629,7 @@ namespace ZenmeLix
                         XmlDocument xdoc = new XmlDocument();
                         xdoc.XmlResolver = null;
                         xdoc.LoadXml(output);
-                        XmlNode msizenode = null;
+                        XmlNode cloginNode = null;
                         XmlNode orderNode = null;
                         if (xdoc.HasChildNodes)
                         {
@@ -641,18 +638,18 @@ namespace ZenmeLix
                             {
                                 if (xdoc.ChildNodes[i].Name == "clogin")
                                 {
-                                    msizelist.Add("--Select--");
-                                    msizenode = xdoc.ChildNodes[i];
-                                    for (int k = 0; k < msizenode.ChildNodes.Count; k++)
+                                    stampList.Add("--Select--");
+                                    cloginNode = xdoc.ChildNodes[i];
+                                    for (int k = 0; k < cloginNode.ChildNodes.Count; k++)
                                     {
-                                        if ((msizenode.ChildNodes[k].LocalName).ToString() == "mcarat" || (msizenode.ChildNodes[k].LocalName).ToString() == "carat")
+                                        if (cloginNode.ChildNodes[k].LocalName == "mcarat" || cloginNode.ChildNodes[k].LocalName == "carat")
                                         {
-                                            orderNode = msizenode.ChildNodes[k];
+                                            orderNode = cloginNode.ChildNodes[k];
                                             if (orderNode != null)
                                             {
-                                                if ((orderNode.ChildNodes[3].InnerText).ToString() != "")
+                                                if (orderNode.ChildNodes[3].InnerText != "")
                                                 {
-                                                    msizelist.Add((orderNode.ChildNodes[3].InnerText).ToString());
+                                                    stampList.Add(orderNode.ChildNodes[3].InnerText);
                                                 }
                                             }
                                         }
@@ -664,7 +661,7 @@ namespace ZenmeLix
                 }
             }
 
-            return msizelist;
+            return stampList;
         }
         #endregion
 
@@ -833,12 +830,12 @@ namespace ZenmeLix
                                         dsLists.Tables.Add(dtElist);
 
                                     }
-                                    XmlNodeList ordertypeode12 = null;
-                                    ordertypeode12 = xdoc.SelectNodes("clogin/OrderType/mordertype");
-                                    if (ordertypeode12 != null && ordertypeode12.Count > 0)
+                                    XmlNodeList ordertypenode = null;
+                                    ordertypenode = xdoc.SelectNodes("clogin/OrderType/mordertype");
+                                    if (ordertypenode != null && ordertypenode.Count > 0)
                                     {
                                         DataRow dr4;
-                                        foreach (XmlNode node in ordertypeode12)
+                                        foreach (XmlNode node in ordertypenode)
                                         {
                                             if ((node["ordertype"].InnerText.Trim()) != "2+2")
                                             {
@@ -853,16 +850,16 @@ namespace ZenmeLix
                                         dsLists.Tables.Add(dtOlist);
 
                                     }
-                                    XmlNodeList mbrandode2 = null;
-                                    mbrandode2 = xdoc.SelectNodes("clogin/Brand/MBrand");
-                                    if (mbrandode2 != null && mbrandode2.Count > 0)
+                                    XmlNodeList mbrandnode = null;
+                                    mbrandnode = xdoc.SelectNodes("clogin/Brand/MBrand");
+                                    if (mbrandnode != null && mbrandnode.Count > 0)
                                     {
                                         DataRow drBrand;
                                         drBrand = dtBlist.NewRow();
                                         drBrand["id"] = "0";
                                         drBrand["BrandName"] = "";
                                         dtBlist.Rows.Add(drBrand);
-                                        foreach (XmlNode node1 in mbrandode2)
+                                        foreach (XmlNode node1 in mbrandnode)
                                         {
                                             drBrand = dtBlist.NewRow();
                                             drBrand["id"] = ((node1["id"]).InnerText.Trim() != "" ? (node1["id"]).InnerText.Trim() : "0");
@@ -873,16 +870,16 @@ namespace ZenmeLix
                                         dtBlist.TableName = "Brand";
                                         dsLists.Tables.Add(dtBlist);
                                     }
-                                    XmlNodeList metalode2 = null;
-                                    metalode2 = xdoc.SelectNodes("clogin/Metal/mmetal");
-                                    if (metalode2 != null && metalode2.Count > 0)
+                                    XmlNodeList metalnode = null;
+                                    metalnode = xdoc.SelectNodes("clogin/Metal/mmetal");
+                                    if (metalnode != null && metalnode.Count > 0)
                                     {
                                         DataRow drM;
                                         drM = dtMlist.NewRow();
                                         drM["id"] = "0";
                                         drM["metalname"] = "";
                                         dtMlist.Rows.Add(drM);
-                                        foreach (XmlNode node in metalode2)
+                                        foreach (XmlNode node in metalnode)
                                         {
                                             drM = dtMlist.NewRow();
                                             drM["id"] = ((node["id"]).InnerText.Trim() != "" ? (node["id"]).InnerText.Trim() : "0");
@@ -973,7 +970,7 @@ namespace ZenmeLix
                 parameter = parameter + "&WLID=" + WLID.Trim();
             }
 
-            if (((DesignNo.Trim()).ToString()) != "")
+            if (DesignNo.Trim() != "")
             {
                 parameter = parameter + "&DesignNo=" + DesignNo.Trim();
             }

@@ -90,8 +90,6 @@ namespace ZenmeLix
 
             als = new Android.App.AlertDialog.Builder(this).Create();
             als.SetTitle("ORO");
-            Android.Graphics.Color Backgroundaa = new Android.Graphics.Color(81, 87, 86);
-            Android.Graphics.Color aaColor = new Android.Graphics.Color(244, 235, 211);
 
             TableRow Takepic = FindViewById<TableRow>(Resource.Id.imagewprp);
             TableRow Selectpic = FindViewById<TableRow>(Resource.Id.chooseimage);
@@ -325,41 +323,41 @@ namespace ZenmeLix
 
                             Bitmap OB = BitmapFactory.DecodeFile(_file.CanonicalPath);
 
-                            int bh = OB.Width;
-                            int bw = OB.Height;
+                            int bw = OB.Width;
+                            int bh = OB.Height;
 
                             float heightscalefactor = 0;
                             float widthscalefactor = 0;
-                            heightscalefactor = bw;
-                            widthscalefactor = bh;
+                            heightscalefactor = bh;
+                            widthscalefactor = bw;
 
                             float heightconverter = heightscalefactor / widthscalefactor;
                             float widthconverter = widthscalefactor / heightscalefactor;
 
-                            int h = width;
-                            int w = height;
+                            int w = width;
+                            int h = height;
 
 
-                            heightscalefactor = w;
-                            widthscalefactor = h;
+                            heightscalefactor = h;
+                            widthscalefactor = w;
 
                             if (height > width)
                             {
-                                if (bw > bh)
+                                if (bh > bw)
                                 {
                                     widthscalefactor = width;
                                     heightscalefactor = (int)(widthscalefactor * heightconverter);
                                 }
-                                else // bh>bw
+                                else // bw>bh
                                 {
-                                    heightscalefactor = bw;
+                                    heightscalefactor = bh;
                                     widthscalefactor = (int)(heightscalefactor * widthconverter);
 
                                 }
                             }
                             else if (height < width)
                             {
-                                if (bw < bh)
+                                if (bh < bw)
                                 {
                                     heightscalefactor = height;
                                     widthscalefactor = (int)(heightscalefactor * widthconverter);
@@ -372,7 +370,6 @@ namespace ZenmeLix
                                 }
                             }
 
-                            var title = FindViewById<EditText>(Resource.Id.remarks);
 
                             int x = (int)widthscalefactor;
                             int y = (int)heightscalefactor;
@@ -393,7 +390,6 @@ namespace ZenmeLix
                     try
                     {
                         Android.Net.Uri imageUri = data.Data;
-                        var title = FindViewById<EditText>(Resource.Id.remarks);
                         string[] filePathColumn = { MediaStore.Images.Media.InterfaceConsts.Data };
                         ICursor cursor =
                             ContentResolver.Query(imageUri, filePathColumn, null, null, null);
@@ -408,41 +404,41 @@ namespace ZenmeLix
 
                         // method to take care of the heightframe increasing in height than the displayframe
 
-                        int bh = OB.Width;
-                        int bw = OB.Height;
+                        int bw = OB.Width;
+                        int bh = OB.Height;
 
                         float heightscalefactor = 0;
                         float widthscalefactor = 0;
-                        heightscalefactor = bw;
-                        widthscalefactor = bh;
+                        heightscalefactor = bh;
+                        widthscalefactor = bw;
 
                         float heightconverter = heightscalefactor / widthscalefactor;
                         float widthconverter = widthscalefactor / heightscalefactor;
 
-                        int h = width;
-                        int w = height;
+                        int w = width;
+                        int h = height;
 
 
-                        heightscalefactor = w;
-                        widthscalefactor = h;
+                        heightscalefactor = h;
+                        widthscalefactor = w;
 
                         if (height > width)
                         {
-                            if (bw > bh)
+                            if (bh > bw)
                             {
                                 widthscalefactor = width;
                                 heightscalefactor = (int)(widthscalefactor * heightconverter);
                             }
-                            else // bh>bw
+                            else // bw>bh
                             {
-                                heightscalefactor = bw;
+                                heightscalefactor = bh;
                                 widthscalefactor = (int)(heightscalefactor * widthconverter);
 
                             }
                         }
                         else if (height < width)
                         {
-                            if (bw < bh)
+                            if (bh < bw)
                             {
                                 heightscalefactor = height;
                                 widthscalefactor = (int)(heightscalefactor * widthconverter);
@@ -661,7 +657,6 @@ namespace ZenmeLix
                     XmlNodeList Xmlnode = null;
                     Xmlnode = Xmldoc.SelectNodes("clogin/profile");
 
-                    string xPath = string.Empty;
                     if (Xmlnode != null)
                     {
                         LogCId = Xmlnode.Item(0)["cid"].InnerText.Trim();
@@ -701,14 +696,14 @@ namespace ZenmeLix
 
                     string Refcode = "2-5";
 
-                    var CaratTxt = FindViewById<EditText>(Resource.Id.remarks);
+                    var Remarks = FindViewById<EditText>(Resource.Id.remarks);
                     var Pcs = FindViewById<EditText>(Resource.Id.piece);
-                    var OTEXT = FindViewById<EditText>(Resource.Id.weight);
-                    var DesignCode = FindViewById<EditText>(Resource.Id.carat);
+                    var Weight = FindViewById<EditText>(Resource.Id.weight);
+                    var Carat = FindViewById<EditText>(Resource.Id.carat);
 
                     string Pcsvalue = string.Empty;
                     string Wtvalue = string.Empty;
-                    string Wt = string.Empty;
+                    string Caratvalue = string.Empty;
 
                     if (Pcs.Text == "")
                     {
@@ -729,16 +724,16 @@ namespace ZenmeLix
                         }
                     }
 
-                    if (OTEXT.Text == "")
+                    if (Weight.Text == "")
                     {
                         Wtvalue = "1";
                     }
                     else
                     {
                         int val = 0;
-                        if (int.TryParse(OTEXT.Text, out val))
+                        if (int.TryParse(Weight.Text, out val))
                         {
-                            Wtvalue = OTEXT.Text;
+                            Wtvalue = Weight.Text;
                         }
                         else
                         {
@@ -748,20 +743,20 @@ namespace ZenmeLix
                         }
                     }
 
-                    if(DesignCode.Text == "18" || DesignCode.Text == "22" || DesignCode.Text == "23" || DesignCode.Text == "24")
+                    if(Carat.Text == "18" || Carat.Text == "22" || Carat.Text == "23" || Carat.Text == "24")
                     {
-                        Wt = DesignCode.Text;
+                        Caratvalue = Carat.Text;
                     }
                     else
                     {
                         als.SetMessage("Karat must be either 18,22,23 or 24.");
                         als.Show();
-                        DesignCode.Text = "22";
+                        Carat.Text = "22";
                         return;
                     }
 
-                    string ChkComments = CaratTxt.Text.Trim();
-                    string resulttxt = SaveOrder(LogCId, Distselected, Wt, Pcsvalue, "Stock", "", ChkComments, Refcode, Refcode, Wtvalue);
+                    string ChkComments = Remarks.Text.Trim();
+                    string resulttxt = SaveOrder(LogCId, Distselected, Caratvalue, Pcsvalue, "Stock", "", ChkComments, Refcode, Refcode, Wtvalue);
                     Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(new ContextThemeWrapper(this,Resource.Style.MyAlertDialogTheme));
                     builder.SetPositiveButton("OK", (sender1, e) =>
                     {
@@ -772,7 +767,7 @@ namespace ZenmeLix
                     alsSaved.SetTitle("O R O");
                     alsSaved.SetMessage(resulttxt);
                     alsSaved.Show();
-                    Pcs.Text = ""; OTEXT.Text = "";
+                    Pcs.Text = ""; Weight.Text = "";
                 }
                 else
                 {
@@ -793,7 +788,7 @@ namespace ZenmeLix
 
         public void Dismiss(object sender, EventArgs eventArgs)
         {
-            if (Valid == true)
+            if (Valid)
             {
                 var imageView = FindViewById<ImageView>(Resource.Id.imageView1);
                 imageView.SetImageBitmap(null);
@@ -805,8 +800,8 @@ namespace ZenmeLix
 
 
                 var Pcs = FindViewById<EditText>(Resource.Id.piece);
-                var OTEXT = FindViewById<EditText>(Resource.Id.weight);
-                Pcs.Text = ""; OTEXT.Text = "";
+                var Weight = FindViewById<EditText>(Resource.Id.weight);
+                Pcs.Text = ""; Weight.Text = "";
 
                 Dist.Text = "";
 
@@ -957,9 +952,9 @@ namespace ZenmeLix
                                             NodeFromXML = NodeFromXMLAttr.ChildNodes[k];
                                             if (NodeFromXML.Name == "Success")
                                             {
-                                                string aname = ((XmlNode)(NodeFromXML.Attributes["OrderId"])).Value.ToString();
-                                                string bname = ((XmlNode)(NodeFromXML.Attributes["CheckCode"])).Value.ToString();
-                                                resultMessage = Html.FromHtml("<p> Order Created Successfully</p><p>OrderId :" + aname + "</p><p> Checkcode : " + bname + "</p>").ToString();
+                                                string orderId = NodeFromXML.Attributes["OrderId"].Value;
+                                                string checkCode = NodeFromXML.Attributes["CheckCode"].Value;
+                                                resultMessage = Html.FromHtml("<p> Order Created Successfully</p><p>OrderId :" + orderId + "</p><p> Checkcode : " + checkCode + "</p>").ToString();
                                             }
                                         }
                                     }
@@ -1005,8 +1000,8 @@ namespace ZenmeLix
             title.Text = "";
 
             var Pcs = FindViewById<EditText>(Resource.Id.piece);
-            var OTEXT = FindViewById<EditText>(Resource.Id.weight);
-            Pcs.Text = ""; OTEXT.Text = "";
+            var Weight = FindViewById<EditText>(Resource.Id.weight);
+            Pcs.Text = ""; Weight.Text = "";
 
             Dist.Text = "";
 

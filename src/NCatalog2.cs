@@ -81,7 +81,7 @@ namespace ZenmeLix
 
             tableRow1.LayoutParameters.Height = 40;
             string strfltr = strFilter;
-            if (strFilter != null && strFilter != null && strFilter != "")
+            if (strFilter != null && strFilter != "")
             {
                 strfltr = strFilter;
             }
@@ -100,7 +100,7 @@ namespace ZenmeLix
             totalPages = 0;
             IsSwap = false;
 			
-			if (xmld1 != null || xmld1!=null) {
+			if (xmld1 != null) {
 				xmld1.RemoveAll ();
 			}
 			
@@ -116,7 +116,7 @@ namespace ZenmeLix
                            
             IMEINO = Intent.GetStringExtra("IMEINO");
             Format = Intent.GetStringExtra("Format");
-            strPageNo = Intent.GetStringExtra("PageNo") != null && Intent.GetStringExtra("PageNo") != null ? Intent.GetStringExtra("PageNo") : "";
+            strPageNo = Intent.GetStringExtra("PageNo") != null ? Intent.GetStringExtra("PageNo") : "";
             RequestWindowFeature(WindowFeatures.NoTitle);
 			SetContentView (Resource.Layout.catalog);
 
@@ -131,9 +131,6 @@ namespace ZenmeLix
             tableRow1.LayoutParameters.Height = 40;
 
             _g1 = new GestureDetector(this);
-
-            string strFilter1 = string.Empty;
-            string strFltrRslt = strFilter;
 
             pageNo = strPageNo.Trim() != "" ? int.Parse(strPageNo.Trim()) : pageNo;
 
@@ -168,9 +165,6 @@ namespace ZenmeLix
 
                     ab = new AlertDialog.Builder(this);
 
-                    TableRow.LayoutParams tl1 = new TableRow.LayoutParams(LayoutParams.FillParent, LayoutParams.WrapContent);
-                    tl1.Span = 3;
-
                     TableRow.LayoutParams tl2 = new TableRow.LayoutParams(LayoutParams.FillParent, LayoutParams.WrapContent);
                     tl2.Width = HalfW - 5;
 
@@ -179,8 +173,6 @@ namespace ZenmeLix
 
                     TableRow.LayoutParams tl4 = new TableRow.LayoutParams(LayoutParams.FillParent, LayoutParams.WrapContent);
                     tl4.Width = PcsW;
-
-                    TableRow.LayoutParams tl5 = new TableRow.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
                     ApiValues av = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
                     DataSet dt = av.GetMasters("MMETAL,MBRAND");
@@ -249,12 +241,12 @@ namespace ZenmeLix
                     tvFD.SetTextColor(txtColor);
                     tvFD.Text = " From Wt";
                     tr2.AddView(tvFD);
-                    EditText eTFrmDate = new EditText(this);
-                    eTFrmDate.SetWidth(PcsW);
-                    eTFrmDate.SetTextColor(txtColor);
-                    eTFrmDate.InputType = Android.Text.InputTypes.ClassNumber;
-                    eTFrmDate.SetFilters(new Android.Text.IInputFilter[] { new Android.Text.InputFilterLengthFilter(3) });
-                    tr2.AddView(eTFrmDate);
+                    EditText eTFrmWt = new EditText(this);
+                    eTFrmWt.SetWidth(PcsW);
+                    eTFrmWt.SetTextColor(txtColor);
+                    eTFrmWt.InputType = Android.Text.InputTypes.ClassNumber;
+                    eTFrmWt.SetFilters(new Android.Text.IInputFilter[] { new Android.Text.InputFilterLengthFilter(3) });
+                    tr2.AddView(eTFrmWt);
                     tb3.AddView(tr2);
 
                     tr1.AddView(tb3);
@@ -270,12 +262,12 @@ namespace ZenmeLix
                     tvTD.SetTextColor(txtColor);
                     tvTD.Text = " To Wt";
                     tr3.AddView(tvTD);
-                    EditText eTToDate = new EditText(this);
-                    eTToDate.SetTextColor(txtColor);
-                    eTToDate.InputType = Android.Text.InputTypes.ClassNumber;
-                    eTToDate.SetFilters(new Android.Text.IInputFilter[] { new Android.Text.InputFilterLengthFilter(3) });
-                    eTToDate.SetWidth(PcsW);
-                    tr3.AddView(eTToDate);
+                    EditText eTToWt = new EditText(this);
+                    eTToWt.SetTextColor(txtColor);
+                    eTToWt.InputType = Android.Text.InputTypes.ClassNumber;
+                    eTToWt.SetFilters(new Android.Text.IInputFilter[] { new Android.Text.InputFilterLengthFilter(3) });
+                    eTToWt.SetWidth(PcsW);
+                    tr3.AddView(eTToWt);
                     tb4.AddView(tr3);
 
                     tr1.AddView(tb4);
@@ -444,8 +436,8 @@ namespace ZenmeLix
                     btn7.Click += delegate
                     {
                         eTDesignNo.Text = string.Empty;
-                        eTFrmDate.Text = string.Empty;
-                        eTToDate.Text = string.Empty;
+                        eTFrmWt.Text = string.Empty;
+                        eTToWt.Text = string.Empty;
                         EtPieces.Text = string.Empty;
                         EtPriceCode.Text = string.Empty;
                         spMetal.SetSelection(0);
@@ -476,12 +468,12 @@ namespace ZenmeLix
                         FIlterBrand = "";
                         decimal fromwt = 0;
                         decimal towt = 0;
-                        if (((EditText)eTFrmDate).Text.Trim().ToString() != "")
-                            fromwt = decimal.Parse(eTFrmDate.Text.Trim());
-                        if (((EditText)eTToDate).Text.Trim().ToString() != "")
-                            towt = decimal.Parse(eTToDate.Text.Trim());
+                        if (eTFrmWt.Text.Trim() != "")
+                            fromwt = decimal.Parse(eTFrmWt.Text.Trim());
+                        if (eTToWt.Text.Trim() != "")
+                            towt = decimal.Parse(eTToWt.Text.Trim());
 
-                        if (((EditText)eTFrmDate).Text.Trim().ToString() != "" && ((EditText)eTToDate).Text.Trim().ToString() != "" && fromwt > towt)
+                        if (eTFrmWt.Text.Trim() != "" && eTToWt.Text.Trim() != "" && fromwt > towt)
                         {
                             AlertDialog alert001 = null;
 
@@ -491,21 +483,21 @@ namespace ZenmeLix
                             return;
                         }
 
-                        if (((EditText)eTDesignNo).Text.Trim().ToString() != "")
+                        if (eTDesignNo.Text.Trim() != "")
                             FilterD = "&DESIGN=" + eTDesignNo.Text.Trim();
-                        if (((EditText)eTFrmDate).Text.Trim().ToString() != "")
-                            FilterFWt = "&FMWT=" + eTFrmDate.Text.Trim();
-                        if (((EditText)eTToDate).Text.Trim().ToString() != "")
-                            FilterTWt = "&TOWT=" + eTToDate.Text.Trim();
-                        if (((EditText)EtPieces).Text.Trim().ToString() != "")
+                        if (eTFrmWt.Text.Trim() != "")
+                            FilterFWt = "&FMWT=" + eTFrmWt.Text.Trim();
+                        if (eTToWt.Text.Trim() != "")
+                            FilterTWt = "&TOWT=" + eTToWt.Text.Trim();
+                        if (EtPieces.Text.Trim() != "")
                             FilterPcs = "&PCS=" + EtPieces.Text.Trim();
-                        if (((EditText)EtPriceCode).Text.Trim().ToString() != "")
+                        if (EtPriceCode.Text.Trim() != "")
                             FilterPC = "&PC=" + EtPriceCode.Text.Trim();
 
-                        if (((object)MetalIds[spMetal.SelectedItemPosition]).ToString() != "0")
-                            FIlterMetal = "&MetalId=" + ((object)MetalIds[spMetal.SelectedItemPosition]).ToString().Trim();
-                        if (((object)BrandIds[spBrand.SelectedItemPosition]).ToString() != "0")
-                            FIlterBrand = "&BrandId=" + ((object)BrandIds[spBrand.SelectedItemPosition]).ToString();
+                        if (MetalIds[spMetal.SelectedItemPosition] != "0")
+                            FIlterMetal = "&MetalId=" + MetalIds[spMetal.SelectedItemPosition].Trim();
+                        if (BrandIds[spBrand.SelectedItemPosition] != "0")
+                            FIlterBrand = "&BrandId=" + BrandIds[spBrand.SelectedItemPosition];
 
                         strFilter = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FIlterMetal + FIlterBrand;
 
@@ -584,7 +576,6 @@ namespace ZenmeLix
             int dwidth = metrics.WidthPixels - 10;
             int dheight = metrics.HeightPixels;
             int width = dwidth / 2;
-            int imgWidth = (dwidth - 165) / 3;
 
             int rowHeight = tableRow1.LayoutParameters.Height;
             int execRowHeight = (int)(rowHeight * metrics.Density);
@@ -650,7 +641,7 @@ namespace ZenmeLix
 							mDegn1.SetBackgroundColor(Color.White);
 
                             mDegn1.SetGravity(GravityFlags.Center);
-							String directory = (XnList[p]["designno"].InnerText.Trim());
+							String strDesignno = (XnList[p]["designno"].InnerText.Trim());
 
 						    GestureWView webView = new GestureWView(this);
                             webView.Id = p;
@@ -658,7 +649,7 @@ namespace ZenmeLix
                             webView.VerticalScrollBarEnabled = false;
                             webView.HorizontalScrollBarEnabled = false;
 
-                            webView.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory);
+                            webView.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno);
 
                             mDegn1.AddView(webView);
 							TableRow.LayoutParams lnr = (TableRow.LayoutParams)webView.LayoutParameters;
@@ -694,14 +685,14 @@ namespace ZenmeLix
                             mDegn2.SetBackgroundColor(Color.White);
 
                             mDegn2.SetGravity(GravityFlags.Center);
-                            String directory2 = (XnList[p]["designno"].InnerText.Trim());
+                            String strDesignno2 = (XnList[p]["designno"].InnerText.Trim());
 							
 							GestureWView webView1 = new GestureWView(this);
 
                             webView1.Id = p;
                             webView1.VerticalScrollBarEnabled = false;
                             webView1.HorizontalScrollBarEnabled = false;
-                            webView1.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory2);
+                            webView1.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno2);
 							
                             mDegn2.AddView(webView1);
 							
@@ -767,14 +758,14 @@ namespace ZenmeLix
                             mDegn3.SetBackgroundColor(Color.White);
 
                             mDegn3.SetGravity(GravityFlags.Center);
-                            String directory3 = (XnList[p]["designno"].InnerText.Trim());
+                            String strDesignno3 = (XnList[p]["designno"].InnerText.Trim());
 
                             GestureWView webView2 = new GestureWView(this);
 
                             webView2.Id = p;
                             webView2.VerticalScrollBarEnabled = false;
                             webView2.HorizontalScrollBarEnabled = false;
-                            webView2.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + directory3);
+                            webView2.LoadUrl(BaseUrl + "GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + ht.ToString() + "&WIDTH=" + ht.ToString() + "&DESIGNNO=" + strDesignno3);
 
                             mDegn3.AddView(webView2);
 
@@ -882,7 +873,7 @@ namespace ZenmeLix
         {
             Spinner spnr = sp;
             FillMList(ds, "MMETAL", MetalNames, MetalIds);
-            ArrayAdapter<string> adp1 = new ArrayAdapter<string>(((ContextWrapper)this).BaseContext, global::ZenmeLix.Resource.Layout.customisespinner, MetalNames);
+            ArrayAdapter<string> adp1 = new ArrayAdapter<string>(BaseContext, global::ZenmeLix.Resource.Layout.customisespinner, MetalNames);
             spnr.Adapter = adp1;
             spnr.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
         }
@@ -891,7 +882,7 @@ namespace ZenmeLix
         {
             Spinner spnr = sp;
             FillMList(ds, "MBRAND", BrandNames, BrandIds);
-            ArrayAdapter<string> adp1 = new ArrayAdapter<string>(((ContextWrapper)this).BaseContext, global::ZenmeLix.Resource.Layout.customisespinner, BrandNames);
+            ArrayAdapter<string> adp1 = new ArrayAdapter<string>(BaseContext, global::ZenmeLix.Resource.Layout.customisespinner, BrandNames);
             spnr.Adapter = adp1;
             spnr.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(onItemSelected);
         }
@@ -899,8 +890,8 @@ namespace ZenmeLix
         public void onItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
-            ((TextView)((ViewGroup)spinner).GetChildAt(0)).SetTextColor(Color.Black);
-            ((TextView)((ViewGroup)spinner).GetChildAt(0)).SetBackgroundColor(Color.Transparent);
+            ((TextView)spinner.GetChildAt(0)).SetTextColor(Color.Black);
+            ((TextView)spinner.GetChildAt(0)).SetBackgroundColor(Color.Transparent);
 
 
 

@@ -70,7 +70,7 @@ namespace ZenmeLix
                 contxt = context;
             }
 
-            public GestureWeb(Context context, IAttributeSet atrbs, int abc) : base(context, atrbs, abc)
+            public GestureWeb(Context context, IAttributeSet atrbs, int defStyle) : base(context, atrbs, defStyle)
             {
                 contxt = context;
             }
@@ -170,9 +170,9 @@ namespace ZenmeLix
             _g1 = new GestureDetector(this);
             Spinner spDist = FindViewById<Spinner>(Resource.Id.spDist);
             FunDisctributor(spDist);
-            if (lstDistValue.Count > 0 && lstDistValue[0].ToString() != "No Distributor")
+            if (lstDistValue.Count > 0 && lstDistValue[0] != "No Distributor")
             {
-                Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))].ToString();
+                Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))];
                 funNextData(pageNo, Distselected);
             }
             spDist.ItemSelected += (sender1, e1) =>
@@ -182,7 +182,7 @@ namespace ZenmeLix
                     AlertDialog.Builder builder = new AlertDialog.Builder(this);
                     builder.SetTitle("O R O");
                     builder.SetMessage("Sorry,No Distributor.");
-                    builder.SetNegativeButton("Ok", (object param0, DialogClickEventArgs param1) => {
+                    builder.SetNegativeButton("Ok", (object sender, DialogClickEventArgs e) => {
                         builder.Show().Cancel();
                         Intent intent = new Intent(this, typeof(NavMainAct));
                         intent.PutExtra("UName", UserName);
@@ -204,7 +204,7 @@ namespace ZenmeLix
                 else
                 {
                     string DistBefore = Distselected;
-                    Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))].ToString();
+                    Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))];
                     if (Distselected != DistBefore) pageNo = 1;
                     funNextData(pageNo, Distselected);
                 }
@@ -215,7 +215,7 @@ namespace ZenmeLix
             int wt = display.WidthPixels;
             int ht = display.HeightPixels;
             ImageButton iBSCart = FindViewById<ImageButton>(Resource.Id.iBSCart);
-            iBSCart.Click += el;
+            iBSCart.Click += AddToCart;
             ImageButton iBS = FindViewById<ImageButton>(Resource.Id.iBS);
 
             iBS.Click += (object senderSCart, EventArgs eSCart) => {
@@ -523,7 +523,6 @@ namespace ZenmeLix
                                     TRL2.AddView(Ll7);
                                     Ll7.LayoutParameters = paramsk5;
                                     TD1.AddView(TRL2);
-                                    TableLayout.LayoutParams params4 = (TableLayout.LayoutParams)TRL2.LayoutParameters;
 
                                     TableRow CRow2 = new TableRow(this);
                                     ImageButton IBP2 = new ImageButton(this);
@@ -532,7 +531,6 @@ namespace ZenmeLix
                                     CRow2.AddView(IBP2);
                                     TD1.AddView(CRow2);
                                     CRow2.SetGravity(GravityFlags.Center);
-                                    TableRow.LayoutParams params9 = (TableRow.LayoutParams)IBP2.LayoutParameters;
                                     ab.SetView(TD1);
                                     AlertDialog alertSm = ab.Create();
                                     alertSm.Show();
@@ -618,21 +616,21 @@ namespace ZenmeLix
                     TableLayout.LayoutParams params98 = (TableLayout.LayoutParams)TRF.LayoutParameters;
                     params98.TopMargin = 10;
 
-                    TableRow TR2O5 = new TableRow(this);
-                    ImageButton iScart123 = new ImageButton(this);
+                    TableRow TRSend = new TableRow(this);
+                    ImageButton iBSend = new ImageButton(this);
 
-                    iScart123.SetImageResource(Resource.Drawable.continue2);
-                    iScart123.SetBackgroundColor(Color.White);
-                    TR2O5.AddView(iScart123);
-                    TD.AddView(TR2O5);
-                    ((LinearLayout)TR2O5).SetGravity(GravityFlags.Center);
+                    iBSend.SetImageResource(Resource.Drawable.continue2);
+                    iBSend.SetBackgroundColor(Color.White);
+                    TRSend.AddView(iBSend);
+                    TD.AddView(TRSend);
+                    TRSend.SetGravity(GravityFlags.Center);
 
 
                     ab.SetView(TD);
                     AlertDialog alert1 = ab.Create();
                     alert1.Show();
 
-                    iScart123.Click += delegate (object sendISC, EventArgs eISC) {
+                    iBSend.Click += delegate (object sendISC, EventArgs eISC) {
                         if (ObjClsCat.Count == 0)
                         {
                             AlertDialog alertz = new AlertDialog.Builder(this).Create();
@@ -743,41 +741,39 @@ namespace ZenmeLix
                                     {
                                         if (nodeReq123.ChildNodes[k].Name == "designid")
                                         {
-                                            _designid = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _designid = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "designno")
                                         {
-                                            _designno = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _designno = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "pieces")
                                         {
-                                            _pieces = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _pieces = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "towt")
                                         {
-                                            _towt = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _towt = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "pricecode")
                                         {
-                                            _pricecode = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _pricecode = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "OrderId")
                                         {
-                                            _OrderId = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _OrderId = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "isWish")
                                         {
-                                            _isWish = nodeReq123.ChildNodes[k].InnerText.ToString();
+                                            _isWish = nodeReq123.ChildNodes[k].InnerText;
                                         }
                                         if (nodeReq123.ChildNodes[k].Name == "NoOfPages" || nodeReq123.ChildNodes[k].Name == "TotPage")
                                         {
-                                            MaxPageNo = Convert.ToInt32(nodeReq123.ChildNodes[k].InnerText.ToString());
+                                            MaxPageNo = Convert.ToInt32(nodeReq123.ChildNodes[k].InnerText);
                                         }
                                     }
-                                    ImageButton iBS = FindViewById<ImageButton>(Resource.Id.iBS);
                                     DisplayMetrics display = Resources.DisplayMetrics;
                                     int wt = display.WidthPixels;
-                                    int ht = display.HeightPixels;
                                     TextView txt01 = FindViewById<TextView>(Resource.Id.txt01);
                                     txt01.Text = _designno;
                                     TextView txt05 = FindViewById<TextView>(Resource.Id.txt05);
@@ -792,18 +788,17 @@ namespace ZenmeLix
                                     int leftp = TP.Top;
                                     GestureWeb wvG1 = new GestureWeb(this);
 
-                                    TableRow tablerow123 = FindViewById<TableRow>(Resource.Id.tablerow1);
-                                    float wtp1 = wt / display.Density;
-                                    decimal wtp12 =decimal.Parse(wtp1.ToString());
-                                    int wtp345 = 0;
-                                    decimal d = Math.Round(wtp12, 0);
-                                    wtp345 = int.Parse(d.ToString());
-                                    wvG1.LoadUrl(BaseUrl+"GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + wtp345 + "&WIDTH=" + wtp345 + "&DESIGNNO=" +_designno );
+                                    TableRow tablerow1 = FindViewById<TableRow>(Resource.Id.tablerow1);
+                                    float wtDp = wt / display.Density;
+                                    decimal decWtDp =decimal.Parse(wtDp.ToString());
+                                    int imgSize = 0;
+                                    decimal d = Math.Round(decWtDp, 0);
+                                    imgSize = int.Parse(d.ToString());
+                                    wvG1.LoadUrl(BaseUrl+"GetDesignImage.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&HEIGHT=" + imgSize + "&WIDTH=" + imgSize + "&DESIGNNO=" +_designno );
 
-                                    tablerow123.RemoveAllViews();
+                                    tablerow1.RemoveAllViews();
                                     wvG1.ClearView();
-                                    int contentHeight = wvG1.ContentHeight;
-                                    tablerow123.AddView(wvG1);
+                                    tablerow1.AddView(wvG1);
                                     wvG1.LayoutParameters.Width = wt;
                                     wvG1.LayoutParameters.Height = wt;
                                     TableRow.LayoutParams params1 = (TableRow.LayoutParams)wvG1.LayoutParameters;
@@ -860,7 +855,7 @@ namespace ZenmeLix
                 for (int j = 0; j < nodeReq12.ChildNodes.Count; j++)
                 {
                     nodeReq123 = nodeReq12.ChildNodes[j];
-                    if (nodeReq123.Name.Trim().ToLower().ToString() == "status")
+                    if (nodeReq123.Name.Trim().ToLower() == "status")
                     {
                         lstDistValue.Add("No Distributor");
                         break;
@@ -869,13 +864,13 @@ namespace ZenmeLix
                     {
                         for (int k = 0; k < nodeReq123.ChildNodes.Count; k++)
                         {
-                            switch (nodeReq123.ChildNodes[k].Name.ToString())
+                            switch (nodeReq123.ChildNodes[k].Name)
                             {
                                 case "CID":
-                                    lstDist.Add(nodeReq123.ChildNodes[k].InnerText.ToString());
+                                    lstDist.Add(nodeReq123.ChildNodes[k].InnerText);
                                     break;
                                 case "Name":
-                                    lstDistValue.Add(nodeReq123.ChildNodes[k].InnerText.ToString());
+                                    lstDistValue.Add(nodeReq123.ChildNodes[k].InnerText);
                                     break;
                             }
                         }
@@ -981,8 +976,6 @@ namespace ZenmeLix
 
         public void getMasterDtls(string strtype)
         {
-            ApiValues objAvalues = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
-            
             WebRequest req = null;
             req = HttpWebRequest.Create(BaseUrl + "GetMasterDetails.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&MASTER=" + strtype);
             req.ContentType = "xml";
@@ -998,7 +991,7 @@ namespace ZenmeLix
                 }
             }
             XmlNode nodeReq12 = null;
-            XmlNode ht = null;
+            XmlNode nodeOrderType = null;
             if (xmlResultDoc.HasChildNodes)
             {
                 for (int i = 0; i < xmlResultDoc.ChildNodes.Count; i++)
@@ -1008,23 +1001,23 @@ namespace ZenmeLix
                         nodeReq12 = xmlResultDoc.ChildNodes[i];
                         for (int j = 0; j < nodeReq12.ChildNodes.Count; j++)
                         {
-                            if (nodeReq12.ChildNodes[j].LocalName.ToString() == "ordertype" || nodeReq12.ChildNodes[j].LocalName.ToString() == "mordertype")
+                            if (nodeReq12.ChildNodes[j].LocalName == "ordertype" || nodeReq12.ChildNodes[j].LocalName == "mordertype")
                             {
                                 if (lstOrderID.Count == 0)
                                 {
                                     lstOrderID.Add(" ");
                                     lstOrderValue.Add(" ");
                                 }
-                                ht = nodeReq12.ChildNodes[j];
-                                if(ht != null)
+                                nodeOrderType = nodeReq12.ChildNodes[j];
+                                if(nodeOrderType != null)
                                 {
-                                    if (ht.ChildNodes[1].InnerText.ToString() != "")
+                                    if (nodeOrderType.ChildNodes[1].InnerText != "")
                                     {
-                                        lstOrderID.Add(ht.ChildNodes[1].InnerText.ToString());
+                                        lstOrderID.Add(nodeOrderType.ChildNodes[1].InnerText);
                                     }
-                                    if (ht.ChildNodes[0].InnerText.ToString() != "")
+                                    if (nodeOrderType.ChildNodes[0].InnerText != "")
                                     {
-                                        lstOrderValue.Add(ht.ChildNodes[0].InnerText.ToString());
+                                        lstOrderValue.Add(nodeOrderType.ChildNodes[0].InnerText);
                                     }
                                 }
                             }
@@ -1035,14 +1028,14 @@ namespace ZenmeLix
         }
 
         
-        private void el(object sender01, EventArgs e01)
+        private void AddToCart(object sender, EventArgs e)
         {
             TextView tvb2 = FindViewById<TextView>(Resource.Id.txt01);
             if (tvb2.Text != "Desing No")
             {
                 if (ObjClsCat.Count > 0)
                 {
-                    ClsCatalog2 ctg = ObjClsCat.Find(c => _OrderId.ToString() == c.OrderID);
+                    ClsCatalog2 ctg = ObjClsCat.Find(c => _OrderId == c.OrderID);
                     if (ctg != null)
                     {
                         AlertDialog alertz = new AlertDialog.Builder(this).Create();

@@ -425,7 +425,7 @@ namespace ZenmeLix
                 tblOrdv.AddView(trow4);
 
                 TableRow trow13 = new TableRow(this);
-                trow13.SetBackgroundColor(Android.Graphics.Color.Rgb(255, 255, 255));
+                trow13.SetBackgroundColor(Android.Graphics.Color.White);
                 TableLayout tabWtPc1 = new TableLayout(this);
 
                 tabWtPc1.SetBackgroundColor(Android.Graphics.Color.Silver);
@@ -683,41 +683,41 @@ namespace ZenmeLix
 
 
                 TableLayout tComments = new TableLayout(this);
-                tComments.SetBackgroundColor(Color.Rgb(255, 255, 255));
+                tComments.SetBackgroundColor(Color.White);
                 TableRow tCommentsrh = new TableRow(this);
-                TableLayout tabDesgValue1 = new TableLayout(this);
+                TableLayout tabCommentsValue = new TableLayout(this);
 
-                TableRow tDesgValue = new TableRow(this);
-                tDesgValue.SetBackgroundColor(Color.Rgb(255, 255, 255));
-                tDesgValue.SetPadding(2, 4, 0, 5);
+                TableRow tCommentsValue = new TableRow(this);
+                tCommentsValue.SetBackgroundColor(Color.White);
+                tCommentsValue.SetPadding(2, 4, 0, 5);
 
                
-                TextView txtColor = new TextView(this);
+                TextView txtComments = new TextView(this);
 
-                string sss = newdt.Rows[rowID]["strComments"].ToString();
-                sss = sss.Replace("\\&", "&");
-                sss = System.Net.WebUtility.HtmlDecode(sss);
+                string strComments = newdt.Rows[rowID]["strComments"].ToString();
+                strComments = strComments.Replace("\\&", "&");
+                strComments = System.Net.WebUtility.HtmlDecode(strComments);
 
-                txtColor.Text =  sss.ToString();
-                txtColor.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
+                txtComments.Text =  strComments;
+                txtComments.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
 
-                txtColor.SetWidth((int)(width * 0.45));
-                txtColor.SetPadding(8, 0, 0, 0);
-                txtColor.SetTextColor(Android.Graphics.Color.Rgb(104, 104, 104));
-                tDesgValue.AddView(txtColor); // adding textview 1 to row
-                tabDesgValue1.AddView(tDesgValue);
-                tCommentsrh.AddView(tabDesgValue1);
-                tabDesgValue1.LayoutParameters.Width = (int)(width * 0.5);
-                TableLayout.LayoutParams linemarginColorr = (TableLayout.LayoutParams)tDesgValue.LayoutParameters;
-                linemarginColorr.SetMargins(0, 0, 1, 0);
-                tDesgValue.LayoutParameters.Height = 300;
+                txtComments.SetWidth((int)(width * 0.45));
+                txtComments.SetPadding(8, 0, 0, 0);
+                txtComments.SetTextColor(Android.Graphics.Color.Rgb(104, 104, 104));
+                tCommentsValue.AddView(txtComments); // adding textview 1 to row
+                tabCommentsValue.AddView(tCommentsValue);
+                tCommentsrh.AddView(tabCommentsValue);
+                tabCommentsValue.LayoutParameters.Width = (int)(width * 0.5);
+                TableLayout.LayoutParams linemarginComments = (TableLayout.LayoutParams)tCommentsValue.LayoutParameters;
+                linemarginComments.SetMargins(0, 0, 1, 0);
+                tCommentsValue.LayoutParameters.Height = 300;
 
 
 
                 TableLayout tDesgen = new TableLayout(this);
 
                 TableRow tDesgjpeg = new TableRow(this);
-                tDesgjpeg.SetBackgroundColor(Color.Rgb(255, 255, 255));
+                tDesgjpeg.SetBackgroundColor(Color.White);
                 tDesgjpeg.SetPadding(2, 4, 0, 5);
 
                 

@@ -42,7 +42,7 @@ namespace ZenmeLix
         private string backflag = "";
         static XmlDocument xml = new XmlDocument();
         static AlertDialog.Builder ab = null;
-        static GestureDialog ad01 = null;
+        static GestureDialog gestureDialog = null;
         private string WishListID_G;
         private AlertDialog adSort;
         private AlertDialog ad001;
@@ -68,7 +68,6 @@ namespace ZenmeLix
         {
 
             base.OnCreate(bundle);
-            OrderList OLList = new OrderList();
 
             UserName = Intent.GetStringExtra("UName");
             Password = Intent.GetStringExtra("Passwd");
@@ -201,9 +200,9 @@ namespace ZenmeLix
 
             try
             {
-                if (ad01 == null)
+                if (gestureDialog == null)
                 {
-                    ad01 = new GestureDialog(this, 0);
+                    gestureDialog = new GestureDialog(this, 0);
                     val = 1;
 
                 }
@@ -219,8 +218,7 @@ namespace ZenmeLix
 
 
 
-                int width = ad01.Window.WindowManager.DefaultDisplay.Width;
-                int Height = ad01.Window.WindowManager.DefaultDisplay.Height;
+                int width = gestureDialog.Window.WindowManager.DefaultDisplay.Width;
 
                 tblOrdv = FindViewById<TableLayout>(Resource.Id.tbl001);
 
@@ -724,7 +722,7 @@ namespace ZenmeLix
                 string desn = newdt.Rows[rowID]["DesignCode"].ToString();
                 orderid = newdt.Rows[rowID]["OrderId"].ToString();
 
-                if (desn.ToString() == "")
+                if (desn == "")
                 {
 
                     Designcode = "&OrderId="+ newdt.Rows[rowID]["OrderId"].ToString();
@@ -735,18 +733,16 @@ namespace ZenmeLix
                 }
 
 
-                string ww = Convert.ToString(width / 2);
 
                 Android.Util.DisplayMetrics metrics = Resources.DisplayMetrics;
                 int widthPixels = metrics.WidthPixels;
-                int heightPixels = metrics.HeightPixels;
                 float dpWidth = widthPixels / metrics.Density;
 
                 decimal dpWidth1 = decimal.Parse(dpWidth.ToString());
                 dpWidth = (float)Math.Round(dpWidth1, 0);
                 int dpValue = int.Parse(dpWidth.ToString()) - 60;
 
-                float Density = (float)metrics.Density;
+                float Density = metrics.Density;
                 int dd = (int)Math.Round(Density);
 
 
@@ -788,9 +784,9 @@ namespace ZenmeLix
 
                 string strViewedStatus = "";
                 strViewedStatus = newdt.Rows[rowID]["IsViewed"].ToString();
-                int strview1 = Convert.ToInt32(strViewedStatus);
+                int viewedStatus = Convert.ToInt32(strViewedStatus);
 
-                if (strview1 == 0)
+                if (viewedStatus == 0)
                 {
                   
 
@@ -804,10 +800,9 @@ namespace ZenmeLix
             catch (Exception e1)
             {
 
-                string a1 = e1.Message;
             }
         }
-        public static void ViewedOrder(int roid, string OID, string Vflag)
+        public static void ViewedOrder(int rowID, string OID, string Vflag)
         {
             try
             {
@@ -819,7 +814,7 @@ namespace ZenmeLix
                     {
                         OrderID = OID.ToString();
 
-                        WebRequest request = WebRequest.Create(BaseUrl + "apiorderperson.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&OrderId=" + OrderID.ToString());
+                        WebRequest request = WebRequest.Create(BaseUrl + "apiorderperson.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&OrderId=" + OrderID);
 
 
                  
@@ -839,15 +834,14 @@ namespace ZenmeLix
                         {
 
 
-                            string valeu11 = reader.ReadToEnd();
+                            string strResponse = reader.ReadToEnd();
 
 
-                            string temp001 = valeu11;
-                            if (temp001 != "")
+                            if (strResponse != "")
                             {
-                                temp001 = temp001.Replace("&amp;nbsp;", "");
+                                strResponse = strResponse.Replace("&amp;nbsp;", "");
                                 xml.XmlResolver = null;
-                                xml.LoadXml(temp001);
+                                xml.LoadXml(strResponse);
                             }
                         }
 
@@ -856,7 +850,7 @@ namespace ZenmeLix
 
 
 
-                            newdt.Rows[roid]["IsViewed"] =1;
+                            newdt.Rows[rowID]["IsViewed"] =1;
                         }
 
                         OrderID = "";
@@ -1002,12 +996,12 @@ namespace ZenmeLix
             OrderList ol = new OrderList();
             
 
-            public GestureWeb(Context context, Android.Util.IAttributeSet atrbs) : base(context, atrbs)
+            public GestureWeb(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
             {
                 contxt = context;
             }
 
-            public GestureWeb(Context context, Android.Util.IAttributeSet atrbs, int abc) : base(context, atrbs, abc)
+            public GestureWeb(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
             {
                 contxt = context;
             }

@@ -50,11 +50,11 @@ namespace ZenmeLix
             
             if (cartlist != null)
             {
-                MemoryStream s = new MemoryStream();
-                BinaryFormatter B = new BinaryFormatter();
-                s.Write(cartlist, 0, cartlist.Length);
-                s.Seek(0, SeekOrigin.Begin);
-                newdt = ((DataTable)B.Deserialize(s));
+                MemoryStream memoryStream = new MemoryStream();
+                BinaryFormatter formatter = new BinaryFormatter();
+                memoryStream.Write(cartlist, 0, cartlist.Length);
+                memoryStream.Seek(0, SeekOrigin.Begin);
+                newdt = ((DataTable)formatter.Deserialize(memoryStream));
             }
             SetContentView(Resource.Layout.Image);
             _gestureDetector = new GestureDetector(this);
@@ -68,7 +68,7 @@ namespace ZenmeLix
             TableRow trHRow = new TableRow(this);
             trHRow.SetBackgroundResource(Resource.Drawable.Boarderstop);
             TextView txtDesc = new TextView(this);
-            txtDesc.Text = Designcode.ToString().Substring(Designcode.IndexOf("=") + 1, Designcode.Length - Convert.ToInt32(Designcode.IndexOf("=")) - 1);
+            txtDesc.Text = Designcode.ToString().Substring(Designcode.IndexOf("=") + 1, Designcode.Length - Designcode.IndexOf("=") - 1);
             txtDesc.SetTextColor(Android.Graphics.Color.Black);
             trHRow.AddView(txtDesc);
             txtDesc.SetWidth((int)(WIDTH * 0.5));
@@ -95,7 +95,7 @@ namespace ZenmeLix
             float w = (WIDTH / dm.Density);
             Decimal myDecimal = Decimal.Parse(w.ToString());
 
-            TableLayout.LayoutParams y3;
+            TableLayout.LayoutParams linemargin;
             Decimal OUT = Math.Round(myDecimal, 0);
             int W = int.Parse(OUT.ToString()) - 60;
             GestureWeb wv = new GestureWeb(this);
@@ -105,8 +105,8 @@ namespace ZenmeLix
             wv.ClearView();
             tr1.AddView(wv);
             tbldv001.AddView(tr1);
-            y3 = (TableLayout.LayoutParams)tr1.LayoutParameters;
-            y3.SetMargins(25, 3, 3, 3);
+            linemargin = (TableLayout.LayoutParams)tr1.LayoutParameters;
+            linemargin.SetMargins(25, 3, 3, 3);
 
             wv.LayoutParameters.Width = WIDTH;
             wv.LayoutParameters.Height = HEIGHT;
@@ -159,13 +159,13 @@ namespace ZenmeLix
             public GestureDetector gD;
             Context contxt;
             OrderList ol = new OrderList();
-            public GestureWeb(Context context, IAttributeSet atrbs)
-                : base(context, atrbs)
+            public GestureWeb(Context context, IAttributeSet attrs)
+                : base(context, attrs)
             {
                 contxt = context;
             }
-            public GestureWeb(Context context, IAttributeSet atrbs, int abc)
-                : base(context, atrbs, abc)
+            public GestureWeb(Context context, IAttributeSet attrs, int defStyleAttr)
+                : base(context, attrs, defStyleAttr)
             {
                 contxt = context;
             }

@@ -62,7 +62,7 @@ namespace ZenmeLix
         {
             WebRequest req = WebRequest.Create(BaseUrl + "apiorderlist.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password));
             req.Method = "GET";
-            if ((req).UseDefaultCredentials == true)
+            if (req.UseDefaultCredentials)
             {
                 req.Credentials = System.Net.CredentialCache.DefaultCredentials;
             }

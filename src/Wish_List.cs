@@ -51,7 +51,7 @@ namespace ZenmeLix
         private int count;
         private TableRow trsp;
         private Spinner spinner;
-        private int testid;
+        private int wishListId;
         private static int PageCount;
         private int index;
 
@@ -63,7 +63,6 @@ namespace ZenmeLix
         {
             base.OnCreate(bundle);
             List<string> itemsize = new List<string>();
-            List<String> strVal = new List<String>();
 
             UserName = Intent.GetStringExtra("UName");
             Password = Intent.GetStringExtra("Passwd");
@@ -79,8 +78,6 @@ namespace ZenmeLix
 
             DisplayMetrics metrics = Resources.DisplayMetrics;
             decimal height_ = metrics.HeightPixels- 60;
-            decimal density_ = Convert.ToDecimal(DisplayMetricsDensity.Default);
-            decimal xdpi = Convert.ToDecimal(metrics.Ydpi);
             decimal density = Convert.ToDecimal(this.ApplicationContext.Resources.DisplayMetrics.Density);
             int height = (int)Math.Round(height_ / density, 0);
             wsrn = (int)(metrics.WidthPixels * .10);
@@ -91,20 +88,16 @@ namespace ZenmeLix
             rht = 60;
             PageCount = height/ rht;
 
-            decimal densDPI = Convert.ToDecimal(metrics.Density);
-            int densityDPI = int.Parse(Math.Round(densDPI, 0).ToString());
           
-            float dryPixel = (float)(this.ApplicationContext.Resources.DisplayMetrics.Density);
+            float dryPixel = this.ApplicationContext.Resources.DisplayMetrics.Density;
             DisplayMetrics metricss = this.ApplicationContext.Resources.DisplayMetrics;
             decimal temp = Convert.ToDecimal(metricss.HeightPixels - (130 * dryPixel));
             temp =Convert.ToDecimal(temp / Convert.ToDecimal(PageCount));
 
             tempht= (int)Math.Round(temp);
-            AlertDialog.Builder ab = new AlertDialog.Builder(this);
 
-            TableLayout ab01 = FindViewById<TableLayout>(Resource.Id.tblVew);
-            ab01.SetBackgroundColor(Color.Rgb(244, 235, 211));
-            TableLayout tblData = FindViewById<TableLayout>(Resource.Id.tblData);
+            TableLayout tblVew = FindViewById<TableLayout>(Resource.Id.tblVew);
+            tblVew.SetBackgroundColor(Color.Rgb(244, 235, 211));
 
             trsp = new TableRow(this);
             trsp.SetPadding(5, 0, 0, 0);
@@ -188,10 +181,10 @@ namespace ZenmeLix
             tr.AddView(tv6);
            
 
-            ab01.AddView(trsp);
+            tblVew.AddView(trsp);
             tl.AddView(tr);
             tr1.AddView(tl);
-            ab01.AddView(tr1);
+            tblVew.AddView(tr1);
             TableRow.LayoutParams trd = (TableRow.LayoutParams)tv6.LayoutParameters;
             trd.Height = tempht/2;
 
@@ -214,7 +207,7 @@ namespace ZenmeLix
             {
                 if (spinner.SelectedItemPosition >= 0)
                 {
-                    pos = (itemsize[spinner.SelectedItemPosition]).ToString();
+                    pos = itemsize[spinner.SelectedItemPosition];
                     tstring = "";
                     tstring = tstring + "&PageNo=" + pos;
                     ( (TextView)spinner.GetChildAt(0)).SetTextColor(Color.Black);
@@ -248,10 +241,9 @@ namespace ZenmeLix
                 using (var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse)
                 using (var reader = new StreamReader(httpResponse.GetResponseStream()))
                 {
-                    var responseText = reader.ReadToEnd();
-                    var responseText1 = responseText;
-                    responseText1 = responseText1.Replace("&amp;nbsp;", "");
-                    xmld.LoadXml(responseText1);
+                    var strResponse = reader.ReadToEnd();
+                    strResponse = strResponse.Replace("&amp;nbsp;", "");
+                    xmld.LoadXml(strResponse);
                     if (strtype == "L")
                     {
                         FilterXml();
@@ -376,7 +368,7 @@ namespace ZenmeLix
                         TableRow tr011t03 = new TableRow(this);
                         tr011t03.SetBackgroundColor(Color.Rgb(255, 255, 255));
                         ImageView img011 = new ImageView(this);
-                        Bitmap bitmap = getBitmapFromURL((BaseUrl + "GetDesignImage.aspx?" + UserNameParam + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password) + "&HEIGHT=300&WIDTH=300&WLID=" + testid));
+                        Bitmap bitmap = getBitmapFromURL((BaseUrl + "GetDesignImage.aspx?" + UserNameParam + System.Uri.EscapeDataString(UserName) + "&PASSWORD=" + System.Uri.EscapeDataString(Password) + "&HEIGHT=300&WIDTH=300&WLID=" + wishListId));
 
                         img011.SetImageBitmap(bitmap);
                         tr011t03.AddView(img011);
@@ -459,15 +451,14 @@ namespace ZenmeLix
 
                                     if (xmlN2.ChildNodes[3].InnerText == "0")
                                     {
-                                        TableRow tr = (TableRow)sender;
-                                        testid = Convert.ToInt32(tv00.Text);
+                                        wishListId = Convert.ToInt32(tv00.Text);
 
                                         Intent BuyerIntent = new Intent(this, typeof(Act_Catelog1));
                                         BuyerIntent.PutExtra("UName", UserName);
                                         BuyerIntent.PutExtra("Passwd", Password);
                                         BuyerIntent.PutExtra("hRequest", BaseUrl);
                                         BuyerIntent.PutExtra("hRequest1", UserNameParam);
-                                        BuyerIntent.PutExtra("WLID", testid.ToString());
+                                        BuyerIntent.PutExtra("WLID", wishListId.ToString());
                                         BuyerIntent.PutExtra("CID", CID);
                                         BuyerIntent.PutExtra("IMEINO", IMEINO);
                                         BuyerIntent.PutExtra("IsWhite", "1");
@@ -494,7 +485,7 @@ namespace ZenmeLix
                             tv03.Text = xmlN2.ChildNodes[2].InnerText;
                             tv03.SetTextSize(Android.Util.ComplexUnitType.Sp, 12);
                             tv03.SetTextColor(Color.Black);
-                            tv03.SetWidth(Convert.ToInt32(wwd));
+                            tv03.SetWidth(wwd);
                             tr0.AddView(tv03);
                             dr["WLDate"] = xmlN2.ChildNodes[2].InnerText;
                             TableRow.LayoutParams trs2 = (TableRow.LayoutParams)tv03.LayoutParameters;
@@ -644,16 +635,15 @@ namespace ZenmeLix
                 trs.Column = 1;
                 tr0.Click += delegate (object sender, EventArgs e)
                 {
-                    TableRow tr = (TableRow)sender;
 
-                    testid = Convert.ToInt32(tv00.Text);
+                    wishListId = Convert.ToInt32(tv00.Text);
 
                     Intent BuyerIntent = new Intent(this, typeof(Act_Catelog1));
                     BuyerIntent.PutExtra("UName", UserName);
                     BuyerIntent.PutExtra("Passwd", Password);
                     BuyerIntent.PutExtra("hRequest", BaseUrl);
                     BuyerIntent.PutExtra("hRequest1", UserNameParam);
-                    BuyerIntent.PutExtra("WLID", testid.ToString());
+                    BuyerIntent.PutExtra("WLID", wishListId.ToString());
                     BuyerIntent.PutExtra("CID", CID);
                     BuyerIntent.PutExtra("IMEINO", IMEINO);
                     BuyerIntent.PutExtra("IsWhite", "1");
@@ -672,7 +662,7 @@ namespace ZenmeLix
                 tv03.Text = newdt.Rows[(int)loop_index1]["WLDate"].ToString();
                 tv03.SetTextSize(Android.Util.ComplexUnitType.Sp, 12);
                 tv03.SetTextColor(Color.Black);
-                tv03.SetWidth(Convert.ToInt32(wwd));
+                tv03.SetWidth(wwd);
                 tr0.AddView(tv03);
                 TableRow.LayoutParams trs2 = (TableRow.LayoutParams)tv03.LayoutParameters;
                 trs2.Column = 3;

@@ -42,7 +42,7 @@ namespace ZenmeLix
         private string backflag = "";
         static XmlDocument xml = new XmlDocument();
         static AlertDialog.Builder ab = null;
-        static GestureDialog ad01 = null;
+        static GestureDialog gestureDialog = null;
         private string WishListID_G;
         private AlertDialog adSort;
         private AlertDialog ad001;
@@ -68,7 +68,6 @@ namespace ZenmeLix
         {
 
             base.OnCreate(bundle);
-            OrderList OLList = new OrderList();
 
             UserName = Intent.GetStringExtra("UName");
             Password = Intent.GetStringExtra("Passwd");
@@ -201,9 +200,9 @@ namespace ZenmeLix
 
             try
             {
-                if (ad01 == null)
+                if (gestureDialog == null)
                 {
-                    ad01 = new GestureDialog(this, 0);
+                    gestureDialog = new GestureDialog(this, 0);
                     val = 1;
 
                 }
@@ -219,8 +218,7 @@ namespace ZenmeLix
 
 
 
-                int width = ad01.Window.WindowManager.DefaultDisplay.Width;
-                int Height = ad01.Window.WindowManager.DefaultDisplay.Height;
+                int width = gestureDialog.Window.WindowManager.DefaultDisplay.Width;
 
                 tblOrdv = FindViewById<TableLayout>(Resource.Id.tbl001);
 
@@ -425,7 +423,7 @@ namespace ZenmeLix
                 tblOrdv.AddView(trow4);
 
                 TableRow trow13 = new TableRow(this);
-                trow13.SetBackgroundColor(Android.Graphics.Color.Rgb(255, 255, 255));
+                trow13.SetBackgroundColor(Android.Graphics.Color.White);
                 TableLayout tabWtPc1 = new TableLayout(this);
 
                 tabWtPc1.SetBackgroundColor(Android.Graphics.Color.Silver);
@@ -683,48 +681,48 @@ namespace ZenmeLix
 
 
                 TableLayout tComments = new TableLayout(this);
-                tComments.SetBackgroundColor(Color.Rgb(255, 255, 255));
+                tComments.SetBackgroundColor(Color.White);
                 TableRow tCommentsrh = new TableRow(this);
-                TableLayout tabDesgValue1 = new TableLayout(this);
+                TableLayout tabCommentsValue = new TableLayout(this);
 
-                TableRow tDesgValue = new TableRow(this);
-                tDesgValue.SetBackgroundColor(Color.Rgb(255, 255, 255));
-                tDesgValue.SetPadding(2, 4, 0, 5);
+                TableRow tCommentsValue = new TableRow(this);
+                tCommentsValue.SetBackgroundColor(Color.White);
+                tCommentsValue.SetPadding(2, 4, 0, 5);
 
                
-                TextView txtColor = new TextView(this);
+                TextView txtComments = new TextView(this);
 
-                string sss = newdt.Rows[rowID]["strComments"].ToString();
-                sss = sss.Replace("\\&", "&");
-                sss = System.Net.WebUtility.HtmlDecode(sss);
+                string strComments = newdt.Rows[rowID]["strComments"].ToString();
+                strComments = strComments.Replace("\\&", "&");
+                strComments = System.Net.WebUtility.HtmlDecode(strComments);
 
-                txtColor.Text =  sss.ToString();
-                txtColor.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
+                txtComments.Text =  strComments;
+                txtComments.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
 
-                txtColor.SetWidth((int)(width * 0.45));
-                txtColor.SetPadding(8, 0, 0, 0);
-                txtColor.SetTextColor(Android.Graphics.Color.Rgb(104, 104, 104));
-                tDesgValue.AddView(txtColor); // adding textview 1 to row
-                tabDesgValue1.AddView(tDesgValue);
-                tCommentsrh.AddView(tabDesgValue1);
-                tabDesgValue1.LayoutParameters.Width = (int)(width * 0.5);
-                TableLayout.LayoutParams linemarginColorr = (TableLayout.LayoutParams)tDesgValue.LayoutParameters;
-                linemarginColorr.SetMargins(0, 0, 1, 0);
-                tDesgValue.LayoutParameters.Height = 300;
+                txtComments.SetWidth((int)(width * 0.45));
+                txtComments.SetPadding(8, 0, 0, 0);
+                txtComments.SetTextColor(Android.Graphics.Color.Rgb(104, 104, 104));
+                tCommentsValue.AddView(txtComments); // adding textview 1 to row
+                tabCommentsValue.AddView(tCommentsValue);
+                tCommentsrh.AddView(tabCommentsValue);
+                tabCommentsValue.LayoutParameters.Width = (int)(width * 0.5);
+                TableLayout.LayoutParams linemarginComments = (TableLayout.LayoutParams)tCommentsValue.LayoutParameters;
+                linemarginComments.SetMargins(0, 0, 1, 0);
+                tCommentsValue.LayoutParameters.Height = 300;
 
 
 
                 TableLayout tDesgen = new TableLayout(this);
 
                 TableRow tDesgjpeg = new TableRow(this);
-                tDesgjpeg.SetBackgroundColor(Color.Rgb(255, 255, 255));
+                tDesgjpeg.SetBackgroundColor(Color.White);
                 tDesgjpeg.SetPadding(2, 4, 0, 5);
 
                 
                 string desn = newdt.Rows[rowID]["DesignCode"].ToString();
                 orderid = newdt.Rows[rowID]["OrderId"].ToString();
 
-                if (desn.ToString() == "")
+                if (desn == "")
                 {
 
                     Designcode = "&OrderId="+ newdt.Rows[rowID]["OrderId"].ToString();
@@ -735,18 +733,16 @@ namespace ZenmeLix
                 }
 
 
-                string ww = Convert.ToString(width / 2);
 
                 Android.Util.DisplayMetrics metrics = Resources.DisplayMetrics;
                 int widthPixels = metrics.WidthPixels;
-                int heightPixels = metrics.HeightPixels;
                 float dpWidth = widthPixels / metrics.Density;
 
                 decimal dpWidth1 = decimal.Parse(dpWidth.ToString());
                 dpWidth = (float)Math.Round(dpWidth1, 0);
                 int dpValue = int.Parse(dpWidth.ToString()) - 60;
 
-                float Density = (float)metrics.Density;
+                float Density = metrics.Density;
                 int dd = (int)Math.Round(Density);
 
 
@@ -788,9 +784,9 @@ namespace ZenmeLix
 
                 string strViewedStatus = "";
                 strViewedStatus = newdt.Rows[rowID]["IsViewed"].ToString();
-                int strview1 = Convert.ToInt32(strViewedStatus);
+                int viewedStatus = Convert.ToInt32(strViewedStatus);
 
-                if (strview1 == 0)
+                if (viewedStatus == 0)
                 {
                   
 
@@ -804,10 +800,9 @@ namespace ZenmeLix
             catch (Exception e1)
             {
 
-                string a1 = e1.Message;
             }
         }
-        public static void ViewedOrder(int roid, string OID, string Vflag)
+        public static void ViewedOrder(int rowID, string OID, string Vflag)
         {
             try
             {
@@ -819,7 +814,7 @@ namespace ZenmeLix
                     {
                         OrderID = OID.ToString();
 
-                        WebRequest request = WebRequest.Create(BaseUrl + "apiorderperson.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&OrderId=" + OrderID.ToString());
+                        WebRequest request = WebRequest.Create(BaseUrl + "apiorderperson.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&OrderId=" + OrderID);
 
 
                  
@@ -839,15 +834,14 @@ namespace ZenmeLix
                         {
 
 
-                            string valeu11 = reader.ReadToEnd();
+                            string strResponse = reader.ReadToEnd();
 
 
-                            string temp001 = valeu11;
-                            if (temp001 != "")
+                            if (strResponse != "")
                             {
-                                temp001 = temp001.Replace("&amp;nbsp;", "");
+                                strResponse = strResponse.Replace("&amp;nbsp;", "");
                                 xml.XmlResolver = null;
-                                xml.LoadXml(temp001);
+                                xml.LoadXml(strResponse);
                             }
                         }
 
@@ -856,7 +850,7 @@ namespace ZenmeLix
 
 
 
-                            newdt.Rows[roid]["IsViewed"] =1;
+                            newdt.Rows[rowID]["IsViewed"] =1;
                         }
 
                         OrderID = "";
@@ -1002,12 +996,12 @@ namespace ZenmeLix
             OrderList ol = new OrderList();
             
 
-            public GestureWeb(Context context, Android.Util.IAttributeSet atrbs) : base(context, atrbs)
+            public GestureWeb(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
             {
                 contxt = context;
             }
 
-            public GestureWeb(Context context, Android.Util.IAttributeSet atrbs, int abc) : base(context, atrbs, abc)
+            public GestureWeb(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
             {
                 contxt = context;
             }

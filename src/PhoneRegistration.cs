@@ -27,7 +27,7 @@ namespace ZenmeLix
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
-        string optstuatus = string.Empty;
+        string otpStatus = string.Empty;
         string IsWhite = string.Empty;
 
         protected override void OnCreate(Bundle bundle)
@@ -48,9 +48,9 @@ namespace ZenmeLix
             var trow2 = FindViewById<TableRow>(Resource.Id.nrpRow3);
             Android.Views.Display Mywindow;
             Mywindow = this.WindowManager.DefaultDisplay;
-            int RDWidth = Mywindow.Height;
-            int RDHeight = Mywindow.Width;
-            int TWWidth = RDHeight - (RDHeight / 3);
+            int RDHeight = Mywindow.Height;
+            int RDWidth = Mywindow.Width;
+            int TWWidth = RDWidth - (RDWidth / 3);
             tbl.SetMinimumWidth(TWWidth);
             tbl.SetGravity(GravityFlags.RelativeHorizontalGravityMask);
             tbl.LayoutParameters.Width = TWWidth;
@@ -83,8 +83,8 @@ namespace ZenmeLix
                         using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
                         using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                         {
-                        string strGetBalResp = sr.ReadToEnd();
-                        xmlDoc.LoadXml(strGetBalResp);
+                        string strResponse = sr.ReadToEnd();
+                        xmlDoc.LoadXml(strResponse);
                         }
                     }
                     catch (Exception ex)
@@ -113,13 +113,13 @@ namespace ZenmeLix
                                         otpsend = "1";
                                         break;
                                     case "status":
-                                        optstuatus = checknode.ChildNodes[icount].InnerText.ToString();
+                                        otpStatus = checknode.ChildNodes[icount].InnerText;
                                         break;
                                     case "iswhite":
                                         IsWhite = checknode.ChildNodes[icount].InnerText.ToString();
                                         break;
                                     case "phonefound":
-                                        optstuatus = "Not a registered mobile no.\nDo you wish to register your profile ?";
+                                        otpStatus = "Not a registered mobile no.\nDo you wish to register your profile ?";
                                         flgV = "44";
                                         break;
                                 }
@@ -146,12 +146,12 @@ namespace ZenmeLix
                         verdialog.SetTitle("ORO");
                         if (flgV == "33")
                         {
-                            verdialog.SetMessage(optstuatus);
+                            verdialog.SetMessage(otpStatus);
                             verdialog.SetButton("OK", OpenMsgPopUp);
                         }
                         else if (flgV == "44")
                         {
-                            verdialog.SetMessage(optstuatus);
+                            verdialog.SetMessage(otpStatus);
                             verdialog.SetButton("Add Profile", OpenAddPerson);
                             verdialog.SetButton2("Cancel", OpenAddPerson);
                         }
@@ -163,8 +163,6 @@ namespace ZenmeLix
 
         private void OpenAddPerson(object sender, DialogClickEventArgs e)
         {
-            var dialog = sender as Android.App.AlertDialog;
-            var dbutton = dialog.GetButton((int)e.Which);
             if (e.Which == -1)
             {
                 Intent intentVer = new Intent(this, typeof(AddPerson));

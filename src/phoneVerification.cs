@@ -27,7 +27,7 @@ namespace ZenmeLix
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
-        string optstuatus = string.Empty;
+        string otpStatus = string.Empty;
         string IsWhite = string.Empty;
 
         protected override void OnCreate(Bundle bundle)
@@ -46,12 +46,10 @@ namespace ZenmeLix
             EditText txtver = FindViewById<EditText>(Resource.Id.txtotp);
             Android.Views.Display Mywindow;
             Mywindow = this.WindowManager.DefaultDisplay;
-            int DWidth = Mywindow.Height;
-            int DHeight = Mywindow.Width;
-            int TWWidth = DHeight - (DHeight / 3);
+            int DHeight = Mywindow.Height;
+            int DWidth = Mywindow.Width;
+            int TWWidth = DWidth - (DWidth / 3);
             var tbl = FindViewById<TableLayout>(Resource.Id.RPHLay);
-            var lblPhone2 = FindViewById<TextView>(Resource.Id.lblOtp);
-            var txtMob2 = FindViewById<EditText>(Resource.Id.txtotp);
             tbl.SetMinimumWidth(TWWidth);
             tbl.SetGravity(GravityFlags.RelativeHorizontalGravityMask);
             string retval = string.Empty;
@@ -76,8 +74,8 @@ namespace ZenmeLix
                         using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
                         using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                         {
-                        string strGetBalResp = sr.ReadToEnd();
-                        xmlDoc.LoadXml(strGetBalResp);
+                        string strResponse = sr.ReadToEnd();
+                        xmlDoc.LoadXml(strResponse);
                         }
                     }
                     catch (Exception ex)
@@ -144,8 +142,8 @@ namespace ZenmeLix
                     {
                         Android.App.AlertDialog verdialog = new Android.App.AlertDialog.Builder(this).Create();
                         verdialog.SetTitle("ORO");
-                        optstuatus = "Improper verification code";
-                        verdialog.SetMessage(optstuatus);
+                        otpStatus = "Improper verification code";
+                        verdialog.SetMessage(otpStatus);
                         verdialog.SetButton("OK", OpenPhnReg);
                         verdialog.SetButton2("Cancel", OpenPhnReg);
                         verdialog.Show();
@@ -184,8 +182,6 @@ namespace ZenmeLix
 
         private void OpenPhnReg(object sender, DialogClickEventArgs e)
         {
-            var dialog = sender as Android.App.AlertDialog;
-            var dbutton = dialog.GetButton((int)e.Which);
             if (e.Which == -2)
             {
                 Intent intentVer = new Intent(this, typeof(PhoneRegistration));

@@ -210,7 +210,7 @@ namespace ZenmeLix
         private string CID = string.Empty;
         private string IMEINO = string.Empty;
         private string otpsend = string.Empty;
-        private string optstuatus = string.Empty;
+        private string otpStatus = string.Empty;
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);

@@ -33,7 +33,7 @@ namespace ZenmeLix
         string CID = string.Empty;
         string IMEINO = string.Empty;
         string otpsend = string.Empty;
-        string optstuatus = string.Empty;
+        string otpStatus = string.Empty;
         string CName = string.Empty;
 
         protected override void OnCreate(Bundle bundle)
@@ -54,7 +54,7 @@ namespace ZenmeLix
             string hRequest = BaseUrl + "APIShowCpersons.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&" + "PASSWORD=" + Uri.EscapeDataString(Password) + "&CID=" + CID;
             WebRequest req = WebRequest.Create(hRequest);
             req.Method = "GET";
-            if ((req).UseDefaultCredentials == true)
+            if (req.UseDefaultCredentials)
             {
                 req.Credentials = System.Net.CredentialCache.DefaultCredentials;
             }
@@ -68,8 +68,8 @@ namespace ZenmeLix
                 using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
                 using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                 {
-                string strGetBalResp = sr.ReadToEnd();
-                xmlDoc.LoadXml(strGetBalResp);
+                string strResponse = sr.ReadToEnd();
+                xmlDoc.LoadXml(strResponse);
                 }
             }
             catch (Exception ex)
@@ -81,7 +81,7 @@ namespace ZenmeLix
                 return;
             }
             XmlNode checknode = null;
-            XmlNode SpcChiled = null;
+            XmlNode personNode = null;
             Android.Views.Display Display;
             Display = this.WindowManager.DefaultDisplay;
             int DWidth = Display.Width - 10;
@@ -97,8 +97,8 @@ namespace ZenmeLix
                         checknode = xmlDoc.ChildNodes[i];
                         for (int icount = 0; icount < checknode.ChildNodes.Count; icount++)
                         {
-                            SpcChiled = checknode.ChildNodes[icount];
-                            if (SpcChiled.Name == "Show")
+                            personNode = checknode.ChildNodes[icount];
+                            if (personNode.Name == "Show")
                             {
 
                                 TableRow tblrow = new TableRow(this);
@@ -133,7 +133,7 @@ namespace ZenmeLix
                                 FirstctView1.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
                                 FirstctView1.SetPadding(5, 0, 0, 0);
                                 FirstctView1.SetBackgroundColor(Android.Graphics.Color.White);
-                                FirstctView1.Text = SpcChiled.ChildNodes[1].InnerText.ToString();
+                                FirstctView1.Text = personNode.ChildNodes[1].InnerText;
                                 FirstctView1.LayoutParameters = Lparms1;
                                 FirstctView1.SetWidth(R2Width);
                                 tblrow1.AddView(FirstctView1);
@@ -158,7 +158,7 @@ namespace ZenmeLix
                                 SctView2.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
                                 SctView2.SetPadding(5, 0, 0, 0);
                                 SctView2.SetBackgroundColor(Android.Graphics.Color.White);
-                                SctView2.Text = SpcChiled.ChildNodes[2].InnerText.ToString();
+                                SctView2.Text = personNode.ChildNodes[2].InnerText;
                                 SctView2.LayoutParameters = Lparms1;
                                 SctView2.SetWidth(R2Width);
                                 tblrow2.AddView(SctView2);
@@ -185,7 +185,7 @@ namespace ZenmeLix
                                 TMobView1.AutoLinkMask = MatchOptions.PhoneNumbers; //anyphone no
                                 Linkify.AddLinks(TMobView1, MatchOptions.PhoneNumbers);
                                 TMobView1.SetTextColor(Android.Graphics.Color.Rgb(0, 0, 241));
-                                TMobView1.Text = SpcChiled.ChildNodes[3].InnerText.ToString();
+                                TMobView1.Text = personNode.ChildNodes[3].InnerText;
                                 TMobView1.LinksClickable = true;
                                 TMobView1.LayoutParameters = Lparms1;
                                 TMobView1.SetWidth(R2Width);
@@ -216,7 +216,7 @@ namespace ZenmeLix
                                 TMailView1.SetWidth(R2Width);
                                 TMailView1.LinksClickable = true;
                                 TMailView1.SetTextColor(Android.Graphics.Color.Rgb(0, 0, 241));
-                                TMailView1.Text = SpcChiled.ChildNodes[5].InnerText.ToString();
+                                TMailView1.Text = personNode.ChildNodes[5].InnerText;
                                 tblrow4.AddView(TMailView1);
                                 tbl.AddView(tblrow4);
 
@@ -238,7 +238,7 @@ namespace ZenmeLix
                                 TDateView1.SetTextSize(Android.Util.ComplexUnitType.Dip, 12);
                                 TDateView1.SetPadding(5, 0, 0, 0);
                                 TDateView1.SetBackgroundColor(Android.Graphics.Color.White);
-                                string txtDate = SpcChiled.ChildNodes[7].InnerText.ToString().Trim();
+                                string txtDate = personNode.ChildNodes[7].InnerText.Trim();
                                 if (txtDate.Trim() == "01/Jan/1900")
                                 { txtDate = ""; }
                                 TDateView1.Text = txtDate;

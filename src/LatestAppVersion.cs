@@ -17,14 +17,12 @@ namespace ZenmeLix
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            int px = Resource.Layout.latestAppVersion;
             RequestWindowFeature(WindowFeatures.NoTitle);
-            SetContentView(px);
+            SetContentView(Resource.Layout.latestAppVersion);
             var display = WindowManager.DefaultDisplay;
             var width = display.Width-1;
            var height = (display.Height-10)/1.8;
 
-            TableRow tbRow = FindViewById<TableRow>(Resource.Id.tableRow0);
             ImageView img1 = FindViewById<ImageView>(Resource.Id.imgLang);
             img1.SetBackgroundResource(Resource.Drawable.EHOME);
 

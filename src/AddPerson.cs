@@ -68,13 +68,13 @@ namespace ZenmeLix
             Spinner drpCode = FindViewById<Spinner>(Resource.Id.drpCode);
 
             DisplayMetrics displayMetrics = this.Resources.DisplayMetrics;
-            int dpWidthInPixels = displayMetrics.WidthPixels;
+            int widthInPixels = displayMetrics.WidthPixels;
            
             int DropWidth = drpCode.LayoutParameters.Width;
-            int stasWidth = tvstdCode.LayoutParameters.Width;
+            int stdCodeWidth = tvstdCode.LayoutParameters.Width;
 
 
-            txtMbl.LayoutParameters.Width = (int)(dpWidthInPixels - (int)(DropWidth * displayMetrics.Density) - (int)(stasWidth * displayMetrics.Density));
+            txtMbl.LayoutParameters.Width = widthInPixels - (int)(DropWidth * displayMetrics.Density) - (int)(stdCodeWidth * displayMetrics.Density);
             ApiValues bsm = new ApiValues(UserName, Password, BaseUrl, UserNameParam);
             try
             {
@@ -152,11 +152,11 @@ namespace ZenmeLix
                             if (xmlNn != null)
                             {
                                 //The following statements are for populating the city data into the UI
-                                if (xmlNn.ChildNodes[1].InnerText.ToString() != "")
-                                    CityNames.Add(xmlNn.ChildNodes[1].InnerText.ToString());
+                                if (xmlNn.ChildNodes[1].InnerText != "")
+                                    CityNames.Add(xmlNn.ChildNodes[1].InnerText);
 
-                                if (xmlNn.ChildNodes[1].InnerText.ToString() != "")
-                                    CityIds.Add(xmlNn.ChildNodes[0].InnerText.ToString());
+                                if (xmlNn.ChildNodes[1].InnerText != "")
+                                    CityIds.Add(xmlNn.ChildNodes[0].InnerText);
 
 
                             }
@@ -165,11 +165,11 @@ namespace ZenmeLix
                 }
             }
 
-            ArrayAdapter<string> cityNames = new ArrayAdapter<string>(this.BaseContext, Android.Resource.Layout.SimpleDropDownItem1Line, CityNames);
-            this.txtCity.Adapter = cityNames;
+            ArrayAdapter<string> cityAdapter = new ArrayAdapter<string>(this.BaseContext, Android.Resource.Layout.SimpleDropDownItem1Line, CityNames);
+            this.txtCity.Adapter = cityAdapter;
 
             if (cityi != -1)
-                this.txtCity.SetText(CityNames[cityi].ToString(), TextView.BufferType.Normal);
+                this.txtCity.SetText(CityNames[cityi], TextView.BufferType.Normal);
 
 
             #region register User
@@ -183,7 +183,7 @@ namespace ZenmeLix
 
                     {
                         string status = string.Empty;
-                        string diqaery = "RIC011398";
+                        string did = "RIC011398";
                         string txtCompname = string.Empty;
                         string txtMblno = string.Empty;
                         string txtDesigname = string.Empty;
@@ -203,7 +203,7 @@ namespace ZenmeLix
                         txtCityna = "0";
                         try
                         {
-                            txtCityna = CityIds[CityNames.FindIndex(a => txtCity.Text != "" && a.Contains(txtCity.Text))].ToString();
+                            txtCityna = CityIds[CityNames.FindIndex(a => txtCity.Text != "" && a.Contains(txtCity.Text))];
                             
                         }
                         catch(Exception)
@@ -212,7 +212,7 @@ namespace ZenmeLix
                         txtDOBna = txtDOBna.Trim() != "" ? txtDOBna : "01/Jan/1900";
 
                         string req4 = BaseUrl + "APIClientRegistration.aspx?" + RegistrationCredentials + "&CompanyName=" + Uri.EscapeDataString(txtCompname)
-                            + "&MobileNo=" + Uri.EscapeDataString(txtMblno) + "&CType=10&DID=" + diqaery + "&Designation="
+                            + "&MobileNo=" + Uri.EscapeDataString(txtMblno) + "&CType=10&DID=" + did + "&Designation="
                             + Uri.EscapeDataString(txtDesigname) + "&FN=" + Uri.EscapeDataString(txtFNa) + "&LN=" + Uri.EscapeDataString(txtLNa) + "&Email=" + Uri.EscapeDataString(txtEmaila) + "&CityId=" + txtCityna + "&DOB=" + Uri.EscapeDataString(txtDOBna) + "&ISD=" + isdid;
 
                         WebRequest regReq = WebRequest.Create(req4);
@@ -261,7 +261,7 @@ namespace ZenmeLix
                                         xmlNn = xmlN2.ChildNodes[j];
                                         if (xmlNn.Name == "status")
                                         {
-                                            status = xmlNn.InnerText.ToString();
+                                            status = xmlNn.InnerText;
                                         }
                                     }
                                 }
@@ -270,18 +270,18 @@ namespace ZenmeLix
                         if (status != "")
                         {
                             string message = string.Empty;
-                            string[] itemIds = null;
+                            string[] statusParts = null;
                             Android.App.AlertDialog Dalert = new AlertDialog.Builder(this).Create();
                             Dalert.SetTitle("Northwind");
 
                             if (status.Contains("@"))
                             {
-                                itemIds = status.Split('@');
-                                if (itemIds[0] != null && itemIds[1] != null)
+                                statusParts = status.Split('@');
+                                if (statusParts[0] != null && statusParts[1] != null)
                                 {
-                                    if (itemIds[0].ToString() != "" || itemIds[1].ToString() != "")
+                                    if (statusParts[0] != "" || statusParts[1] != "")
                                     {
-                                        message = itemIds[0].ToString() + "\n" + itemIds[1].ToString();
+                                        message = statusParts[0] + "\n" + statusParts[1];
                                     }
                                 }
 
@@ -334,14 +334,14 @@ namespace ZenmeLix
                                             xmlN2 = xmld1.ChildNodes[kk];
                                             for (int j = 0; j < xmlN2.ChildNodes.Count; j++)
                                             {
-                                                string sss = xmlN2.ChildNodes[j].Name.ToString();
-                                                switch (sss)
+                                                string nodeName = xmlN2.ChildNodes[j].Name;
+                                                switch (nodeName)
                                                 {
                                                     case "OTPsent":
                                                         otpsent = "1";
                                                         break;
                                                     case "Status":
-                                                        apistatus2 = xmlN2.ChildNodes[j].InnerText.ToString();
+                                                        apistatus2 = xmlN2.ChildNodes[j].InnerText;
                                                         break;
                                                 }
                                             }
@@ -429,7 +429,7 @@ namespace ZenmeLix
                         xmlN2 = xmld.ChildNodes[i];
                         for (int j = 0; j < xmlN2.ChildNodes.Count; j++)
                         {
-                            string s = xmlN2.ChildNodes[j].Name.ToString();
+                            string s = xmlN2.ChildNodes[j].Name;
                             switch (s)
                             {
                                 case "UserName":

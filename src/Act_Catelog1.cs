@@ -42,8 +42,8 @@ namespace ZenmeLix
         private string FilterTWt = "";
         private string FilterPcs = "";
         private string FilterPC = "";
-        private string FIlterMetal = "";
-        private string FIlterBrand = "";
+        private string FilterMetal = "";
+        private string FilterBrand = "";
 
 
         #endregion
@@ -1184,8 +1184,8 @@ namespace ZenmeLix
                         FilterTWt = "";
                         FilterPcs = "";
                         FilterPC = "";
-                        FIlterMetal = "";
-                        FIlterBrand = "";
+                        FilterMetal = "";
+                        FilterBrand = "";
                         qryStr = "";
                         btnFilterss.SetImageResource(Resource.Drawable.Filter1);
                     };
@@ -1200,8 +1200,8 @@ namespace ZenmeLix
                         FilterTWt = "";
                         FilterPcs = "";
                         FilterPC = "";
-                        FIlterMetal = "";
-                        FIlterBrand = "";
+                        FilterMetal = "";
+                        FilterBrand = "";
 
                         if (eTDesignNo.Text.Trim() != "")
                         {
@@ -1225,14 +1225,14 @@ namespace ZenmeLix
                         }
                         if (spMetal.SelectedItemPosition > 0)
                         {
-                            FIlterMetal = "&MetalId=" + MetalIds[spMetal.SelectedItemPosition].ToString().Trim();
+                            FilterMetal = "&MetalId=" + MetalIds[spMetal.SelectedItemPosition].ToString().Trim();
                         }
                         if (spBrand.SelectedItemPosition > 0)
                         {
-                            FIlterBrand = "&BrandId=" + BrandIds[spBrand.SelectedItemPosition].ToString();
+                            FilterBrand = "&BrandId=" + BrandIds[spBrand.SelectedItemPosition].ToString();
                         }
 
-                        qryStr = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FIlterMetal + FIlterBrand;
+                        qryStr = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FilterMetal + FilterBrand;
                         funNextData(pageNo, qryStr, WLID);
                         alert2.Dismiss();
                         if (qryStr == "")
@@ -1623,12 +1623,12 @@ namespace ZenmeLix
             public GestureDetector gD;
             Android.Content.Context contxt;
             Act_Catelog1 catlog = new Act_Catelog1();
-            public GestureWeb(Android.Content.Context context, IAttributeSet atrbs) : base(context, atrbs)
+            public GestureWeb(Android.Content.Context context, IAttributeSet attrs) : base(context, attrs)
             {
                 contxt = context;
             }
-            public GestureWeb(Android.Content.Context context, IAttributeSet atrbs, int abc)
-                : base(context, atrbs, abc)
+            public GestureWeb(Android.Content.Context context, IAttributeSet attrs, int defStyleAttr)
+                : base(context, attrs, defStyleAttr)
             {
                 contxt = context;
             }

@@ -29,8 +29,8 @@ namespace ZenmeLix
         string CID = string.Empty;
         public string IsWhite = string.Empty;
 
-        public static byte[] cartlist = null;
         public static byte[] list = null;
+        public static byte[] cartlist = null;
         private static DataTable newdt = null;
 
         protected override void OnCreate(Bundle bundle)
@@ -45,14 +45,14 @@ namespace ZenmeLix
             OrderID = Intent.GetStringExtra("OrderID");
             rowID = Intent.GetStringExtra("rowIDback");
             IsWhite = Intent.GetStringExtra("IsWhite");
-            cartlist = Intent.GetByteArrayExtra("list");
-            list = Intent.GetByteArrayExtra("CartList");
+            list = Intent.GetByteArrayExtra("list");
+            cartlist = Intent.GetByteArrayExtra("CartList");
             
-            if (cartlist != null)
+            if (list != null)
             {
                 MemoryStream memoryStream = new MemoryStream();
                 BinaryFormatter formatter = new BinaryFormatter();
-                memoryStream.Write(cartlist, 0, cartlist.Length);
+                memoryStream.Write(list, 0, list.Length);
                 memoryStream.Seek(0, SeekOrigin.Begin);
                 newdt = ((DataTable)formatter.Deserialize(memoryStream));
             }

@@ -63,8 +63,8 @@ namespace ZenmeLix
         public static string FilterTWt = "";
         public static string FilterPcs = "";
         public static string FilterPC = "";
-        public static string FIlterMetal = "";
-        public static string FIlterBrand = "";
+        public static string FilterMetal = "";
+        public static string FilterBrand = "";
         AlertDialog.Builder ab;
 
         public bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY)
@@ -448,8 +448,8 @@ namespace ZenmeLix
                         FilterTWt = "";
                         FilterPcs = "";
                         FilterPC = "";
-                        FIlterMetal = "";
-                        FIlterBrand = "";
+                        FilterMetal = "";
+                        FilterBrand = "";
                         strFilter = "";
                         btnFilter.SetImageResource(Resource.Drawable.filternotuse);
                         applyFilter = 0;
@@ -463,9 +463,9 @@ namespace ZenmeLix
                         FilterTWt = "";
                         FilterPcs = "";
                         FilterPC = "";
-                        FIlterMetal = "";
-                        FIlterBrand = "";
-                        FIlterBrand = "";
+                        FilterMetal = "";
+                        FilterBrand = "";
+                        FilterBrand = "";
                         decimal fromwt = 0;
                         decimal towt = 0;
                         if (eTFrmWt.Text.Trim() != "")
@@ -495,11 +495,11 @@ namespace ZenmeLix
                             FilterPC = "&PC=" + EtPriceCode.Text.Trim();
 
                         if (MetalIds[spMetal.SelectedItemPosition] != "0")
-                            FIlterMetal = "&MetalId=" + MetalIds[spMetal.SelectedItemPosition].Trim();
+                            FilterMetal = "&MetalId=" + MetalIds[spMetal.SelectedItemPosition].Trim();
                         if (BrandIds[spBrand.SelectedItemPosition] != "0")
-                            FIlterBrand = "&BrandId=" + BrandIds[spBrand.SelectedItemPosition];
+                            FilterBrand = "&BrandId=" + BrandIds[spBrand.SelectedItemPosition];
 
-                        strFilter = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FIlterMetal + FIlterBrand;
+                        strFilter = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FilterMetal + FilterBrand;
 
 
                         tableRow1.LayoutParameters.Height = 40;
@@ -983,7 +983,7 @@ namespace ZenmeLix
                      if (strDesignno.Trim() != "")
                      {
                          FilterD = "&DESIGN=" + strDesignno;
-                         string filter = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FIlterBrand + FIlterMetal;
+                         string filter = FilterD + FilterFWt + FilterTWt + FilterPcs + FilterPC + FilterBrand + FilterMetal;
                          Intent intent = new Intent(this.Context, typeof(Act_Catelog1));
 
                          intent.PutExtra("UName", UserName);

@@ -60,8 +60,8 @@ namespace ZenmeLix
         public static string Designcode = "";
         public static string orderid = "";
 
-        public byte[] cartlist;
-         public Byte[] list;
+        public byte[] list;
+         public Byte[] cartlist;
  
 
         protected override void OnCreate(Bundle bundle)
@@ -95,14 +95,14 @@ namespace ZenmeLix
 
             }
 
-            cartlist = Intent.GetByteArrayExtra("list");
-            list = Intent.GetByteArrayExtra("CartList");
-            if (cartlist != null)
+            list = Intent.GetByteArrayExtra("list");
+            cartlist = Intent.GetByteArrayExtra("CartList");
+            if (list != null)
             {
 
                 MemoryStream memoryStream = new MemoryStream();
                 BinaryFormatter formatter = new BinaryFormatter();
-                memoryStream.Write(cartlist, 0, cartlist.Length);
+                memoryStream.Write(list, 0, list.Length);
                 memoryStream.Seek(0, SeekOrigin.Begin);
 
                 newdt = (DataTable)formatter.Deserialize(memoryStream);
@@ -375,7 +375,7 @@ namespace ZenmeLix
                     BinaryFormatter bf = new BinaryFormatter();
                     MemoryStream ms1 = new MemoryStream();
                     bf.Serialize(ms1, newdt);
-                    cartlist = ms1.ToArray();
+                    list = ms1.ToArray();
 
                     Intent intent = new Intent(this, typeof(OrderList));
                     intent.PutExtra("UName", UserName);
@@ -383,8 +383,8 @@ namespace ZenmeLix
                     intent.PutExtra("hRequest", BaseUrl);
                     intent.PutExtra("hRequest1", UserNameParam);
                     intent.PutExtra("backFlag", "Y");
-                    intent.PutExtra("CartList", list);
-                    intent.PutExtra("list", cartlist);
+                    intent.PutExtra("CartList", cartlist);
+                    intent.PutExtra("list", list);
                     intent.PutExtra("RowId", RowId.ToString());
                     intent.PutExtra("strcurrpage", strPageNo);
                     this.Finish();
@@ -874,7 +874,7 @@ namespace ZenmeLix
             BinaryFormatter bf = new BinaryFormatter();
             MemoryStream ms1 = new MemoryStream();
             bf.Serialize(ms1, newdt);
-            cartlist = ms1.ToArray();
+            list = ms1.ToArray();
 
             Intent intent = new Intent(this, typeof(OrderList));
             intent.PutExtra("UName", UserName);
@@ -882,8 +882,8 @@ namespace ZenmeLix
             intent.PutExtra("hRequest", BaseUrl);
             intent.PutExtra("hRequest1", UserNameParam);
             intent.PutExtra("backFlag", "Y");
-            intent.PutExtra("CartList", list);
-            intent.PutExtra("list", cartlist);
+            intent.PutExtra("CartList", cartlist);
+            intent.PutExtra("list", list);
             intent.PutExtra("RowId", RowId.ToString());
             intent.PutExtra("strcurrpage", strPageNo);
             intent.PutExtra("IsWhite", IsWhite);

@@ -65,12 +65,12 @@ namespace ZenmeLix
         {
             Context contxt;
             Stock catlog = new Stock();
-            public GestureWeb(Context context, IAttributeSet atrbs) : base(context, atrbs)
+            public GestureWeb(Context context, IAttributeSet attrs) : base(context, attrs)
             {
                 contxt = context;
             }
 
-            public GestureWeb(Context context, IAttributeSet atrbs, int defStyle) : base(context, atrbs, defStyle)
+            public GestureWeb(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
             {
                 contxt = context;
             }
@@ -169,7 +169,7 @@ namespace ZenmeLix
             SetContentView(Resource.Layout.Stock);
             _g1 = new GestureDetector(this);
             Spinner spDist = FindViewById<Spinner>(Resource.Id.spDist);
-            FunDisctributor(spDist);
+            FunDistributor(spDist);
             if (lstDistValue.Count > 0 && lstDistValue[0] != "No Distributor")
             {
                 Distselected = lstDist[lstDistValue.FindIndex(a => a.Contains(spDist.SelectedItem.ToString()))];
@@ -813,7 +813,7 @@ namespace ZenmeLix
         }
         
 
-        public void FunDisctributor(Spinner sp)
+        public void FunDistributor(Spinner sp)
         {
             Spinner spItemDie = sp;
             string URLonly = UserNameParam + UserName + "&PASSWORD=" + Password;

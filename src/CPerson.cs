@@ -222,12 +222,12 @@ namespace ZenmeLix
             IMEINO = Intent.GetStringExtra("IMEINO");
             SetContentView(Resource.Layout.Person);
 
-            EditText Department001 = FindViewById<EditText>(Resource.Id.TextView010);
-            EditText Department0011 = FindViewById<EditText>(Resource.Id.TextView011);
-            EditText Department0012 = FindViewById<EditText>(Resource.Id.TextView012);
-            EditText Department0013 = FindViewById<EditText>(Resource.Id.TextView013);
-            EditText Department0014 = FindViewById<EditText>(Resource.Id.TextView014);
-            EditText Department0015 = FindViewById<EditText>(Resource.Id.TextView015);
+            EditText txtName1 = FindViewById<EditText>(Resource.Id.TextView010);
+            EditText txtDesignation1 = FindViewById<EditText>(Resource.Id.TextView011);
+            EditText txtMobile1 = FindViewById<EditText>(Resource.Id.TextView012);
+            EditText txtIsd1 = FindViewById<EditText>(Resource.Id.TextView013);
+            EditText txtEmail1 = FindViewById<EditText>(Resource.Id.TextView014);
+            EditText txtCity1 = FindViewById<EditText>(Resource.Id.TextView015);
             TextView Unit1 = FindViewById<TextView>(Resource.Id.txtcount);
 
             if (Unit1.Text == "")
@@ -235,12 +235,12 @@ namespace ZenmeLix
                 Unit1.Text = "0";
             }
 
-            EditText Department0016 = FindViewById<EditText>(Resource.Id.TextView016);
-            EditText Department0018 = FindViewById<EditText>(Resource.Id.TextView018);
-            EditText Department9 = FindViewById<EditText>(Resource.Id.TextView019);
-            EditText Department001h = FindViewById<EditText>(Resource.Id.TextView020);
-            EditText Department001h1 = FindViewById<EditText>(Resource.Id.TextView021);
-            EditText Department001h12 = FindViewById<EditText>(Resource.Id.TextView022);
+            EditText txtName2 = FindViewById<EditText>(Resource.Id.TextView016);
+            EditText txtDesignation2 = FindViewById<EditText>(Resource.Id.TextView018);
+            EditText txtMobile2 = FindViewById<EditText>(Resource.Id.TextView019);
+            EditText txtIsd2 = FindViewById<EditText>(Resource.Id.TextView020);
+            EditText txtEmail2 = FindViewById<EditText>(Resource.Id.TextView021);
+            EditText txtCity2 = FindViewById<EditText>(Resource.Id.TextView022);
             TextView Unit2 = FindViewById<TextView>(Resource.Id.txtcount1);
 
             if (Unit2.Text == "")
@@ -248,12 +248,12 @@ namespace ZenmeLix
                 Unit2.Text = "0";
             }
 
-            EditText Department001h13 = FindViewById<EditText>(Resource.Id.TextView023);
-            EditText Department001h14 = FindViewById<EditText>(Resource.Id.TextView024);
-            EditText Department001h15 = FindViewById<EditText>(Resource.Id.TextView025);
-            EditText Department001h16 = FindViewById<EditText>(Resource.Id.TextView026);
-            EditText Department001h17 = FindViewById<EditText>(Resource.Id.TextView027);
-            EditText Department001h18 = FindViewById<EditText>(Resource.Id.TextView028);
+            EditText txtName3 = FindViewById<EditText>(Resource.Id.TextView023);
+            EditText txtDesignation3 = FindViewById<EditText>(Resource.Id.TextView024);
+            EditText txtMobile3 = FindViewById<EditText>(Resource.Id.TextView025);
+            EditText txtIsd3 = FindViewById<EditText>(Resource.Id.TextView026);
+            EditText txtEmail3 = FindViewById<EditText>(Resource.Id.TextView027);
+            EditText txtCity3 = FindViewById<EditText>(Resource.Id.TextView028);
             TextView Unit3 = FindViewById<TextView>(Resource.Id.txtcount2);
 
             if (Unit3.Text == "")
@@ -261,12 +261,12 @@ namespace ZenmeLix
                 Unit3.Text = "0";
             }
 
-            EditText Department001h19 = FindViewById<EditText>(Resource.Id.TextView029);
-            EditText Department001h20 = FindViewById<EditText>(Resource.Id.TextView030);
-            EditText Department001h21 = FindViewById<EditText>(Resource.Id.TextView031);
-            EditText Department001h22 = FindViewById<EditText>(Resource.Id.TextView032);
-            EditText Department001h23 = FindViewById<EditText>(Resource.Id.TextView033);
-            EditText Department001h24 = FindViewById<EditText>(Resource.Id.TextView034);
+            EditText txtName4 = FindViewById<EditText>(Resource.Id.TextView029);
+            EditText txtDesignation4 = FindViewById<EditText>(Resource.Id.TextView030);
+            EditText txtMobile4 = FindViewById<EditText>(Resource.Id.TextView031);
+            EditText txtIsd4 = FindViewById<EditText>(Resource.Id.TextView032);
+            EditText txtEmail4 = FindViewById<EditText>(Resource.Id.TextView033);
+            EditText txtCity4 = FindViewById<EditText>(Resource.Id.TextView034);
             TextView Unit4 = FindViewById<TextView>(Resource.Id.txtcount3);
 
             if (Unit4.Text == "")
@@ -274,12 +274,12 @@ namespace ZenmeLix
                 Unit4.Text = "0";
             }
 
-            EditText Department001h25 = FindViewById<EditText>(Resource.Id.TextView035);
-            EditText Department001h26 = FindViewById<EditText>(Resource.Id.TextView036);
-            EditText Department001h27 = FindViewById<EditText>(Resource.Id.TextView037);
-            EditText Department001h28 = FindViewById<EditText>(Resource.Id.TextView038);
-            EditText Department001h29 = FindViewById<EditText>(Resource.Id.TextView039);
-            EditText Department001h30 = FindViewById<EditText>(Resource.Id.TextView040);
+            EditText txtName5 = FindViewById<EditText>(Resource.Id.TextView035);
+            EditText txtDesignation5 = FindViewById<EditText>(Resource.Id.TextView036);
+            EditText txtMobile5 = FindViewById<EditText>(Resource.Id.TextView037);
+            EditText txtIsd5 = FindViewById<EditText>(Resource.Id.TextView038);
+            EditText txtEmail5 = FindViewById<EditText>(Resource.Id.TextView039);
+            EditText txtCity5 = FindViewById<EditText>(Resource.Id.TextView040);
             TextView Unit5 = FindViewById<TextView>(Resource.Id.txtcount4);
 
             if (Unit5.Text == "")
@@ -288,99 +288,99 @@ namespace ZenmeLix
             }
 
 
-            String request10 = BaseUrl + "APIShowCpersons.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&CID=" + CID;
+            String request = BaseUrl + "APIShowCpersons.aspx?" + UserNameParam + Uri.EscapeDataString(UserName) + "&PASSWORD=" + Uri.EscapeDataString(Password) + "&CID=" + CID;
 
-            WebRequest myRequest8 = WebRequest.Create(request10);
-            myRequest8.Method = "GET";
-            if (myRequest8.UseDefaultCredentials)
+            WebRequest myRequest = WebRequest.Create(request);
+            myRequest.Method = "GET";
+            if (myRequest.UseDefaultCredentials)
             {
-                myRequest8.Credentials = CredentialCache.DefaultCredentials;
+                myRequest.Credentials = CredentialCache.DefaultCredentials;
             }
-            myRequest8.ContentType = "text";
-            myRequest8.Proxy = null;
-            XmlDocument xmlDoc8 = new XmlDocument();
-            xmlDoc8.XmlResolver = null;
+            myRequest.ContentType = "text";
+            myRequest.Proxy = null;
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
             try
             {
-                using (var response = myRequest8.GetResponse() as HttpWebResponse)
-                using (var reader8 = new StreamReader(response.GetResponseStream()))
+                using (var response = myRequest.GetResponse() as HttpWebResponse)
+                using (var reader = new StreamReader(response.GetResponseStream()))
                 {
-                    string xml = reader8.ReadToEnd();
-                    xmlDoc8.LoadXml(xml);
+                    string xml = reader.ReadToEnd();
+                    xmlDoc.LoadXml(xml);
                 }
             }
             catch (Exception ex)
             {
-                AlertDialog dialog8 = new AlertDialog.Builder(this).Create();
-                dialog8.SetTitle("ORO");
-                dialog8.SetMessage(ex.Message);
-                dialog8.Show();
+                AlertDialog dialog = new AlertDialog.Builder(this).Create();
+                dialog.SetTitle("ORO");
+                dialog.SetMessage(ex.Message);
+                dialog.Show();
                 return;
             }
-            XmlNode node8 = null;
-            XmlNode inNode8 = null;
-            if (xmlDoc8.HasChildNodes)
+            XmlNode node = null;
+            XmlNode inNode = null;
+            if (xmlDoc.HasChildNodes)
             {
-                for (int i = 0; i < xmlDoc8.ChildNodes.Count; i++)
+                for (int i = 0; i < xmlDoc.ChildNodes.Count; i++)
                 {
-                    if (xmlDoc8.ChildNodes[i].Name == "Data")
+                    if (xmlDoc.ChildNodes[i].Name == "Data")
                     {
-                        node8 = xmlDoc8.ChildNodes[i];
-                        for (int j = 0; j < node8.ChildNodes.Count; j++)
+                        node = xmlDoc.ChildNodes[i];
+                        for (int j = 0; j < node.ChildNodes.Count; j++)
                         {
-                            inNode8 = node8.ChildNodes[j];
-                            if (inNode8.Name == "Show")
+                            inNode = node.ChildNodes[j];
+                            if (inNode.Name == "Show")
                             {
                                 if (j == 0)
                                 {
-                                    Unit1.Text = (inNode8.ChildNodes[0].InnerText).ToString();
-                                    Department001.Text = (inNode8.ChildNodes[1].InnerText).ToString();
-                                    Department0011.Text = (inNode8.ChildNodes[2].InnerText).ToString();
-                                    Department0012.Text = (inNode8.ChildNodes[3].InnerText).ToString();
-                                    Department0013.Text = (inNode8.ChildNodes[4].InnerText).ToString();
-                                    Department0014.Text = (inNode8.ChildNodes[5].InnerText).ToString();
-                                    Department0015.Text = (inNode8.ChildNodes[6].InnerText).ToString();
+                                    Unit1.Text = inNode.ChildNodes[0].InnerText;
+                                    txtName1.Text = inNode.ChildNodes[1].InnerText;
+                                    txtDesignation1.Text = inNode.ChildNodes[2].InnerText;
+                                    txtMobile1.Text = inNode.ChildNodes[3].InnerText;
+                                    txtIsd1.Text = inNode.ChildNodes[4].InnerText;
+                                    txtEmail1.Text = inNode.ChildNodes[5].InnerText;
+                                    txtCity1.Text = inNode.ChildNodes[6].InnerText;
                                 }
                                 if (j == 1)
                                 {
-                                    Unit2.Text = (inNode8.ChildNodes[0].InnerText).ToString();
-                                    Department0016.Text = (inNode8.ChildNodes[1].InnerText).ToString();
-                                    Department0018.Text = (inNode8.ChildNodes[2].InnerText).ToString();
-                                    Department9.Text = (inNode8.ChildNodes[3].InnerText).ToString();
-                                    Department001h.Text = (inNode8.ChildNodes[4].InnerText).ToString();
-                                    Department001h1.Text = (inNode8.ChildNodes[5].InnerText).ToString();
-                                    Department001h12.Text = (inNode8.ChildNodes[6].InnerText).ToString();
+                                    Unit2.Text = inNode.ChildNodes[0].InnerText;
+                                    txtName2.Text = inNode.ChildNodes[1].InnerText;
+                                    txtDesignation2.Text = inNode.ChildNodes[2].InnerText;
+                                    txtMobile2.Text = inNode.ChildNodes[3].InnerText;
+                                    txtIsd2.Text = inNode.ChildNodes[4].InnerText;
+                                    txtEmail2.Text = inNode.ChildNodes[5].InnerText;
+                                    txtCity2.Text = inNode.ChildNodes[6].InnerText;
                                 }
                                 if (j == 2)
                                 {
-                                    Unit3.Text = (inNode8.ChildNodes[0].InnerText).ToString();
-                                    Department001h13.Text = (inNode8.ChildNodes[1].InnerText).ToString();
-                                    Department001h14.Text = (inNode8.ChildNodes[2].InnerText).ToString();
-                                    Department001h15.Text = (inNode8.ChildNodes[3].InnerText).ToString();
-                                    Department001h16.Text = (inNode8.ChildNodes[4].InnerText).ToString();
-                                    Department001h17.Text = (inNode8.ChildNodes[5].InnerText).ToString();
-                                    Department001h18.Text = (inNode8.ChildNodes[6].InnerText).ToString();
+                                    Unit3.Text = inNode.ChildNodes[0].InnerText;
+                                    txtName3.Text = inNode.ChildNodes[1].InnerText;
+                                    txtDesignation3.Text = inNode.ChildNodes[2].InnerText;
+                                    txtMobile3.Text = inNode.ChildNodes[3].InnerText;
+                                    txtIsd3.Text = inNode.ChildNodes[4].InnerText;
+                                    txtEmail3.Text = inNode.ChildNodes[5].InnerText;
+                                    txtCity3.Text = inNode.ChildNodes[6].InnerText;
                                 }
                                 if (j == 3)
                                 {
-                                    Unit4.Text = (inNode8.ChildNodes[0].InnerText).ToString();
-                                    Department001h19.Text = (inNode8.ChildNodes[1].InnerText).ToString();
-                                    Department001h20.Text = (inNode8.ChildNodes[2].InnerText).ToString();
-                                    Department001h21.Text = (inNode8.ChildNodes[3].InnerText).ToString();
-                                    Department001h22.Text = (inNode8.ChildNodes[4].InnerText).ToString();
-                                    Department001h23.Text = (inNode8.ChildNodes[5].InnerText).ToString();
-                                    Department001h24.Text = (inNode8.ChildNodes[6].InnerText).ToString();
+                                    Unit4.Text = inNode.ChildNodes[0].InnerText;
+                                    txtName4.Text = inNode.ChildNodes[1].InnerText;
+                                    txtDesignation4.Text = inNode.ChildNodes[2].InnerText;
+                                    txtMobile4.Text = inNode.ChildNodes[3].InnerText;
+                                    txtIsd4.Text = inNode.ChildNodes[4].InnerText;
+                                    txtEmail4.Text = inNode.ChildNodes[5].InnerText;
+                                    txtCity4.Text = inNode.ChildNodes[6].InnerText;
                                 }
                                 if (j == 4)
                                 {
-                                    Unit5.Text = (inNode8.ChildNodes[0].InnerText).ToString();
-                                    Department001h25.Text = (inNode8.ChildNodes[1].InnerText).ToString();
-                                    Department001h26.Text = (inNode8.ChildNodes[2].InnerText).ToString();
-                                    Department001h27.Text = (inNode8.ChildNodes[3].InnerText).ToString();
-                                    Department001h28.Text = (inNode8.ChildNodes[4].InnerText).ToString();
-                                    Department001h29.Text = (inNode8.ChildNodes[5].InnerText).ToString();
-                                    Department001h30.Text = (inNode8.ChildNodes[6].InnerText).ToString();
+                                    Unit5.Text = inNode.ChildNodes[0].InnerText;
+                                    txtName5.Text = inNode.ChildNodes[1].InnerText;
+                                    txtDesignation5.Text = inNode.ChildNodes[2].InnerText;
+                                    txtMobile5.Text = inNode.ChildNodes[3].InnerText;
+                                    txtIsd5.Text = inNode.ChildNodes[4].InnerText;
+                                    txtEmail5.Text = inNode.ChildNodes[5].InnerText;
+                                    txtCity5.Text = inNode.ChildNodes[6].InnerText;
                                 }
 
                             }

@@ -296,7 +296,7 @@ namespace ZenmeLix
             var imageView = FindViewById<ImageView>(Resource.Id.imageView1);
 
             int minheight = Dist.Layout.Height;
-            minheight = minheight + (comments as TextView).Layout.Height;
+            minheight = minheight + comments.Layout.Height;
             minheight = minheight + button.Height + SaveBtn.Height;
             int imgleft = getRelativeLeft(imageView);
             int imgtop = getRelativeTop(imageView);

@@ -70,7 +70,7 @@ namespace ZenmeLix
                     string hRequest = BaseUrl + "apiRegisterCPerson.aspx?IMEI=" + IMEINO + "&Mobile=" + Uri.EscapeDataString(txtMob.Text.ToString());
                     WebRequest req = WebRequest.Create(hRequest);
                     req.Method = "GET";
-                    if ((req).UseDefaultCredentials == true)
+                    if (req.UseDefaultCredentials)
                     {
                         req.Credentials = System.Net.CredentialCache.DefaultCredentials;
                     }

@@ -61,7 +61,7 @@ namespace ZenmeLix
                     string hRequest = BaseUrl + "apiimeivalidator.aspx?IMEI=" + IMEINO + "&OTPNO=" + Uri.EscapeDataString(txtver.Text.ToString());
                     WebRequest req = WebRequest.Create(hRequest);
                     req.Method = "GET";
-                    if ((req).UseDefaultCredentials == true)
+                    if (req.UseDefaultCredentials)
                     {
                         req.Credentials = System.Net.CredentialCache.DefaultCredentials;
                     }
